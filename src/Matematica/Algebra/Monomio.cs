@@ -214,16 +214,16 @@ namespace Zalmevo.Matematica.Algebra
 
             // A coefficient of 1 is left out and -1 is written as a single dash, e.g. "x" and
             // "-x".
-            if (Coefficiente != 1 && Coefficiente != -1)
+            if (Coefficiente != 1 && Coefficiente != -1d)
                 stringBuilder.Append(Coefficiente.ToString());
-            else if (Coefficiente == -1)
+            else if (Coefficiente == -1d)
                 stringBuilder.Append(Etichette.cTrattini[0]);
 
             // With no variable a coefficient of 1 or -1 prints its digit 1, after any dash, so it
             // is not lost.
             if (string.IsNullOrEmpty(Variabile.Trim()))
             {
-                if (Coefficiente == 1 || Coefficiente == -1)
+                if (Coefficiente == 1 || Coefficiente == -1d)
                     stringBuilder.Append(1.ToString());
             }
             else

@@ -1,5 +1,5 @@
 using System;
-using Zalmevo.Casuale;
+using ValorePesato = Zalmevo.Casuale.ValorePesato;
 using static Zalmevo.GDR.DeD.Comune;
 
 namespace Zalmevo.GDR.DeD.DeD35

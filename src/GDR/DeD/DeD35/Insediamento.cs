@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Zalmevo.Casuale;
+using ValorePesato = Zalmevo.Casuale.ValorePesato;
 using static Zalmevo.GDR.DeD.Comune;
 
 namespace Zalmevo.GDR.DeD.DeD35
