@@ -337,9 +337,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                 /// <returns>Incontro tirato</returns>
                 public string TiraIncontro()
                 {
-                    // The die gives 1 to Length-1, so index 0 is never picked, and a type with one
-                    // encounter can raise an error.
-                    return this.Incontri[Dado.Tira(out int[] dep, 1, this.Incontri.Length - 1, 0, 0)];
+                    return this.Incontri[Dado.Tira(out int[] dep, 1, this.Incontri.Length, 0, 0) - 1];
                 }
                 /// <summary>
                 /// Carica da stringa

@@ -323,10 +323,9 @@ namespace Zalmevo.GDR.DeD.DeD35
                         throw new ArgumentNullException("limite");
                     }
                     string[] dati = limite.Split(Etichette.cSlash[2]);
-                    // The loaded values are in Codice order (inferiori, medie, superiori), but
-                    // they are passed to the constructor as medie, inferiori, superiori, so the
-                    // values shift.
-                    return new Tipo.LimiteMonete(double.Parse(dati[0]), double.Parse(dati[1]), double.Parse(dati[2]));
+                    // The loaded values are in Codice order (inferiori, medie, superiori), and the
+                    // constructor takes medie first.
+                    return new Tipo.LimiteMonete(double.Parse(dati[1]), double.Parse(dati[0]), double.Parse(dati[2]));
                 }
                 /// <summary>
                 /// Chiave utilizzabile dalle funzioni Equals e == <para/>
@@ -382,7 +381,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                 this.MaxAbitanti = maxabitanti;
                 this.numPNGAltoLiv = numpng;
                 this.modPNGAltoLiv = livpng;
-                // The incontri argument is never stored, so iIncontro stays 0 after construction.
+                this.iIncontro = incontri;
                 this.setLimite(limite);
                 this.ModPotereCentrale = modpoterecentrale;
                 this.NumPotereCentrale = numpoterecentrale;

@@ -812,9 +812,7 @@ namespace Zalmevo.GDR.DeD.DeD35
             /// <returns>Vero se uguali, falso se diverse</returns>
             public override bool Equals(object legalita)
             {
-                // Allineamento is compared with the whole Legalita object, not with its
-                // Allineamento field.
-                return legalita != null && legalita is Legalita && this.Allineamento.Equals(((Legalita)legalita)) && this.Legislatura.Equals(((Legalita)legalita).Legislatura) && this.Corruzione == ((Legalita)legalita).Corruzione && this.ImposizioneLegge == ((Legalita)legalita).ImposizioneLegge && this.StatusSociale == ((Legalita)legalita).StatusSociale && this.ColpiStato.Equals(((Legalita)legalita).ColpiStato) && this.iAltro == ((Legalita)legalita).iAltro;
+                return legalita != null && legalita is Legalita && this.Allineamento.Equals(((Legalita)legalita).Allineamento) && this.Legislatura.Equals(((Legalita)legalita).Legislatura) && this.Corruzione == ((Legalita)legalita).Corruzione && this.ImposizioneLegge == ((Legalita)legalita).ImposizioneLegge && this.StatusSociale == ((Legalita)legalita).StatusSociale && this.ColpiStato.Equals(((Legalita)legalita).ColpiStato) && this.iAltro == ((Legalita)legalita).iAltro;
             }
             /// <summary>
             /// Pesatura della corruzione
@@ -1272,12 +1270,12 @@ namespace Zalmevo.GDR.DeD.DeD35
         {
             get
             {
-                // The labels are the slash between fields, the dash before each power, the equals
+                // The labels are the slash between fields, the dash before each power, the plus
                 // sign before each district and the bracket before each law.
                 string etichetta = Etichette.cSlash[2].ToString(), str = Etichette.cTrattini[0].ToString(), codquar = Etichette.cUguaglianza[2].ToString(), codleg = Etichette.cParentesi[7].ToString();
                 StringBuilder codice = new StringBuilder();
                 // The line layout is: name/alignment/attribute/inhabitants/guard captain, then
-                // type, then legality, then NPCs, then powers, districts and laws;
+                // type, then legality, then NPCs, then one line for each power, district and law;
                 // Carica(string[]) reads lines 0 to 3 by position.
                 codice.AppendLine(this.Nome + etichetta + this.Allineamento.ToString() + etichetta + this.Attributo + etichetta + this.Abitanti.Codice + etichetta + this.CapoGuardie);
                 codice.AppendLine(this.TipoInsediamento.Codice);
@@ -1301,13 +1299,12 @@ namespace Zalmevo.GDR.DeD.DeD35
                         }
                     }
                 }
-                codice.AppendLine();
                 count = 0;
                 foreach (PotereCentrale p in this.PoteriCentrali)
                 {
                     if (p != null)
                     {
-                        codice.Append(str);
+                        codice.AppendLine().Append(str);
                         // Only the primary power is prefixed with its index and a slash, and
                         // Carica takes that digit as the primary index.
                         if (this.IDPoterePrimario == count)
@@ -1724,28 +1721,22 @@ namespace Zalmevo.GDR.DeD.DeD35
                 }
                 switch (insediamento[i][0])
                 {
-                    // A district takes two lines: the first without its '+' and the next one,
-                    // which is then skipped.
                     case '+':
-                        if (i >= VertInsediamento - 1)
-                        {
-                            continue;
-                        }
-                        quart.Add(Quartiere.Carica(new string[] { insediamento[i].Substring(1), insediamento[i + 1] }));
-                        i++;
+                        quart.Add(Quartiere.Carica(insediamento[i].Substring(1)));
                         break;
-                    case '>':
+                    case '-':
                         insediamento[i] = insediamento[i].Substring(1);
                         // Only a single digit is checked as the primary index, and the digit and
                         // its slash are removed; the last power that has one decides the index.
-                        if (int.TryParse(insediamento[i][0].ToString(), out primario))
+                        if (int.TryParse(insediamento[i][0].ToString(), out int indice))
                         {
+                            primario = indice;
                             insediamento[i] = insediamento[i].Substring(2);
                         }
                         pote.Add(PotereCentrale.Carica(insediamento[i]));
                         break;
-                    // Codice writes the separators from Etichette, while this switch looks for
-                    // fixed characters, so loading depends on those labels being these characters.
+                    // Codice writes the separators from Etichette (cTrattini[0], cUguaglianza[2],
+                    // cParentesi[7]), while this switch looks for these same fixed characters.
                     case '»':
                         legg.Add(Legge.Carica(insediamento[i].Substring(1)));
                         break;
@@ -1753,7 +1744,12 @@ namespace Zalmevo.GDR.DeD.DeD35
             }
 
             // The NPC line is passed unfiltered; the PNG setter drops blank entries.
-            return new Insediamento(new Allineamento(infocitta[1]), NumeroAbitanti.Carica(infocitta[3]), infocitta[0], Tipo.Carica(insediamento[1]), infocitta[2], pote.ToArray(), quart.ToArray(), Legalita.Carica(insediamento[2]), insediamento[3].Split(Etichette.cSlash[2]), primario);
+            Insediamento caricato = new Insediamento(new Allineamento(infocitta[1]), NumeroAbitanti.Carica(infocitta[3]), infocitta[0], Tipo.Carica(insediamento[1]), infocitta[2], pote.ToArray(), quart.ToArray(), Legalita.Carica(insediamento[2]), insediamento[3].Split(Etichette.cSlash[2]), primario);
+            if (!string.IsNullOrEmpty(infocitta[4]))
+            {
+                caricato.CapoGuardie = infocitta[4];
+            }
+            return caricato;
         }
         #endregion
         #region Funzioni atte a Generare contenuti random
@@ -1781,9 +1777,7 @@ namespace Zalmevo.GDR.DeD.DeD35
             // The count is passed by reference so that more NPCs than adults raise the count to
             // the NPC total.
             this.PNG = this.TipoInsediamento.TiraPNG(ref Abitanti, barbaro, monaco);
-            // Abitanti is added to itself here, which doubles the adults and can go past the
-            // type's maximum.
-            this.Abitanti += Abitanti;
+            this.Abitanti += Abitanti - this.Abitanti.Adulti;
         }
         /// <summary>
         /// Tirata casuale dell'attributo

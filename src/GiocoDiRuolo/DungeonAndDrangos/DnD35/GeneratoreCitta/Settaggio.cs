@@ -150,6 +150,8 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
             Crediti.Inizializza();
             Crediti.Istanza.CreaFile();
             ControlloCartelle();
+            // The settlement types offered are the lines of the type files written above.
+            setTipiCittà(lstCartelle[2].Files.SelectMany(F => F.ContenutoMultilinea).ToArray());
 
             new Stringhe(Stringhe.Istanza.sTraduzione).Carica("Italiano");
         }
@@ -293,7 +295,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
         {
             // Merges duplicate files before the empty check, so defaults are written only when the
             // folder holds no files at all.
-            ControlloDoppi(lstCartelle[2], "Tipo");
+            ControlloDoppi(lstCartelle[2], "Tipo.txt");
             ControlloDoppi(lstCartelle[3], "txt", true);
 
             if(lstCartelle[2].NumeroFiles < 1) SalvaTipiCitta();

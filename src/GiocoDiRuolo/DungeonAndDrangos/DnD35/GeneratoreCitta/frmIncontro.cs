@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Zalmevo.GDR.Ambientazioni;
-using Zalmevo.GDR.Didattiche;
 using Zalmevo.GDR.DeD;
 using Zalmevo.GDR.DeD.DeD35;
 
