@@ -415,7 +415,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                     {
                         // A name without "quartiere" gets it as a prefix, so "mercanti" does not
                         // match "quartiere dei mercanti".
-                        tipo = "Quartiere " + tipo;
+                        tipo = "quartiere " + tipo;
                     }
 
                     foreach (Tipo q in Tipo.TipiStandard)

@@ -1523,10 +1523,10 @@ namespace Zalmevo.GDR.DeD.DeD35
             this.Allineamento = allineamento;
             this.Attributo = attributo;
             this.PoteriCentrali = poteri;
+            this.IDPoterePrimario = primario;
             // A null legality throws here, so the constructor always needs a legality.
             this.modLegalita = legalita;
             this.Quartieri = quartieri;
-            this.IDPoterePrimario = primario;
             this.PNG = png;
         }
         /// <summary>
@@ -1745,6 +1745,7 @@ namespace Zalmevo.GDR.DeD.DeD35
 
             // The NPC line is passed unfiltered; the PNG setter drops blank entries.
             Insediamento caricato = new Insediamento(new Allineamento(infocitta[1]), NumeroAbitanti.Carica(infocitta[3]), infocitta[0], Tipo.Carica(insediamento[1]), infocitta[2], pote.ToArray(), quart.ToArray(), Legalita.Carica(insediamento[2]), insediamento[3].Split(Etichette.cSlash[2]), primario);
+            caricato.Leggi = legg.ToArray();
             if (!string.IsNullOrEmpty(infocitta[4]))
             {
                 caricato.CapoGuardie = infocitta[4];
@@ -1928,7 +1929,8 @@ namespace Zalmevo.GDR.DeD.DeD35
                 {
                     if (this.Nome == ((Insediamento)insediamento).Nome && this.TipoInsediamento.Equals(((Insediamento)insediamento).TipoInsediamento) && this.Allineamento.Equals(((Insediamento)insediamento).Allineamento) && this.Attributo == ((Insediamento)insediamento).Attributo && this.CapoGuardie == ((Insediamento)insediamento).CapoGuardie && this.Abitanti.Equals(((Insediamento)insediamento).Abitanti))
                     {
-                        int max = this.Abitanti.Quartieri;
+                        int max = this.Quartieri.Length;
+                        if (max != ((Insediamento)insediamento).Quartieri.Length) return false;
                         for (int i = 0; i < max; i++)
                         {
                             if (!this.Quartieri[i].Equals(((Insediamento)insediamento).Quartieri[i]))
