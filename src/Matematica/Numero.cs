@@ -89,7 +89,7 @@ namespace Zalmevo.Matematica
             // trattino or the second virgola falls through to InvalidException.
             foreach (char chr in numero) if (!char.IsDigit(chr))
                 {
-                    if (chr == parenNum)
+                    if (chr == Etichette.cParentesi[0] || chr == Etichette.cParentesi[1])
                         parenNum = parenNum + 1;
                     else if (chr == trattino && !tratt)
                         tratt = true;
@@ -99,7 +99,7 @@ namespace Zalmevo.Matematica
                         throw new InvalidException(typeof(Numero), nameof(numero));
                 }
 
-            numero = numero.Replace(parenNum.ToString(), string.Empty).Trim();
+            numero = numero.Replace(Etichette.cParentesi[0].ToString(), string.Empty).Replace(Etichette.cParentesi[1].ToString(), string.Empty).Trim();
 
             // An empty or lone-dash remainder gets a 1 appended, so "-" parses as -1 rather than
             // failing.
@@ -115,7 +115,8 @@ namespace Zalmevo.Matematica
             if (!double.TryParse(numero, out double d))
                 throw new InvalidException(typeof(double), nameof(numero));
 
-            if ((parenNum / 2 % 2 == 0))
+            // An odd number of pairs of parentheses makes the number negative, so "(5)" is -5.
+            if ((parenNum / 2 % 2 != 0))
                 d = 0 - d;
 
             return d;

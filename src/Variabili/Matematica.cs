@@ -1024,20 +1024,19 @@ namespace Zalmevo.Variabili
             return x.ToArray();
         }
         /// <summary>
-        /// Returns the running products 1, 1*2, 1*2*3, ... for i from 1 to ciclo-1. For example,
-        /// ciclo 4 returns [1, 2, 6] with numero = 6.
+        /// Returns the running products 1, 1*2, 1*2*3, ... for i from 1 to ciclo. For example,
+        /// ciclo 4 returns [1, 2, 6, 24] with numero = 24.
         /// </summary>
         public static int[] Fattoriale(int ciclo, out int numero)
         {
             if (ciclo < 0)
                 throw new IndexOutOfRangeException();
             numero = 1;
-            // ciclo 0 returns [1] with numero 1. ciclo 1 skips the loop and returns an empty
-            // array, still with numero 1.
+            // ciclo 0 returns [1] with numero 1.
             if (ciclo == 0)
                 return new int[] { 1 };
             var x = new List<int>();
-            for (int i = 1; i < ciclo; i++)
+            for (int i = 1; i <= ciclo; i++)
             {
                 // numero is updated in place and the new value is stored, so the out value ends as
                 // the last element added.

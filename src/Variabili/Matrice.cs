@@ -141,7 +141,7 @@ namespace Zalmevo.Variabili
         IEnumerator IEnumerable.GetEnumerator()
             => lstValori.GetEnumerator();
         /// <summary>
-        /// Longest inner length. A null outer sequence gives 0.
+        /// Longest inner length. A null outer sequence, or a null row, gives 0.
         /// </summary>
         protected static int MaxDimensione(IEnumerable<IEnumerable<Numero>> numeri)
         {
@@ -149,7 +149,7 @@ namespace Zalmevo.Variabili
             if (!(numeri is null))
                 foreach (var v in numeri)
                 {
-                    var n = v.Count();
+                    var n = v is null ? 0 : v.Count();
                     if (n_max < n)
                         n_max = n;
                 }

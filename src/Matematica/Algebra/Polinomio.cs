@@ -969,23 +969,16 @@ namespace Zalmevo.Matematica.Algebra
         /// </summary>
         public static Polinomio operator +(Polinomio a, Polinomio b)
         {
-            // A null operand becomes a fresh polynomial, which prints as "0" and triggers the
-            // shortcut below.
-            if (a is null)
-                a = new Polinomio();
-            if (b is null)
-                b = new Polinomio();
-            var val = "0";
-            // When one side is zero, the other operand instance itself is returned, not a copy, so
-            // later changes to the result affect that operand.
-            if (a.ToString() == val)
-                return b;
-            if (b.ToString() == val)
-                return a;
-            // Otherwise the terms of b are merged into a, so a is changed and returned.
-            foreach (var item in b)
-                a.Add(item);
-            return a;
+            // A null operand counts as zero. The terms of both are merged into a new polynomial,
+            // so neither operand is changed and the result is never one of them.
+            var res = new Polinomio();
+            if (a is object)
+                foreach (var item in a)
+                    res.Add(item);
+            if (b is object)
+                foreach (var item in b)
+                    res.Add(item);
+            return res;
         }
 
         /// <summary>
@@ -1052,19 +1045,8 @@ namespace Zalmevo.Matematica.Algebra
         /// </summary>
         public static Polinomio operator -(Polinomio a, Polinomio b)
         {
-            // Null operands are replaced, but a non-null a is changed in place and returned.
-            if (a is null)
-                a = new Polinomio();
-            if (b is null)
-                b = new Polinomio();
-            // Each key of b is subtracted from the matching coefficient in a, or added to a with
-            // its sign flipped when a lacks that key.
-            foreach (var item in b)
-                if (a.ContainsKey(item.Key))
-                    a[item.Key] -= item.Value;
-                else
-                    a.Add(item.Key, -item.Value);
-            return a;
+            // a plus the opposite of b: a new polynomial, with neither operand changed.
+            return a + -(b ?? new Polinomio());
         }
         
         /// <summary>

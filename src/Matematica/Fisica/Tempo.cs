@@ -9,19 +9,19 @@ namespace Zalmevo.Matematica.Fisica
     {
         /// <summary>
         /// The fractional digits are read from the number's text split at a comma, so a culture
-        /// that writes a dot gives no fraction and this returns 0.
+        /// that writes a dot gives no fraction and this returns "0".
         /// </summary>
-        private int Decimale
+        private string Decimale
         {
             get
             {
                 var strings = Secondi.ToString().Split(',');
 
-                // For 12,5 this gives 5; for 12 with no comma it gives 0.
+                // For 12,05 this gives "05"; for 12 with no comma it gives "0".
                 return
                     strings.Length > 1
-                        ? int.Parse(Secondi.ToString().Split(',')[1])
-                        : 0;
+                        ? Secondi.ToString().Split(',')[1]
+                        : "0";
             }
         }
 
@@ -33,20 +33,18 @@ namespace Zalmevo.Matematica.Fisica
 
         /// <summary>
         /// The fraction digits are padded on the right to three places, so ,5 gives 500 ms and ,05
-        /// gives 50 ms.
+        /// gives 50 ms; digits past the third are dropped.
         /// </summary>
         private int Millisecondi
         {
             get
             {
-                string millisecondi = Decimale.ToString();
+                string millisecondi = Decimale;
 
-                // Padding only lengthens the text; four or more digits stay as they are and can
-                // pass 999 ms.
                 while (millisecondi.Length < 3)
                     millisecondi += "0";
 
-                return int.Parse(millisecondi);
+                return int.Parse(millisecondi.Substring(0, 3));
             }
         }
 
@@ -66,8 +64,6 @@ namespace Zalmevo.Matematica.Fisica
         /// <value>Quantità di tempo.</value>
         public TimeSpan ToTimeSpan
         {
-            // Milliseconds above 999 carry into seconds in the TimeSpan constructor, e.g. 1 s and
-            // 1250 ms is 2.25 s.
             get => new TimeSpan(0, 0, 0, Intero, Millisecondi);
         }
     }

@@ -1,7 +1,5 @@
 using System;
-using System.Globalization;
 using System.Linq;
-using System.Threading;
 using Xunit;
 using Zalmevo.Errori;
 using Zalmevo.GDR.DeD;
@@ -90,9 +88,7 @@ namespace Zalmevo.Tests.GDR
         [Fact]
         public void SetPNGAggiungeIGradiMinori()
         {
-            CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
-            try
+            using (new CulturaItaliana())
             {
                 Insediamento citta = Citta();
                 citta.setPNG(new[] { "Mago di livello 4" });
@@ -105,10 +101,6 @@ namespace Zalmevo.Tests.GDR
                 Assert.Equal(54 * 91, png.Count(p => p == "Popolano di livello 1"));
                 Assert.Throws<EmptyArrayException>(() => citta.setPNG(new string[] { }));
                 Assert.Throws<ArgumentOutOfRangeException>(() => citta.setPNG(new[] { "Mago" }));
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = cultura;
             }
         }
 

@@ -1,0 +1,103 @@
+using System;
+using Xunit;
+using Zalmevo.Errori;
+using Zalmevo.Matematica.Algebra;
+
+namespace Zalmevo.Tests.Matematica
+{
+    public class AlgebraTest
+    {
+        private static Matrice M(params double[][] righe) => new Matrice(righe);
+        private static double[] R(params double[] valori) => valori;
+
+        [Fact]
+        public void C3_SommaProdottoETestoDeiPolinomi()
+        {
+            Polinomio p = new Polinomio { { "x", 2.0 }, { "", 1.0 } }, q = new Polinomio { { "x", 3.0 }, { "y", 1.0 } };
+
+            Assert.Equal("1+5x+y", (p + q).ToString());
+            Assert.Equal("1-x-y", (p - q).ToString());
+            // The operands are left as they were.
+            Assert.Equal(("1+2x", "3x+y"), (p.ToString(), q.ToString()));
+            Polinomio x1 = new Polinomio { { "x", 1.0 }, { "", 1.0 } };
+            Assert.Equal("1+2x+xx", (x1 * x1).ToString());
+            Assert.Equal("-3-x+2y", new Polinomio { { "x", -1.0 }, { "y", 2.0 }, { "", -3.0 } }.ToString());
+            Assert.Equal("3x", (new Polinomio { { "x", 6.0 } } / 2.0).ToString());
+            Assert.True(new Polinomio { 4.0 } == 4.0);
+            Assert.Equal("0", new Polinomio().ToString());
+        }
+
+        [Fact]
+        public void Monomi()
+        {
+            Assert.Equal("6xy", (new Monomio(3.0, "x") * new Monomio(2.0, "y")).ToString());
+            Assert.Equal("3xy", (new Monomio(6.0, "xxy") / new Monomio(2.0, "x")).ToString());
+            Assert.Equal(("-x", "1", "-1"), (new Monomio(-1.0, "x").ToString(), new Monomio(1.0).ToString(), new Monomio(-1.0).ToString()));
+            Assert.Throws<DivideByZeroException>(() => new Monomio(1.0, "x") / new Monomio(0.0));
+            Assert.Throws<InvalidOperationException>(() => new Monomio(1.0, "x") / new Monomio(1.0, "y"));
+            Assert.Throws<InvalidException>(() => new Monomio(1.0, "x2"));
+        }
+
+        [Fact]
+        public void C4_DeterminanteMinoriEComplementi()
+        {
+            Matrice m = M(R(2, 0, 1), R(1, 3, 2), R(1, 1, 2));
+
+            // 2(6-2) - 0 + 1(1-3).
+            Assert.True(m.Determinante == 6.0);
+            Assert.Equal(M(R(1, 2), R(1, 2)), m.getMinore(0, 1));
+            // -(1*2 - 2*1).
+            Assert.True(m.getComplementoAlgebrico(0, 1) == 0.0);
+            Assert.True(m.getComplementoAlgebrico(1, 1) == 3.0);
+            Assert.True(Matrice.Lapace(m, 1, false) == 6.0);
+            // Expanding the 4x4 one along its second column leaves -(-30).
+            Assert.True(M(R(1, 0, 2, -1), R(3, 0, 0, 5), R(2, 1, 4, -3), R(1, 0, 5, 0)).Determinante == 30.0);
+            Assert.Equal(M(R(2, 0, 1), R(1, 3, 2), R(1, 1, 2)), m);
+            Assert.True(Matrice.getIdentita(3).Determinante == 1.0);
+            Assert.Throws<InvalidOperationException>(() => M(R(1, 2, 3)).Determinante);
+        }
+
+        [Fact]
+        public void OperazioniEDimensioni()
+        {
+            Matrice a = M(R(1, 2), R(3, 4)), b = M(R(5, 6), R(7, 8));
+
+            Assert.Equal(M(R(19, 22), R(43, 50)), a * b);
+            Assert.Equal(M(R(6, 8), R(10, 12)), a + b);
+            Assert.Equal(M(R(-4, -4), R(-4, -4)), a - b);
+            Assert.Equal(M(R(1, 2), R(3, 4)), a);
+            Assert.Equal(M(R(5, 6), R(7, 8)), b);
+            Assert.Equal(M(R(1, 3), R(2, 4)), Matrice.Ruota(a));
+            Assert.Throws<DifferentSizeException>(() => M(R(1, 2)) + b);
+            Assert.Throws<DifferentSizeException>(() => M(R(1, 2, 3)) * b);
+            Assert.Equal("2x3", M(R(1, 2, 3), R(4, 5, 6)).Ordine.ToString());
+            Assert.Throws<NegativeException>(() => new Matrice.Dimensione(-1, 2));
+            Assert.Throws<EmptyArrayException>(() => new Matrice(new double[][] { }));
+        }
+
+        [Fact]
+        public void OperazioniSulleRigheGaussERango()
+        {
+            Matrice a = M(R(1, 2), R(3, 4));
+
+            Assert.Equal(M(R(3, 4), R(1, 2)), a.Scambia(0, 1));
+            Assert.Equal(M(R(1, 2), R(0, -2)), a.SommaRighe(1, 0, -3.0));
+            Assert.Equal(M(R(1, 2), R(6, 8)), a.MoltiplicaRiga(1, 2.0));
+            Assert.Equal(M(R(2, 4), R(0, 1)), Matrice.Gauss(M(R(2, 4), R(1, 3))));
+            Assert.Equal(Matrice.getIdentita(3), Matrice.Gauss(M(R(2, 0, 1), R(1, 3, 2), R(1, 1, 2)), true, true));
+            Assert.Equal(1, M(R(1, 2), R(2, 4)).Rango);
+            Assert.Equal(2, M(R(1, 2, 3), R(2, 4, 6), R(1, 0, 1)).Rango);
+            Assert.True(M(R(1, 2), R(0, 3)).AScala && !M(R(0, 2), R(1, 3)).AScala);
+            Assert.True(M(R(1, 2), R(2, 1)).Simmetrica && M(R(1, 0), R(0, 4)).Diagonale);
+        }
+
+        [Fact]
+        public void IndipendenzaLineare()
+        {
+#pragma warning disable CS0618
+            Assert.True(Vettore.LinearmenteIndipendenti(new[] { new Vettore(R(1, 0)), new Vettore(R(0, 2)) }));
+            Assert.False(Vettore.LinearmenteIndipendenti(new[] { new Vettore(R(1, 1)), new Vettore(R(2, 2)) }));
+#pragma warning restore CS0618
+        }
+    }
+}
