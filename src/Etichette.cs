@@ -52,7 +52,7 @@ namespace Zalmevo
         public static readonly string[] sDice = { "Die", "Are no dice" };
         public static readonly string[] sFace = { "Face", "Are no faces" };
         public static readonly string[] sNetwork = { "Network", "Networks" };
-        public const string IPAdress = "IP address";
+        public const string IPAdress = "address";
 
         #endregion [***** Parole *****]
     }

@@ -386,8 +386,8 @@ namespace Zalmevo.Percorsi
                             {
                                 for(int i = 0; i < Indirizz.Length; i++)
                                 {
-                                    //Rifiuta i segmenti che contengono caratteri diversi dagli spazi
-                                    if (!char.IsWhiteSpace(Indirizz[i]))
+                                    //Rifiuta i segmenti che contengono spazi
+                                    if (char.IsWhiteSpace(Indirizz[i]))
                                     {
                                         return false;
                                     }

@@ -163,7 +163,8 @@ namespace Zalmevo.Percorsi
                 {
                     if (ip.Equals(Percorsi.IP.LocalHost))
                     {
-                        url = new Url(new string[] { "Localhost".ToLower() }, string.Empty);
+                        // The constructor needs an extension, which the setter then ignores for localhost.
+                        url = new Url(new string[] { "Localhost".ToLower() }, "Localhost".ToLower());
                         return true;
                     }
                     return false;
@@ -180,7 +181,7 @@ namespace Zalmevo.Percorsi
                             j++;
                         }
                         // Cuts the last label at the second separator in Etichette.cPunti, so with
-                        // "site.com/x" the extension becomes "com".
+                        // "site.com:8080" the extension becomes "com".
                         split[split.Length - 1] = split.Last().Split(cP[1])[0];
                         // The extension must have 2 to 63 characters.
                         if (split.Last().Length < 2 || split.Last().Length > 63)

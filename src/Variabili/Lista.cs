@@ -48,11 +48,11 @@ namespace Zalmevo.Variabili
     {
       int len = array.Count();
 
-      for (int i = len - 1; i >= 1; i--)
+      for (int i = 0; i < len / 2; i++)
       {
-        Object tmp = array[i - 1];
+        Object tmp = array[len - 1 - i];
 
-        array[i - 1] = array[i];
+        array[len - 1 - i] = array[i];
         array[i] = tmp;
       }
 
@@ -68,11 +68,11 @@ namespace Zalmevo.Variabili
     {
       int len = list.Count();
 
-      for (int i = len - 1; i >= 1; i--)
+      for (int i = 0; i < len / 2; i++)
       {
-        Object tmp = list[i - 1];
+        Object tmp = list[len - 1 - i];
 
-        list[i - 1] = list[i];
+        list[len - 1 - i] = list[i];
         list[i] = tmp;
       }
 
@@ -283,7 +283,7 @@ namespace Zalmevo.Variabili
     /// <returns></returns>
     public bool IsNullOrEmpty
     {
-      get { return !Lista.IsNullOrEmpty(this); }
+      get { return Lista.IsNullOrEmpty(this); }
     }
 
     public int Count

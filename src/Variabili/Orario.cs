@@ -415,7 +415,7 @@ namespace Zalmevo.Variabili
     /// </summary>
     internal static bool MinutiSecondiValidi(int valore)
     {
-      return valore > -1 || valore < 60;
+      return valore > -1 && valore < 60;
     }
 
     /// <summary>
@@ -435,8 +435,8 @@ namespace Zalmevo.Variabili
 
       if (!string.IsNullOrEmpty(orario))
       {
-        //Variabili
-        int[] aOrario = new int[8];
+        //Variabili: a time with no date falls on the default date, 1991-01-01
+        int[] aOrario = new int[8] { 1991, 1, 1, 0, 0, 0, 0, 0 };
         // Digits are collected while separators and punctuation are dropped. Any other character
         // makes the whole input invalid.
         StringBuilder s = new StringBuilder();
@@ -644,7 +644,7 @@ namespace Zalmevo.Variabili
         //Check if current value is formatted as orario
         Orario orario;
 
-        if (isOrario(ToString(), out orario))
+        if (isOrario(data.ToString(), out orario))
         {
           return Equals(orario);
         }
@@ -720,7 +720,7 @@ namespace Zalmevo.Variabili
           // The sign character and separator come from Etichette. Minutes are appended only when
           // they are above zero.
           return (Ora < 0 ? Etichette.cTrattini[0].ToString() : Etichette.cPunteggiaturaExtra[2].ToString()) +
-            Ora +
+            Math.Abs(Ora) +
             (iMinuti > 0 ? Etichette.cPunti[1] + "" + iMinuti : String.Empty);
         }
       }
@@ -849,7 +849,7 @@ namespace Zalmevo.Variabili
 
       public override string ToString()
       {
-        return "UTC" + Etichette.cPunteggiaturaExtra[2] + UTC;
+        return "UTC" + UTC;
       }
 
       /// <summary>

@@ -185,10 +185,9 @@ namespace Zalmevo.Variabili
             }
             //Procede a scrivere
             StringBuilder Str = new StringBuilder();
-            // The window is fixed at five words on each side; precedenti and successive do not
-            // change it. With indice 2 the range starts at -3, and the negative positions are
-            // skipped below.
-            int[] Indice = new int[] { indice - 5, indice + 5 };
+            // With indice 2 and five words before it, the range starts at -3, and the negative
+            // positions are skipped below.
+            int[] Indice = new int[] { indice - precedenti, indice + successive };
             //Parole precedenti
             for (int i = Indice[0], n = 0; i < indice; i++)
             {

@@ -1,0 +1,59 @@
+using System;
+using Xunit;
+using Zalmevo.Errori;
+using Zalmevo.Variabili;
+
+namespace Zalmevo.Tests.Variabili
+{
+    public class OrarioTest
+    {
+        [Fact]
+        public void C8_LettoDaTestoEStampato()
+        {
+            Assert.True(Orario.isOrario("2020-01-02 03:04:05.123", out Orario orario));
+
+            Assert.Equal((2020, 1, 2, 3, 4, 5, 123), (orario.Anno, orario.Mese, orario.Giorno, orario.Ora, orario.Minuti, orario.Secondi, orario.Millisecondi));
+            Assert.Equal("2020-01-02 03:04:05", orario.ToString(Orario.FormatoData + " " + Orario.FormatoOrario));
+            Assert.Equal(DateTimeKind.Utc, orario.Fusoorario.Tipo == DateTimeKind.Utc ? DateTimeKind.Utc : orario.TipoFusoOrario);
+            Assert.True(orario.Bisestile);
+            Assert.True(orario.Equals("2020-01-02 03:04:05.123"));
+            Assert.False(orario.Equals("2020-01-02 03:04:06.123"));
+        }
+
+        [Fact]
+        public void FormeDelTesto()
+        {
+            Assert.True(Orario.isOrario("2020-01-02", out Orario data));
+            Assert.Equal(new DateTime(2020, 1, 2), data.ToDateTime);
+            Assert.True(Orario.isOrario("03:04", out Orario ora));
+            Assert.Equal(new DateTime(1991, 1, 1, 3, 4, 0), ora.ToDateTime);
+            Assert.True(Orario.isOrario("630000000000000000", out Orario ticks));
+            Assert.Equal(630000000000000000, ticks.Ticks);
+            Assert.False(Orario.isOrario("2020-13-02", out _));
+            Assert.False(Orario.isOrario("ore 3", out _));
+            Assert.False(Orario.isOrario("1.2.3", out _));
+        }
+
+        [Fact]
+        public void ComponentiEFusoOrario()
+        {
+            Orario orario = new Orario(2021, 2, 5, 3, 10, fusoorario: new Orario.FusoOrario(5, 30));
+
+            orario.Giorno = 20;
+            orario.Ora = 10;
+            orario.Minuti = 59;
+            Assert.Equal(new DateTime(2021, 2, 20, 10, 59, 0), orario.ToDateTime);
+            Assert.Equal(new TimeSpan(5, 30, 0), orario.ToDateTimeOffset.Offset);
+            Assert.Throws<InvalidException>(() => orario.Giorno = 29);
+            Assert.Throws<ArgumentOutOfRangeException>(() => orario.Minuti = 60);
+            Assert.Throws<ArgumentOutOfRangeException>(() => orario.Ora = 24);
+            Assert.Equal(29, Orario.getGiorniDelMese(true)[1]);
+
+            Assert.Equal(("+5:30", "UTC+5:30"), (new Orario.FusoOrario(5, 30).UTC, new Orario.FusoOrario(5, 30).ToString()));
+            Assert.Equal("UTC-3", new Orario.FusoOrario(-3).ToString());
+            Assert.True(new Orario.FusoOrario(5, 30).Equals(new TimeSpan(5, 30, 0)) && new Orario.FusoOrario(5, 30).Equals("+5:30"));
+            Assert.Throws<ArgumentOutOfRangeException>(() => new Orario.FusoOrario(15));
+            Assert.Throws<ArgumentOutOfRangeException>(() => new Orario.FusoOrario(1, 75));
+        }
+    }
+}
