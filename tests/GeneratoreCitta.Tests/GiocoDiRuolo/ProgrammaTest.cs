@@ -254,5 +254,26 @@ namespace Zalmevo.Tests.GiocoDiRuolo
             Settaggio.Istanza.SalvaErrore();
             Assert.Contains(riga, File.ReadAllText(Percorso("Errore.txt")));
         }
+
+        [Fact]
+        public void P8_ErroreFataleMostratoERegistrato()
+        {
+            // A folder where the credits file should go makes the start fail.
+            File.Delete(Percorso("Crediti.txt"));
+            Directory.CreateDirectory(Percorso("Crediti.txt"));
+            bool mostrato = false;
+            try
+            {
+                AlDialogo<Form>(f => { mostrato = f.Text == "Fatal error"; f.Close(); });
+                typeof(Settaggio).Assembly.EntryPoint.Invoke(null, null);
+            }
+            finally
+            {
+                Directory.Delete(Percorso("Crediti.txt"));
+            }
+
+            Assert.True(mostrato);
+            Assert.Contains("Fatal error: System.UnauthorizedAccessException", File.ReadAllText(Percorso("Errore.txt")));
+        }
     }
 }

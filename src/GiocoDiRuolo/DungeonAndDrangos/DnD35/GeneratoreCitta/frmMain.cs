@@ -105,11 +105,11 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
             sb.AppendLine(s.sNome + ": " + insediamento.Nome);
             sb.AppendLine(s.sTipo + ": " + insediamento.TipoInsediamento.Nome);
             sb.AppendLine(s.sAdulti + ": " + insediamento.Abitanti.Adulti + "   " + s.sBambini + ": " + insediamento.Abitanti.Percentuale + " (" + insediamento.Abitanti.Bambini + ")   " + s.sAbitanti + ": " + insediamento.Abitanti.Totali);
-            sb.AppendLine(s.sAllineamento + ": " + Allineamento(insediamento.Allineamento));
+            sb.AppendLine(s.sAllineamento + ": " + NomeAllineamento(insediamento.Allineamento));
             sb.AppendLine(s.sAttributo + ": " + insediamento.Attributo);
             sb.AppendLine(s.sCapoGuardie + ": " + insediamento.CapoGuardie);
             sb.AppendLine(s.sPotereCentrale[1] + ":");
-            foreach (DeD35.Insediamento.PotereCentrale p in insediamento.PoteriCentrali) { sb.AppendLine("  " + p.Nome + " (" + p.Tipo + ", " + Allineamento(p.Allineamento) + ")"); }
+            foreach (DeD35.Insediamento.PotereCentrale p in insediamento.PoteriCentrali) { sb.AppendLine("  " + p.Nome + " (" + p.Tipo + ", " + NomeAllineamento(p.Allineamento) + ")"); }
             sb.AppendLine(s.sLegalita + ": " + l.Rango);
             sb.AppendLine("  " + s.sCodicePenale + ": " + l.Legislatura.Antichita + " (" + l.Legislatura.Anni + ")");
             sb.AppendLine("  " + s.sColpiStato + ": " + l.ColpiStato.Golpe + " (" + l.ColpiStato.Anni + ")");
@@ -123,7 +123,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
             txtInsediamento.Text = sb.ToString();
         }
         /// <summary>Law-chaos word first, as Allineamento.ToString, in the loaded language.</summary>
-        private static string Allineamento(Allineamento a)
+        private static string NomeAllineamento(Allineamento a)
         {
             Stringhe s = Stringhe.Istanza;
             string legge = a.Legge == GDR.DeD.Allineamento.LeggeCaos.Legale ? s.sLegale : (a.Legge == GDR.DeD.Allineamento.LeggeCaos.Caotico ? s.sCaotico : s.sNeutrale);
