@@ -67,15 +67,15 @@ namespace Zalmevo.Tests.GDR
         {
             Insediamento citta = Citta();
             citta.TiraPNG();
-            // The adults are raised to the number of NPCs, never doubled.
-            Assert.Equal(citta.PNG.Length, citta.Abitanti.Adulti);
-            Assert.InRange(citta.Abitanti.Adulti, 5500, 7000);
+            Assert.Equal((5500, 5500), (citta.PNG.Length, citta.Abitanti.Adulti));
+            // At the type's maximum the NPCs still fit in the adults rolled.
+            citta = Citta(adulti: 12000);
+            citta.TiraPNG();
+            Assert.Equal((12000, 12000), (citta.PNG.Length, citta.Abitanti.Adulti));
 
             Insediamento piccola = new Insediamento(LegaleBuono, new Insediamento.NumeroAbitanti(30, 40), "Capanne", Insediamento.Tipo.Tipi[0], "", Poteri(), null, Legalita());
             for (int i = 0; i < 31; i++) piccola.addPNG("Popolano " + i);
             Assert.Equal(31, piccola.Abitanti.Adulti);
-            piccola.RemoveLegge("Popolano 0");
-            Assert.Equal(30, piccola.PNG.Length);
 
             Insediamento.Legge legge = new Insediamento.Legge("Dazio", Insediamento.Legge.RigiditaLegge.Leggera);
             piccola.addLegge(legge);
@@ -83,25 +83,28 @@ namespace Zalmevo.Tests.GDR
             Assert.Single(piccola.Leggi);
             piccola.RemoveLegge(legge);
             Assert.Empty(piccola.Leggi);
+            // By name, the law goes and the NPCs stay.
+            piccola.addLegge(new Insediamento.Legge("Magia nera", Insediamento.Legge.RigiditaLegge.Rigida));
+            piccola.RemoveLegge(" Magia nera ");
+            Assert.Empty(piccola.Leggi);
+            Assert.Equal(31, piccola.PNG.Length);
         }
 
         [Fact]
         public void SetPNGAggiungeIGradiMinori()
         {
-            using (new CulturaItaliana())
-            {
-                Insediamento citta = Citta();
-                citta.setPNG(new[] { "Mago di livello 4" });
-                string[] png = citta.PNG;
+            // Under this machine's culture (decimal point), with an odd number of hundreds left.
+            Insediamento citta = Citta(adulti: 5600);
+            citta.setPNG(new[] { "Mago di livello 4" });
+            string[] png = citta.PNG;
 
-                Assert.Equal(new[] { "Mago di livello 4", "Mago di livello 2", "Mago di livello 2", "Mago di livello 1", "Mago di livello 1", "Mago di livello 1", "Mago di livello 1" }, png.Take(7));
-                Assert.Equal("5525altri", png[7]);
-                // 5500 - 8 adults left: 54 hundreds, 27 pairs of adepts and aristocrats, then 5%, 3% and 91%.
-                Assert.Equal(27, png.Count(p => p == "Adepto di livello 1"));
-                Assert.Equal(54 * 91, png.Count(p => p == "Popolano di livello 1"));
-                Assert.Throws<EmptyArrayException>(() => citta.setPNG(new string[] { }));
-                Assert.Throws<ArgumentOutOfRangeException>(() => citta.setPNG(new[] { "Mago" }));
-            }
+            Assert.Equal(new[] { "Mago di livello 4", "Mago di livello 2", "Mago di livello 2", "Mago di livello 1", "Mago di livello 1", "Mago di livello 1", "Mago di livello 1" }, png.Take(7));
+            Assert.Equal("5593 altri", png[7]);
+            // 5600 - 8 adults left: 55 hundreds, 27 pairs of adepts and aristocrats, then 5%, 3% and 91%.
+            Assert.Equal(27, png.Count(p => p == "Adepto di livello 1"));
+            Assert.Equal(55 * 91, png.Count(p => p == "Popolano di livello 1"));
+            Assert.Throws<EmptyArrayException>(() => citta.setPNG(new string[] { }));
+            Assert.Throws<ArgumentOutOfRangeException>(() => citta.setPNG(new[] { "Mago" }));
         }
 
         [Fact]

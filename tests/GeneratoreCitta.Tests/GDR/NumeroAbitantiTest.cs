@@ -12,9 +12,9 @@ namespace Zalmevo.Tests.GDR
         {
             Abitanti a = new Abitanti(2450, 40);
 
-            // Children are counted on whole hundreds of adults: (2450 / 100) * 40.
-            Assert.Equal((960, 3410, 122, 24, 245, 2), (a.Bambini, a.Totali, a.Coscritti, a.Guardie, a.MembriGilde, a.Quartieri));
-            Assert.Equal(0, new Abitanti(99, 100).Bambini);
+            Assert.Equal((980, 3430, 122, 24, 245, 2), (a.Bambini, a.Totali, a.Coscritti, a.Guardie, a.MembriGilde, a.Quartieri));
+            // The whole part of the percentage of all the adults, not of whole hundreds.
+            Assert.Equal((9, 1787), (new Abitanti(24, 40).Bambini, new Abitanti(4469, 40).Bambini));
         }
 
         [Fact]

@@ -18,14 +18,21 @@ namespace Zalmevo.Tests.GDR
             Tipo borgo = Tipo.getTipo(" BORGO ");
             Assert.Equal((81, 400, -2), (borgo.MinAbitanti, borgo.MaxAbitanti, borgo.modPNGAltoLiv));
             Assert.Throws<ArgumentOutOfRangeException>(() => Tipo.getTipo("Capitale"));
+            // The standard type whole, not only its name, limit, inhabitants and level modifier.
+            Assert.All(tipi, t => Assert.Equal(t.Codice, Tipo.getTipo(t.Nome).Codice));
 
             for (int i = 0; i < 200; i++)
             {
                 Assert.Contains(Tipo.TiraTipo(), tipi);
-                Assert.InRange(borgo.TiraAbitanti(), 82, 400);
-                // With no maximum the roll goes from the minimum to twice the minimum.
-                Assert.InRange(tipi[7].TiraAbitanti(), 25002, 50002);
+                Assert.InRange(borgo.TiraAbitanti(), 81, 400);
+                Assert.InRange(tipi[7].TiraAbitanti(), 25001, 50002);
             }
+            // From the minimum to the maximum, or to twice the minimum with no maximum; a minimum
+            // equal to the maximum is a valid line of the type file.
+            Tipo.LimiteMonete limite = new Tipo.LimiteMonete(1);
+            Assert.Equal(new[] { 50, 51 }, Enumerable.Range(0, 200).Select(_ => new Tipo("Avamposto", limite, 50, 51).TiraAbitanti()).Distinct().OrderBy(n => n));
+            Assert.Equal(new[] { 2, 3, 4 }, Enumerable.Range(0, 200).Select(_ => new Tipo("Campo", limite, 2).TiraAbitanti()).Distinct().OrderBy(n => n));
+            Assert.Equal(50, new Tipo("Avamposto", limite, 50, 50).TiraAbitanti());
 
             Insediamento.PotereCentrale[] poteri = tipi[6].TiraPoteriCentrali();
             Assert.Equal(3, poteri.Length);
@@ -75,11 +82,16 @@ namespace Zalmevo.Tests.GDR
             int abitanti = 450;
             string[] png = tipo.TiraPNG(ref abitanti);
 
-            Assert.Equal(png.Length, abitanti);
-            Assert.True(png.Length >= 450);
-            Assert.Equal(4 * 91, png.Count(p => p == "Popolano Di livello1"));
-            Assert.Equal(4 * 5, png.Count(p => p == "Combattente Di livello1"));
+            Assert.Equal(450, abitanti);
+            Assert.Equal(450, png.Length);
             Assert.Contains(png, p => p.StartsWith("Combattente di livello "));
+
+            // No high-level NPCs: the 550 adults left give 5 hundreds, 2 pairs (not 3) of adepts
+            // and aristocrats, and the rest are others.
+            abitanti = 550;
+            png = new Tipo("Campo", new Tipo.LimiteMonete(1), 0, 0, -20).TiraPNG(ref abitanti);
+            Assert.Equal(550, png.Length);
+            Assert.Equal((5 * 91, 5 * 5, 5 * 3, 2, 51), (png.Count(p => p == "Popolano Di livello1"), png.Count(p => p == "Combattente Di livello1"), png.Count(p => p == "Esperto Di livello1"), png.Count(p => p == "Adepto Di livello1"), png.Count(p => p == "Altro")));
         }
 
         [Fact]

@@ -130,7 +130,7 @@ namespace Zalmevo.Tests.GiocoDiRuolo
                 Assert.Contains("Tipo: Piccolo insediamento", testo);
                 Assert.Contains("Capo delle guardie: " + salvato.CapoGuardie, testo);
                 Assert.True(salva.Enabled);
-                Assert.InRange(salvato.Abitanti.Adulti, 21, 80);
+                Assert.InRange(salvato.Abitanti.Adulti, 20, 80);
                 Assert.Equal(3, File.ReadAllLines(Percorso("Città", "Prova P3", "Prova P3.txt")).Length);
                 foreach (string sotto in new[] { "Potere centrale", "Quartiere", "PNG" })
                     Assert.Single(Directory.GetFiles(Percorso("Città", "Prova P3", sotto)));

@@ -444,7 +444,7 @@ namespace Zalmevo.GDR.DeD.DeD35
             {
                 int[] lanci;
                 // With no maximum, the roll is from the minimum to twice the minimum.
-                return this.MaxAbitanti > 0 ? Dado.Tira(out lanci, 1, this.MaxAbitanti - this.MinAbitanti, 0, 0) + this.MinAbitanti : Dado.Tira(out lanci, 1, this.MinAbitanti, 0, 0) + this.MinAbitanti;
+                return this.MaxAbitanti > 0 ? Dado.Tira(out lanci, 1, this.MaxAbitanti - this.MinAbitanti + 1, 0, 0) + this.MinAbitanti - 1 : Dado.Tira(out lanci, 1, this.MinAbitanti + 1, 0, 0) + this.MinAbitanti - 1;
             }
             /// <summary>
             /// Tira PNG per questo abitato, atto a fornire info generali sulla popolazione e risrotate povere e una minoranza di alto livello
@@ -537,9 +537,10 @@ namespace Zalmevo.GDR.DeD.DeD35
                 List<string> vir = TiraPNG(barbaro, monaco).ToList();
                 if (abitanti - vir.Count > 0)
                 {
-                    // The shares are in whole hundreds; for example 450 gives 4, then 364
-                    // commoners, 20 combatants, 12 experts and 2 adepts plus 2 aristocrats.
-                    int num = abitanti / 100;
+                    // The shares are in whole hundreds of the adults left after the high-level
+                    // NPCs; for example 450 left gives 4, then 364 commoners, 20 combatants, 12
+                    // experts and 2 adepts plus 2 aristocrats.
+                    int num = (abitanti - vir.Count) / 100;
                     int px = num * 91;
                     for (int i = 0; i < px; i++)
                     {
@@ -557,9 +558,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                     {
                         vir.Add(Comune.sEsperto[0] + " Di livello" + 1.ToString());
                     }
-                    double mp = num * 0.5;
-                    // Comparing with a double rounds the count up; for example num 5 gives 3
-                    // pairs.
+                    int mp = num / 2;
                     for (int i = 0; i < mp; i++)
                     {
                         vir.Add(Comune.sAdepto[0] + " Di livello" + 1.ToString());
@@ -596,9 +595,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                 {
                     if (nome.Trim().ToLower() == val.Nome.ToLower())
                     {
-                        // Only name, limit, min, max and level modifier are copied; the other
-                        // fields go back to their defaults.
-                        return new Insediamento.Tipo(val.Nome, val.LimiteEconomico, val.MinAbitanti, val.MaxAbitanti, val.modPNGAltoLiv);
+                        return val;
                     }
                 }
                 throw new ArgumentOutOfRangeException();

@@ -185,10 +185,9 @@ namespace Zalmevo.GDR.DeD.DeD35
             {
                 get
                 {
-                    // The integer division happens first, so the value is rounded down to whole
-                    // hundreds of adults; for example 250 adults at 40 percent gives (250/100)*40
-                    // = 80, not 100, and fewer than 100 adults always gives 0 children.
-                    return (this.Adulti / 100) * this.Percentuale;
+                    // The whole part of the percentage of the adults; for example 24 adults at 40
+                    // percent give 9.
+                    return (int)((long)this.Adulti * this.Percentuale / 100);
                 }
             }
             /// <summary>
@@ -256,8 +255,7 @@ namespace Zalmevo.GDR.DeD.DeD35
             /// </summary>
             public int Totali
             {
-                // Totali inherits the rounding of Bambini; for example 250 adults at 40 percent
-                // gives 250 + 80 = 330.
+                // For example 250 adults at 40 percent give 250 + 100 = 350.
                 get { return this.Adulti + this.Bambini; }
             }
             /// <summary>
@@ -1565,9 +1563,7 @@ namespace Zalmevo.GDR.DeD.DeD35
             }
             if (this.lstPNG.Count < this.Abitanti.Adulti)
             {
-                // Subtracting the count and adding 32 goes through NumeroAbitanti, so a count
-                // larger than adults+32 throws NegativeException.
-                this.lstPNG.Add((this.Abitanti - this.lstPNG.Count + 32).ToString() + Comune.sAltro[1].ToLower());
+                this.lstPNG.Add((this.Abitanti - this.lstPNG.Count).ToString() + " " + Comune.sAltro[1].ToLower());
             }
             if (this.lstPNG.Count < 1)
             {
@@ -1582,25 +1578,23 @@ namespace Zalmevo.GDR.DeD.DeD35
                 // and 819.
                 double multiplolev1 = altezza / 100, unadecima = multiplolev1 / 2, perc5 = multiplolev1 * 5, perc3 = multiplolev1 * 3, perc91 = multiplolev1 * 91;
                 string livello = " " + "Di livello".ToLower() + " " + 1.ToString();
-                // The whole part is taken by splitting the text on the first comma label, which
-                // assumes the culture's decimal separator is that character.
-                altezza = int.Parse(unadecima.ToString().Split(Etichette.cVirgole[0])[0]);
+                altezza = (int)unadecima;
                 for (int i = 0; i < altezza; i++)
                 {
                     this.lstPNG.Add((Comune.sAdepto[0] + livello));
                     this.lstPNG.Add((Comune.sAristocratico[0] + livello));
                 }
-                altezza = int.Parse(perc5.ToString().Split(Etichette.cVirgole[0])[0]);
+                altezza = (int)perc5;
                 for (int i = 0; i < altezza; i++)
                 {
                     this.lstPNG.Add((Comune.sCombattente[0] + livello));
                 }
-                altezza = int.Parse(perc3.ToString().Split(Etichette.cVirgole[0])[0]);
+                altezza = (int)perc3;
                 for (int i = 0; i < altezza; i++)
                 {
                     this.lstPNG.Add((Comune.sEsperto[0] + livello));
                 }
-                altezza = int.Parse(perc91.ToString().Split(Etichette.cVirgole[0])[0]);
+                altezza = (int)perc91;
                 for (int i = 0; i < altezza; i++)
                 {
                     this.lstPNG.Add((Comune.sPopolano[0] + livello));
@@ -1670,15 +1664,11 @@ namespace Zalmevo.GDR.DeD.DeD35
         /// <param name="png">Nome della legge trasgressa</param>
         public void RemoveLegge(string png)
         {
-            // Despite its name, this overload removes an NPC with this name, not a law.
             if (png != null)
             {
                 if (!string.IsNullOrEmpty(png = png.Trim()))
                 {
-                    if (this.lstPNG.Contains(png))
-                    {
-                        this.lstPNG.RemoveAt(this.lstPNG.IndexOf(png));
-                    }
+                    this.lstLeggi.RemoveAll(legge => legge.Nome == png);
                 }
             }
         }
