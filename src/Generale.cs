@@ -32,6 +32,7 @@ namespace Zalmevo
                 case "long":
                 case "numeric":
                 case "short":
+                case "single":
                 case "uint16":
                 case "uint32":
                 case "uint64":

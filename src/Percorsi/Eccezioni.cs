@@ -74,7 +74,7 @@ namespace Zalmevo.Percorsi
         /// Mostra un avviso dovuto ad un invalido inserimento dell' input di dati.
         /// </summary>
         public PhishingAttemptException(string paramName)
-            : base("Probably " + paramName + " " + ErroriStringhe.sBe[1].ToLower() + ErroriStringhe.sA[0].ToLower() + "  phishing attempt" + Etichette.cPunti[0].ToString(), paramName)
+            : base("Probably " + paramName + " " + ErroriStringhe.sBe[1].ToLower() + " " + ErroriStringhe.sA[0].ToLower() + " phishing attempt" + Etichette.cPunti[0].ToString(), paramName)
         {
             //base(message, paramName)
         }
@@ -130,8 +130,7 @@ namespace Zalmevo.Percorsi
                             Indirizzo[i] = Comp.ToString();
                         }
                     }
-                    // AddRange appends to the existing list, so assigning Elementi a second time
-                    // grows the list instead of replacing it.
+                    lstElementi.Clear();
                     lstElementi.AddRange(Indirizzo);
                 }
                 //IP di tipo generico
@@ -191,6 +190,7 @@ namespace Zalmevo.Percorsi
                             Indirizzo[i] = value[i];
                         }
                     }
+                    lstElementi.Clear();
                     lstElementi.AddRange(Indirizzo);
                 }
             }

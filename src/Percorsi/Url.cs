@@ -88,7 +88,7 @@ namespace Zalmevo.Percorsi
 
         #region[**** Autocalcolanti ****]
 
-        public Uri Host { get => new Uri(ToString()); }
+        public Uri Host { get => new Uri(Uri.UriSchemeHttp + Uri.SchemeDelimiter + ToString()); }
 
         #endregion [**** Autocalcolanti ****]
 

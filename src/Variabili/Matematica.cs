@@ -772,9 +772,7 @@ namespace Zalmevo.Variabili
                 esponente = 0;
             var input = esponente.ToString();
             if (string.IsNullOrEmpty(input))
-                esponente = 0;
-            // The parse uses the text captured before the reassignment on the line above, so the
-            // empty string is still what reaches int.TryParse.
+                input = "0";
             if (!int.TryParse(input, out int output))
                 throw new InvalidException(typeof(int), nameof(esponente));
             return Matematica.Potenza(numero, output);

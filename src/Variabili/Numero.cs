@@ -63,6 +63,11 @@ namespace Zalmevo.Variabili
         {
             if (string.IsNullOrEmpty(numero)) //Controllo formale
                 throw new ArgumentNullException(nameof(numero));
+            // Spaces are removed first, so "3 - i" reads as "3-i"; an input of spaces only fails
+            // the second empty check.
+            numero = numero.Replace(char.ToString(' '), string.Empty); //Spazzatura.
+            if (string.IsNullOrEmpty(numero)) //Controllo formale
+                throw new ArgumentNullException(nameof(numero));
             //Normalizzazione
             numero = numero
                 .Replace($"{Etichette.cTrattini[0]}{eI}", $"{Etichette.cTrattini[0]}1{eI}") //Immaginario singolo.
@@ -70,11 +75,6 @@ namespace Zalmevo.Variabili
             // A leading '+' is dropped so the split does not yield an empty first term.
             if (numero[0] == ePiu) //Trattini di testa.
                 numero = numero.Substring(1);
-            // Spaces are removed after normalisation, so an input of spaces only fails the second
-            // empty check.
-            numero = numero.Replace(char.ToString(' '), string.Empty); //Spazzatura.
-            if (string.IsNullOrEmpty(numero)) //Controllo formale
-                throw new ArgumentNullException(nameof(numero));
             var _valori = numero.Split(ePiu);
             var c = new double[2] { 0, 0 };
             foreach (var _valore in _valori)

@@ -496,6 +496,10 @@ namespace Zalmevo.Variabili
                 break;
               case 17:
                 //aaaammggoommssmmmmmmm
+                aOrario[6] = int.Parse(orario.Substring(14, 3));
+                goto case 14;
+              case 14:
+                //aaaammggoommss
                 aOrario[0] = int.Parse(orario.Substring(0, 4));
                 aOrario[1] = int.Parse(orario.Substring(4, 2));
                 aOrario[2] = int.Parse(orario.Substring(6, 2));
@@ -503,7 +507,6 @@ namespace Zalmevo.Variabili
                 aOrario[3] = int.Parse(orario.Substring(8, 2));
                 aOrario[4] = int.Parse(orario.Substring(10, 2));
                 aOrario[5] = int.Parse(orario.Substring(12, 2));
-                aOrario[6] = int.Parse(orario.Substring(14, 3));
                 break;
               case 13:
                 //ooommssmmmmmmmzzzz
@@ -558,9 +561,9 @@ namespace Zalmevo.Variabili
               return false;
             }
 
-            // The extra field is multiplied by 1000 ticks. Example: 1234 gives 1,234,000 ticks,
-            // which is 123.4 ms. The rebuilt value carries the local base offset.
-            if (aOrario[7] > 0) uscita = new Orario(uscita.ToDateTime.AddTicks(aOrario[7] * 1000));
+            // The extra field is the fraction's last four digits, in ticks. Example: 4567 gives
+            // 0.4567 ms. The rebuilt value carries the local base offset.
+            if (aOrario[7] > 0) uscita = new Orario(uscita.ToDateTime.AddTicks(aOrario[7]));
 
             return true;
           }
@@ -727,9 +730,9 @@ namespace Zalmevo.Variabili
 
       public TimeSpan Differenza
       {
-        // Hours and minutes are combined as in TimeSpan(h, m, 0). Example: (5, 30) gives 5:30, and
-        // (-3, 30) gives -2:30.
-        get { return new TimeSpan(Ora, Minuti, 0); }
+        // The minutes take the sign of the hours. Example: (5, 30) gives 5:30, and (-3, 30) gives
+        // -3:30.
+        get { return new TimeSpan(Ora, Ora < 0 ? -Minuti : Minuti, 0); }
       }
 
       public DateTimeKind Tipo
@@ -832,7 +835,7 @@ namespace Zalmevo.Variabili
       /// <summary>
       /// Costruttore
       /// </summary>
-      public FusoOrario(TimeSpan differenza) : this(differenza.Hours, differenza.Minutes) { }
+      public FusoOrario(TimeSpan differenza) : this(differenza.Hours, Math.Abs(differenza.Minutes)) { }
 
       /// <summary>
       /// Costruttore

@@ -588,7 +588,7 @@ namespace Zalmevo.Variabili
                 return string.Empty;
             }
             //Ritorna il testo su un'unica riga
-            return testo.Replace("\r\n", string.Empty);
+            return testo.Replace("\r", string.Empty).Replace("\n", string.Empty);
         }
 
         /// <summary>

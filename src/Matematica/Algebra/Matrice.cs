@@ -738,19 +738,19 @@ namespace Zalmevo.Matematica.Algebra
         }
         /// <summary>
         /// The last two parameters here are somma then righe, the reverse of the Polinomio
-        /// overload, and they are passed through in that position.
+        /// overload; each is handed on to its own slot there.
         /// </summary>
         public Matrice SommaRighe(int indice1, int indice2, double moltiplicatore = 1, bool somma = true, bool righe = true)
         {
-            return SommaRighe(indice1, indice2, new Numero(moltiplicatore), somma, righe);
+            return SommaRighe(indice1, indice2, new Numero(moltiplicatore), righe, somma);
         }
         public Matrice SommaRighe(int indice1, int indice2, decimal moltiplicatore, bool somma = true, bool righe = true)
         {
-            return SommaRighe(indice1, indice2, new Numero(moltiplicatore), somma, righe);
+            return SommaRighe(indice1, indice2, new Numero(moltiplicatore), righe, somma);
         }
         public Matrice SommaRighe(int indice1, int indice2, byte moltiplicatore, bool somma = true, bool righe = true)
         {
-            return SommaRighe(indice1, indice2, new Numero(moltiplicatore), somma, righe);
+            return SommaRighe(indice1, indice2, new Numero(moltiplicatore), righe, somma);
         }
         #endregion
         #region METODI PUBBLICI DI OVERRIDE

@@ -302,10 +302,10 @@ namespace Zalmevo.Matematica.Algebra
                 if (volte > 1)
                 {
                     // Any even count has all 'i' removed; the sign is negated only when the count
-                    // of pairs is even.
+                    // of pairs is odd.
                     if (volte % 2 == 0)
                     {
-                        if (volte / 2 % 2 == 0)
+                        if (volte / 2 % 2 == 1)
                             coefficienti = -coefficienti;
 
                         // The result is built with the constructor, so 'i' is not paired again
@@ -313,13 +313,13 @@ namespace Zalmevo.Matematica.Algebra
                         variabili = variabili.Replace(carattereDoppione.ToString(), string.Empty);
                     }
                     else
-                        for (int i = 0, j = 0; i < volte; i++)
+                        for (int i = 0, j = 0; i < volte - 1; i++)
                             if (j++ % 2 == 0)
                             {
                                 coefficienti = -coefficienti;
 
-                                variabili = variabili.Remove(variabili.IndexOf(carattereDoppione));
-                                variabili = variabili.Remove(variabili.IndexOf(carattereDoppione));
+                                variabili = variabili.Remove(variabili.IndexOf(carattereDoppione), 1);
+                                variabili = variabili.Remove(variabili.IndexOf(carattereDoppione), 1);
                             }
                 }
 

@@ -555,12 +555,15 @@ namespace Zalmevo.Matematica.Algebra
             if (!ContainsKey(string.Empty))
                 Add(string.Empty, (byte)0);
             // For another polynomial, every merged pair it enumerates must be present as a
-            // monomial in this one.
+            // monomial in this one, and every one of this one in it.
             var tmp = polinomio as Polinomio;
             if (tmp is object)
             {
                 foreach (var item in tmp)
                     if (!Contains(item))
+                        return false;
+                foreach (var item in this)
+                    if (!tmp.Contains(item))
                         return false;
                 return true;
             }
@@ -608,7 +611,7 @@ namespace Zalmevo.Matematica.Algebra
                 var y = new Monomio(item).ToString().Trim();
                 // Zero terms, including the default constant term, are left out. For example,
                 // {"":0, x:3} prints only the x term.
-                if (y == val)
+                if (item.Value == 0d)
                     continue;
                 // A "+" is inserted only between terms, and only when the next term starts with a
                 // letter or digit. A term starting with "-" keeps its own sign as the separator.

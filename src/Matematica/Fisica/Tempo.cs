@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Zalmevo.Matematica.Fisica
 {
@@ -8,31 +9,31 @@ namespace Zalmevo.Matematica.Fisica
     public struct Tempo
     {
         /// <summary>
-        /// The fractional digits are read from the number's text split at a comma, so a culture
-        /// that writes a dot gives no fraction and this returns "0".
+        /// The fractional digits are read from the number's text, written with a decimal point
+        /// under any culture.
         /// </summary>
         private string Decimale
         {
             get
             {
-                var strings = Secondi.ToString().Split(',');
+                var strings = Secondi.Valore.ToString(CultureInfo.InvariantCulture).Split('.');
 
-                // For 12,05 this gives "05"; for 12 with no comma it gives "0".
+                // For 12.05 this gives "05"; for 12 with no point it gives "0".
                 return
                     strings.Length > 1
-                        ? Secondi.ToString().Split(',')[1]
+                        ? strings[1]
                         : "0";
             }
         }
 
         /// <summary>
-        /// The integer part is the text before the first comma, so 12,5 gives 12.
+        /// The integer part is the text before the decimal point, so 12.5 gives 12.
         /// </summary>
         private int Intero
-            => int.Parse(Secondi.ToString().Split(',')[0]);
+            => int.Parse(Secondi.Valore.ToString(CultureInfo.InvariantCulture).Split('.')[0]);
 
         /// <summary>
-        /// The fraction digits are padded on the right to three places, so ,5 gives 500 ms and ,05
+        /// The fraction digits are padded on the right to three places, so .5 gives 500 ms and .05
         /// gives 50 ms; digits past the third are dropped.
         /// </summary>
         private int Millisecondi

@@ -12,7 +12,7 @@ namespace Zalmevo.Variabili.Logica
 
         public Proposizione(string p, bool valore)
         {
-            P = !string.IsNullOrEmpty(p) ? p.Trim() : throw new ArgumentNullException(nameof(p));
+            P = !string.IsNullOrWhiteSpace(p) ? p.Trim() : throw new ArgumentNullException(nameof(p));
             Valore = valore;
         }
         public static bool Non(Proposizione p)

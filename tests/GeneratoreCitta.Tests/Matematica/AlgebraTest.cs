@@ -21,10 +21,15 @@ namespace Zalmevo.Tests.Matematica
             Assert.Equal(("1+2x", "3x+y"), (p.ToString(), q.ToString()));
             Polinomio x1 = new Polinomio { { "x", 1.0 }, { "", 1.0 } };
             Assert.Equal("1+2x+xx", (x1 * x1).ToString());
+            // The zero x term of (x+1)(x-1) is left out.
+            Assert.Equal("-1+xx", (x1 * new Polinomio { { "x", 1.0 }, { "", -1.0 } }).ToString());
             Assert.Equal("-3-x+2y", new Polinomio { { "x", -1.0 }, { "y", 2.0 }, { "", -3.0 } }.ToString());
             Assert.Equal("3x", (new Polinomio { { "x", 6.0 } } / 2.0).ToString());
             Assert.True(new Polinomio { 4.0 } == 4.0);
             Assert.Equal("0", new Polinomio().ToString());
+            // A term more on either side makes them differ.
+            Polinomio lungo = new Polinomio { { "", 2.0 }, { "x", 3.0 }, { "y", 1.0 } }, corto = new Polinomio { { "", 2.0 }, { "x", 3.0 } };
+            Assert.False(lungo == corto || corto == lungo);
         }
 
         [Fact]
@@ -33,6 +38,9 @@ namespace Zalmevo.Tests.Matematica
             Assert.Equal("6xy", (new Monomio(3.0, "x") * new Monomio(2.0, "y")).ToString());
             Assert.Equal("3xy", (new Monomio(6.0, "xxy") / new Monomio(2.0, "x")).ToString());
             Assert.Equal(("-x", "1", "-1"), (new Monomio(-1.0, "x").ToString(), new Monomio(1.0).ToString(), new Monomio(-1.0).ToString()));
+            // Each pair of i is -1: i·i, xi·i, ii·i and 2ii·3i.
+            Assert.Equal(("-1", "-x", "-i", "-6i"), ((new Monomio(1.0, "i") * new Monomio(1.0, "i")).ToString(), (new Monomio(1.0, "xi") * new Monomio(1.0, "i")).ToString(),
+                (new Monomio(1.0, "ii") * new Monomio(1.0, "i")).ToString(), (new Monomio(2.0, "ii") * new Monomio(3.0, "i")).ToString()));
             Assert.Throws<DivideByZeroException>(() => new Monomio(1.0, "x") / new Monomio(0.0));
             Assert.Throws<InvalidOperationException>(() => new Monomio(1.0, "x") / new Monomio(1.0, "y"));
             Assert.Throws<InvalidException>(() => new Monomio(1.0, "x2"));
@@ -82,6 +90,7 @@ namespace Zalmevo.Tests.Matematica
 
             Assert.Equal(M(R(3, 4), R(1, 2)), a.Scambia(0, 1));
             Assert.Equal(M(R(1, 2), R(0, -2)), a.SommaRighe(1, 0, -3.0));
+            Assert.Equal(M(R(-2, -2), R(3, 4)), a.SommaRighe(0, 1, 1.0, somma: false));
             Assert.Equal(M(R(1, 2), R(6, 8)), a.MoltiplicaRiga(1, 2.0));
             Assert.Equal(M(R(2, 4), R(0, 1)), Matrice.Gauss(M(R(2, 4), R(1, 3))));
             Assert.Equal(Matrice.getIdentita(3), Matrice.Gauss(M(R(2, 0, 1), R(1, 3, 2), R(1, 1, 2)), true, true));

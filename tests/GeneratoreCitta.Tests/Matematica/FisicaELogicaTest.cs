@@ -23,6 +23,8 @@ namespace Zalmevo.Tests.Matematica
                 Assert.Equal(new TimeSpan(0, 0, 0, 12, 345), new Tempo { Secondi = new Numero(12.3456) }.ToTimeSpan);
                 Assert.Equal(TimeSpan.FromSeconds(7), new Tempo { Secondi = new Numero(7) }.ToTimeSpan);
             }
+            // Under this machine's culture (decimal point) too.
+            Assert.Equal(new TimeSpan(0, 0, 0, 12, 500), new Tempo { Secondi = new Numero(12.5) }.ToTimeSpan);
             // Values are scaled to the same exponent before they are compared.
             Assert.True(new NotazioneScientifica(5, 2).Equals("50E1"));
             Assert.True(new VNotazione(5, 2).Equals(new VNotazione(500, 0)));
@@ -49,7 +51,7 @@ namespace Zalmevo.Tests.Matematica
             Assert.True(piove.Equals("True") && piove.Equals("piove"));
             Assert.True(nevica != true && nevica.Equals("nevica"));
             Assert.Throws<ArgumentNullException>(() => new Proposizione(" ", true));
-            Assert.Throws<ArgumentNullException>(() => new VProposizione("", true));
+            Assert.Throws<ArgumentNullException>(() => new VProposizione("   ", true));
         }
     }
 }

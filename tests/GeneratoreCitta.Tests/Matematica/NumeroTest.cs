@@ -44,6 +44,7 @@ namespace Zalmevo.Tests.Matematica
             Assert.Equal((3d, 4d), (z.Valore, z.Immaginario));
             Assert.Equal((3d, -2d), (w.Valore, w.Immaginario));
             Assert.Equal(new Complesso(0, -1), new Complesso("-i"));
+            Assert.Equal(new Complesso(3, -1), new Complesso("3 - i"));
             Assert.Equal(new Complesso(-5, 10), new Complesso(1, 2) * new Complesso(3, 4));
             Assert.Equal(new Complesso(-7, 24), z ^ 2);
             Complesso q = new Complesso(1, 2) / new Complesso(3, 4);
@@ -83,6 +84,8 @@ namespace Zalmevo.Tests.Matematica
             Assert.Null(Numero.Inverti((int?)null));
             Assert.Throws<InvalidOperationException>(() => Numero.Potenza(0.0, 0.0));
             Assert.Equal(1024, VMatematica.Potenza(2, 10));
+            // An empty exponent is 0, as a null one is.
+            Assert.Equal(1, VMatematica.Potenza((int?)5, (object)""));
             Assert.Equal(3, VMatematica.Divisione((int?)7, (object)2));
             // A null dividend gives null for int, and 0 for byte.
             Assert.Null(VMatematica.Divisione((int?)null, (object)2));

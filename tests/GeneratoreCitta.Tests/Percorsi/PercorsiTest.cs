@@ -17,6 +17,7 @@ namespace Zalmevo.Tests.Percorsi
             Assert.Equal(new[] { "esempio", "co" }, url.Dominio);
             Assert.Equal("uk", url.Estensione);
             Assert.Equal("www.esempio.co.uk", url.ToString());
+            Assert.Equal("www.esempio.co.uk", url.Host.Host);
             Assert.True(url.Equals("esempio.co.uk"));
             Assert.Equal("localhost", new Url("127.0.0.1").ToString());
             Assert.Equal("localhost", new Url(new Uri("http://localhost:5000/prova")).ToString());
@@ -47,6 +48,9 @@ namespace Zalmevo.Tests.Percorsi
             Assert.Throws<InvalidException>(() => new IP("non un indirizzo"));
             Assert.Equal("esempio.it", IP.getIP("//esempio.it/pagina"));
             Assert.Contains(IP.getIP(), ip => ip.Versione == "IPv4");
+            // A second assignment replaces the parts.
+            locale.Elementi = new[] { "10", "0", "0", "1" };
+            Assert.Equal(("10.0.0.1", "IPv4"), (locale.ToString(), locale.Versione));
         }
 
         [Fact]
@@ -56,12 +60,14 @@ namespace Zalmevo.Tests.Percorsi
             Assert.Equal("percorso", new PathNotFoundException("percorso").ParamName);
             Assert.Equal("Path not found.", new PathNotFoundException().Message);
             Assert.Equal("Probably This is a phishing attempt.", new PhishingAttemptException().Message);
+            Assert.StartsWith("Probably link is a phishing attempt.", new PhishingAttemptException("link").Message);
         }
 
         [Fact]
         public void C13_NullEConnessione()
         {
             Assert.Equal(0, Generale.getNull(typeof(long)));
+            Assert.Equal(0, Generale.getNull(typeof(float)));
             Assert.Equal('\0', Generale.getNull(typeof(char)));
             Assert.Equal(DateTime.MinValue, Generale.getNull(typeof(DateTime)));
             Assert.Equal(System.Drawing.Color.Empty, Generale.getNull(typeof(System.Drawing.Color)));

@@ -18,6 +18,10 @@ namespace Zalmevo.Tests.Variabili
             Assert.True(orario.Bisestile);
             Assert.True(orario.Equals("2020-01-02 03:04:05.123"));
             Assert.False(orario.Equals("2020-01-02 03:04:06.123"));
+            // The class's own extended forms read back: with no fraction, and with seven digits.
+            Assert.True(new Orario(2020, 1, 2, 3, 4, 5).Equals("2020-01-02 03:04:05"));
+            Assert.True(Orario.isOrario("2020-01-02 03:04:05.1234567", out Orario settecifre));
+            Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5).AddTicks(1234567), settecifre.ToDateTime);
         }
 
         [Fact]
@@ -51,6 +55,10 @@ namespace Zalmevo.Tests.Variabili
 
             Assert.Equal(("+5:30", "UTC+5:30"), (new Orario.FusoOrario(5, 30).UTC, new Orario.FusoOrario(5, 30).ToString()));
             Assert.Equal("UTC-3", new Orario.FusoOrario(-3).ToString());
+            // A negative half hour: the minutes take the sign of the hours.
+            Assert.Equal(new TimeSpan(-3, -30, 0), new Orario.FusoOrario(-3, 30).Differenza);
+            Orario terranova = new Orario(new DateTimeOffset(2021, 6, 1, 12, 0, 0, new TimeSpan(-3, -30, 0)));
+            Assert.Equal(("UTC-3:30", new TimeSpan(-3, -30, 0)), (terranova.Fusoorario.ToString(), terranova.ToDateTimeOffset.Offset));
             Assert.True(new Orario.FusoOrario(5, 30).Equals(new TimeSpan(5, 30, 0)) && new Orario.FusoOrario(5, 30).Equals("+5:30"));
             Assert.Throws<ArgumentOutOfRangeException>(() => new Orario.FusoOrario(15));
             Assert.Throws<ArgumentOutOfRangeException>(() => new Orario.FusoOrario(1, 75));

@@ -45,7 +45,8 @@ namespace Zalmevo.Tests.Variabili
             Assert.True(Scriba.IsNullOrEmptyOrWhiteSpace("  ") && !Scriba.IsNullOrEmpty("  "));
             Assert.Equal(new byte[] { 10, 255 }, new Scriba("0AFF").ToByteArray);
             Assert.Equal("a" + Environment.NewLine + "b", Scriba.MultiLinea(new[] { "a", "b" }));
-            Assert.Equal("ab", Scriba.SingolaRiga("a\r\nb"));
+            // The line breaks of this system: "\n" under Mono on Linux.
+            Assert.Equal("ab", Scriba.SingolaRiga(Scriba.MultiLinea(new[] { "a", "b" })));
             Assert.Throws<ArgumentNullException>(() => Scriba.MultiLinea((string)null));
         }
     }
