@@ -778,7 +778,7 @@ namespace Zalmevo.Variabili
       public static FusoOrario BaseUTC
       {
         // A new instance is built on every call, so compare with Equals, not by reference.
-        get { return new FusoOrario(TimeZoneInfo.Utc.BaseUtcOffset.Hours, TimeZoneInfo.Utc.BaseUtcOffset.Minutes); }
+        get { return new FusoOrario(TimeZoneInfo.Utc.BaseUtcOffset); }
       }
 
       /// <summary>
@@ -786,7 +786,7 @@ namespace Zalmevo.Variabili
       /// </summary>
       public static FusoOrario Locale
       {
-        get { return new FusoOrario(TimeZoneInfo.Local.BaseUtcOffset.Hours, TimeZoneInfo.Local.BaseUtcOffset.Minutes); }
+        get { return new FusoOrario(TimeZoneInfo.Local.BaseUtcOffset); }
       }
 
       public static TimeZoneInfo[] ZoneGeografiche
