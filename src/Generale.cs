@@ -36,9 +36,8 @@ namespace Zalmevo
                 case "uint16":
                 case "uint32":
                 case "uint64":
-                    // Every numeric case returns a boxed Int32 zero, whatever numeric type was
-                    // asked for.
-                    return 0;
+                    // The zero is boxed as the numeric type that was asked for.
+                    return Convert.ChangeType(0, tipo);
                 default:return null;
             }
 

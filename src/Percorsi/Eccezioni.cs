@@ -118,8 +118,7 @@ namespace Zalmevo.Percorsi
                     //Scorre i componenti dell' indirizzo, specificato
                     for(byte i = 0; i < 4; i++)
                     {
-                        // A part that does not parse as an integer leaves its slot null without
-                        // throwing, so non-numeric input is stored as null.
+                        // A part that does not parse as an integer is rejected.
                         if(int.TryParse(value[i], out var Comp))
                         {
                             //Limite di caratteri
@@ -129,6 +128,7 @@ namespace Zalmevo.Percorsi
                             }
                             Indirizzo[i] = Comp.ToString();
                         }
+                        else throw new InvalidException(nameof(Elementi));
                     }
                     lstElementi.Clear();
                     lstElementi.AddRange(Indirizzo);
@@ -311,10 +311,10 @@ namespace Zalmevo.Percorsi
         /// <summary>
         /// Inizializza la classe per poter effettuare controlli sugli indirizzi ip.
         /// </summary>
-        public IP(string valore1, string valore2, string valore3, string valore4, string valore5 = "", string valore6 = "")
+        public IP(string valore1, string valore2, string valore3, string valore4, string valore5 = null, string valore6 = null)
         {
-            //Aggiunge gli elementi
-            Elementi = new string[]
+            //Aggiunge gli elementi: quattro senza il quinto e il sesto
+            Elementi = valore5 == null && valore6 == null ? new string[] { valore1, valore2, valore3, valore4 } : new string[]
             {
                 valore1, valore2, valore3, valore4, valore5, valore6
             };
@@ -359,7 +359,7 @@ namespace Zalmevo.Percorsi
                             foreach(string Segmento in Indirizzo)
                             {
                                 //Verifica la validità dell' indirizzo ip
-                                if (!int.TryParse(Segmento, out var ip4))
+                                if (!int.TryParse(Segmento, out var ip4) || ip4 < 0 || ip4 > 255)
                                 {
                                     return false;
                                 }
@@ -482,8 +482,8 @@ namespace Zalmevo.Percorsi
         /// </summary>
         public override int GetHashCode()
         {
-            //Livello base
-            return base.GetHashCode();
+            //Uguale per gli indirizzi uguali
+            return ToString().GetHashCode();
         }
         /// <summary>
         /// Ignora la sintassi di stringa predefinita, se non valida.

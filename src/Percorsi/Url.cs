@@ -228,7 +228,7 @@ namespace Zalmevo.Percorsi
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ToString().GetHashCode();
         }
 
         /// <summary>

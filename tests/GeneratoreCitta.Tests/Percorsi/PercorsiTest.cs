@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net.NetworkInformation;
 using Xunit;
@@ -19,6 +20,7 @@ namespace Zalmevo.Tests.Percorsi
             Assert.Equal("www.esempio.co.uk", url.ToString());
             Assert.Equal("www.esempio.co.uk", url.Host.Host);
             Assert.True(url.Equals("esempio.co.uk"));
+            Assert.Single(new HashSet<Url> { url, new Url("esempio.co.uk") });
             Assert.Equal("localhost", new Url("127.0.0.1").ToString());
             Assert.Equal("localhost", new Url(new Uri("http://localhost:5000/prova")).ToString());
             Assert.False(Url.isUrl("esempio.c"));
@@ -36,6 +38,8 @@ namespace Zalmevo.Tests.Percorsi
             Assert.Equal("Local network", dieci.Tipo);
             Assert.Equal("Generic IPv4 address", pubblico.Tipo);
             Assert.Equal(IP.LocalHost, new IP("localhost:80"));
+            Assert.Single(new HashSet<IP> { pubblico, new IP(8, 8, 8, 8) });
+            Assert.Equal("192.168.1.1", new IP("192", "168", "1", "1").ToString());
 
             Assert.True(IP.IsIP("fe80:0000:0000:0000:0202:b3ff", out IP sei));
             Assert.Equal(("fe80:0000:0000:0000:0202:b3ff", "IPv6"), (sei.ToString(), sei.Versione));
@@ -43,6 +47,8 @@ namespace Zalmevo.Tests.Percorsi
             Assert.False(IP.IsIP("fe80: 000:0000:0000:0202:b3ff"));
             Assert.False(IP.IsIP("1.2.3"));
             Assert.False(IP.IsIP("1.2.tre.4"));
+            Assert.False(IP.IsIP("1.2.3.300"));
+            Assert.Throws<InvalidException>(() => new IP(new[] { "a", "b", "c", "d" }));
             Assert.Throws<InvalidException>(() => new IP(1, 2, 3, 256));
             Assert.Throws<InvalidException>(() => new IP("fe8g", "0", "", "", "", ""));
             Assert.Throws<InvalidException>(() => new IP("non un indirizzo"));
@@ -66,8 +72,8 @@ namespace Zalmevo.Tests.Percorsi
         [Fact]
         public void C13_NullEConnessione()
         {
-            Assert.Equal(0, Generale.getNull(typeof(long)));
-            Assert.Equal(0, Generale.getNull(typeof(float)));
+            Assert.Equal(0L, Generale.getNull(typeof(long)));
+            Assert.Equal(0f, Generale.getNull(typeof(float)));
             Assert.Equal('\0', Generale.getNull(typeof(char)));
             Assert.Equal(DateTime.MinValue, Generale.getNull(typeof(DateTime)));
             Assert.Equal(System.Drawing.Color.Empty, Generale.getNull(typeof(System.Drawing.Color)));
