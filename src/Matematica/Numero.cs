@@ -1071,10 +1071,12 @@ namespace Zalmevo.Matematica
 
             double result = 1;
 
+            // A fractional exponent is not a count of multiplications.
+            if (esponente % 1 != 0)
+                return Math.Pow(numero, esponente);
+
             if (esponente > 0)
             {
-                // The exponent is compared against an int counter, so a fractional exponent is
-                // rounded up: 3 to the 1.2 does two multiplications and gives 9.
                 for (int i = 0; i < esponente; i++)
                     result *= numero;
             }
@@ -1129,6 +1131,10 @@ namespace Zalmevo.Matematica
             }
 
             decimal result = 1;
+
+            // A fractional exponent is not a count of multiplications.
+            if (esponente % 1 != 0)
+                return (decimal)Math.Pow((double)numero, (double)esponente);
 
             if (esponente > 0)
             {
@@ -1191,6 +1197,10 @@ namespace Zalmevo.Matematica
             }
 
             float result = 1;
+
+            // A fractional exponent is not a count of multiplications.
+            if (esponente % 1 != 0)
+                return (float)Math.Pow(numero, esponente);
 
             if (esponente > 0)
             {
@@ -1661,8 +1671,10 @@ namespace Zalmevo.Matematica
                 return new Numero((byte)1);
 
             Numero result = new Numero((byte)1);
-            // The loops step by whole units while i stays below the exponent. With a fractional
-            // exponent the count is rounded up, so 2 ^ 0.5 does one multiplication and gives 2.
+            // The loops step by whole units while i stays below the exponent; a fractional
+            // exponent is not a count of multiplications.
+            if (esponente.Valore % 1 != 0)
+                return new Numero(Math.Pow(n.Valore, esponente.Valore));
             if (esponente > (byte)0)
             {
                 for (int i = 0; i < esponente.Valore; i++)

@@ -61,9 +61,8 @@ namespace Zalmevo.Matematica.Fisica
 
             if (double.TryParse(strings[0], out double valore_))
             {
-                // Text with no 'E' gets exponent 1, the same as the constructor default: "2,5"
-                // becomes 2,5E1.
-                int esponente = 1;
+                // Text with no 'E' gets exponent 0: "2,5" becomes 2,5E0.
+                int esponente = 0;
 
                 if (strings.Length > 1)
                 {
@@ -86,7 +85,7 @@ namespace Zalmevo.Matematica.Fisica
         /// </summary>
         /// <returns>A hash code for this instance that is suitable for use in hashing algorithms and data structures such as a hash table.</returns>
         public override int GetHashCode()
-            => base.GetHashCode();
+            => (Valore * Math.Pow(10, Esponente)).GetHashCode();
         /// <summary>
         /// Returns a <see cref="string"/> that represents the current <see cref="NotazioneScientifica"/>.
         /// </summary>
@@ -109,7 +108,7 @@ namespace Zalmevo.Matematica.Fisica
                 // never equal.
                 if (valore is string @string)
                 {
-                    if (!isNotazioneScientifica(@string, out NotazioneScientifica notazioneScientifica_))
+                    if (@string.Length == 0 || !isNotazioneScientifica(@string, out NotazioneScientifica notazioneScientifica_))
                         return false;
 
                     valore = notazioneScientifica_;
@@ -155,7 +154,7 @@ namespace Zalmevo.Matematica.Fisica
         /// <param name="valore1">Value  1.</param>
         /// <param name="valore2">Value  2.</param>
         public static NotazioneScientifica operator /(NotazioneScientifica valore1, double valore2)
-            => new NotazioneScientifica(valore1.Valore / valore2, valore1.Esponente - 1);
+            => new NotazioneScientifica(valore1.Valore / valore2, valore1.Esponente);
         /// <summary>
         /// Division operator.
         /// </summary>
@@ -171,7 +170,7 @@ namespace Zalmevo.Matematica.Fisica
         /// <param name="valore1">Value  1.</param>
         /// <param name="valore2">Value  2.</param>
         public static NotazioneScientifica operator *(NotazioneScientifica valore1, double valore2)
-            => new NotazioneScientifica(valore1.Valore * valore2, valore1.Esponente + 1);
+            => new NotazioneScientifica(valore1.Valore * valore2, valore1.Esponente);
         /// <summary>
         /// Moltiplica operator.
         /// </summary>

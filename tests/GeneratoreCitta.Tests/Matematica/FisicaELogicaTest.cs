@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Xunit;
 using Zalmevo.Matematica;
 using Zalmevo.Matematica.Fisica;
@@ -30,6 +31,11 @@ namespace Zalmevo.Tests.Matematica
             Assert.True(new VNotazione(5, 2).Equals(new VNotazione(500, 0)));
             Assert.False(new NotazioneScientifica(5, 2).Equals("5E3"));
             Assert.True((new NotazioneScientifica(6, 4) / new NotazioneScientifica(2, 1)).Equals("3E3"));
+            // A plain number scales the value alone, and text without 'E' has exponent 0.
+            Assert.True((new NotazioneScientifica(2, 0) * 3).Equals("6E0") && (new NotazioneScientifica(6, 0) / 3).Equals("2E0"));
+            Assert.True(NotazioneScientifica.isNotazioneScientifica("25", out NotazioneScientifica venticinque) && venticinque.Equals("25E0"));
+            Assert.False(venticinque.Equals(""));
+            Assert.Single(new HashSet<NotazioneScientifica> { new NotazioneScientifica(5, 2), new NotazioneScientifica(50, 1) });
             Assert.True((new VNotazione(2, 3) * new VNotazione(4, 1)).Equals("8E4"));
             Assert.False(NotazioneScientifica.isNotazioneScientifica("2E3x", out NotazioneScientifica nan));
             Assert.True(double.IsNaN(double.Parse(nan.ToString().Split('E')[0])));

@@ -31,6 +31,7 @@ namespace Zalmevo.Tests.Matematica
             Assert.Equal(-3, (due - cinque).Valore);
             Assert.Equal(0.4, (due / cinque).Valore);
             Assert.Equal(0.25, (due ^ -2.0).Valore);
+            Assert.Equal((2.0, 2m, 2.0), (Numero.Potenza(4.0, 0.5), Numero.Potenza(4m, 0.5m), (new Numero(4.0) ^ 0.5).Valore));
             Assert.Equal(1, (new Numero(0.0) ^ 0.0).Valore);
             Assert.True(due < cinque && cinque >= 5.0 && due == 2.0 && due != cinque);
             Assert.Equal(-2, (!due).Valore);
