@@ -841,6 +841,9 @@ namespace Zalmevo.Variabili
                 return 0;
             }
             double result = 1;
+            // A fractional exponent is not a count of multiplications.
+            if (esponente % 1 != 0)
+                return Math.Pow(numero, esponente);
             if (esponente > 0)
             {
                 // The exponent only sets how many multiplications run: the loop repeats while i is
@@ -896,6 +899,9 @@ namespace Zalmevo.Variabili
                 return 0;
             }
             decimal result = 1;
+            // A fractional exponent is not a count of multiplications.
+            if (esponente % 1 != 0)
+                return (decimal)Math.Pow((double)numero, (double)esponente);
             if (esponente > 0)
             {
                 for (int i = 0; i < esponente; i++)
@@ -951,6 +957,9 @@ namespace Zalmevo.Variabili
                 return 0;
             }
             float result = 1;
+            // A fractional exponent is not a count of multiplications.
+            if (esponente % 1 != 0)
+                return (float)Math.Pow(numero, esponente);
             if (esponente > 0)
             {
                 for (int i = 0; i < esponente; i++)

@@ -21,7 +21,7 @@ namespace Zalmevo.Variabili
         public double ToDouble
             => isC ? throw new InvalidCastException() : Valore;
         public decimal ToDecimal
-            => isC ? throw new InvalidCastException() : decimal.Parse(Valore.ToString());
+            => isC ? throw new InvalidCastException() : (decimal)Valore;
         public float ToFloat
             => isC ? throw new InvalidCastException() : float.Parse(Valore.ToString());
         /// <summary>
@@ -71,7 +71,8 @@ namespace Zalmevo.Variabili
             //Normalizzazione
             numero = numero
                 .Replace($"{Etichette.cTrattini[0]}{eI}", $"{Etichette.cTrattini[0]}1{eI}") //Immaginario singolo.
-                .Replace(Etichette.cTrattini[0].ToString(), $"{Etichette.cPunteggiaturaExtra[2]}{Etichette.cTrattini[0]}"); //Porta i trattini in testa.
+                .Replace(Etichette.cTrattini[0].ToString(), $"{Etichette.cPunteggiaturaExtra[2]}{Etichette.cTrattini[0]}") //Porta i trattini in testa.
+                .Replace($"E{Etichette.cPunteggiaturaExtra[2]}", "E").Replace($"e{Etichette.cPunteggiaturaExtra[2]}", "e"); //Tranne quello dell'esponente.
             // A leading '+' is dropped so the split does not yield an empty first term.
             if (numero[0] == ePiu) //Trattini di testa.
                 numero = numero.Substring(1);

@@ -383,9 +383,10 @@ namespace Zalmevo.Variabili
     {
       if (data == null) throw new ArgumentNullException("data");
 
-      // The converted clock time is wrapped with a null zone, so the result carries the local base
-      // offset, not the offset of zona.
-      return new Orario(setFusoOrario(data.ToDateTime, zona));
+      // The instant is read with the value's own offset, and the result carries the offset of zona
+      // at that time.
+      DateTime convertito = setFusoOrario(data.ToDateTimeOffset.UtcDateTime, zona);
+      return new Orario(convertito, TimeZoneInfo.FindSystemTimeZoneById(zona).GetUtcOffset(convertito));
     }
 
     /// <summary>
@@ -619,7 +620,7 @@ namespace Zalmevo.Variabili
 
     public override Int32 GetHashCode()
     {
-      return base.GetHashCode();
+      return Ticks.GetHashCode();
     }
 
     public override Boolean Equals(object data)
@@ -942,7 +943,7 @@ namespace Zalmevo.Variabili
 
       public override Int32 GetHashCode()
       {
-        return base.GetHashCode();
+        return Differenza.GetHashCode();
       }
       #endregion ----SISTEMA----
     }

@@ -15,7 +15,7 @@ namespace Zalmevo.Variabili
         /// <summary>
         /// Ritorna la <see cref="Stringa"/> convertita in <see cref="byte[]"/>.
         /// </summary>
-        public byte[] ToByteArray => StringaToByteArray(Stringa);
+        public byte[] ToByteArray => Encoding.UTF8.GetBytes(Stringa);
         /// <summary>
         /// Ritorna la lunghezza della <see cref="Stringa"/>.
         /// </summary>
@@ -219,8 +219,7 @@ namespace Zalmevo.Variabili
         /// </summary>
         public static int getNumeroParole(string stringa)
         {
-            // Punctuation is kept here, so tokens made only of symbols still count as words, and
-            // consecutive separators produce empty entries that are counted too.
+            // Punctuation is kept here, so tokens made only of symbols still count as words.
             return getParole(stringa, true).Length;
         }
         /// <summary>
@@ -249,9 +248,8 @@ namespace Zalmevo.Variabili
             }
             //Procede a scrivere le parole
             char[] Filtro = new char[] { ' ', Etichette.cApici[0], "\r\n"[1] };
-            // Split without options keeps empty entries, so "a  b" yields three elements, the
-            // middle one empty.
-            string[] Parole = stringa.Trim().Split(Filtro);
+            // Empty entries are dropped, so "a  b" yields two elements.
+            string[] Parole = stringa.Trim().Split(Filtro, StringSplitOptions.RemoveEmptyEntries);
             int Lunghezza = Parole.Length;
             for (int i = 0; i < Lunghezza; i++)
             {
@@ -757,23 +755,22 @@ namespace Zalmevo.Variabili
         /// </summary>
         public static bool operator ==(Scriba scriba1, Scriba scriba2)
         {
-            // A null left operand throws NullReferenceException; a null right operand gives false
-            // through Equals.
-            return scriba1.Equals(scriba2);
+            // Two null operands are equal; one null operand is not.
+            return scriba1 is null ? scriba2 is null : scriba1.Equals(scriba2);
         }
         /// <summary>
         /// Verifica se le Scribe hanno lo stesso valore specificato.
         /// </summary>
         public static bool operator ==(Scriba scriba, string Stringa)
         {
-            return scriba.Equals(Stringa);
+            return scriba is null ? Stringa is null : scriba.Equals(Stringa);
         }
         /// <summary>
         /// Verifica se le Scribe hanno lo stesso valore specificato.
         /// </summary>
         public static bool operator ==(Scriba scriba, StringBuilder Stringa)
         {
-            return scriba.Equals(Stringa);
+            return scriba is null ? Stringa is null : scriba.Equals(Stringa);
         }
 
         /// <summary>
@@ -781,21 +778,21 @@ namespace Zalmevo.Variabili
         /// </summary>
         public static bool operator !=(Scriba scriba1, Scriba scriba2)
         {
-            return !scriba1.Equals(scriba2);
+            return !(scriba1 == scriba2);
         }
         /// <summary>
         /// Verifica se le Scribe sono diverse.
         /// </summary>
         public static bool operator !=(Scriba scriba, string Stringa)
         {
-            return !scriba.Equals(Stringa);
+            return !(scriba == Stringa);
         }
         /// <summary>
         /// Verifica se le Scribe sono diverse.
         /// </summary>
         public static bool operator !=(Scriba scriba, StringBuilder Stringa)
         {
-            return !scriba.Equals(Stringa);
+            return !(scriba == Stringa);
         }
     }
 }

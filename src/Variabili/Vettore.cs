@@ -75,22 +75,28 @@ namespace Zalmevo.Variabili
         public void CopyTo(Numero[] array, int arrayIndex)
             => lstNumeri.CopyTo(array, arrayIndex);
         /// <summary>
-        /// Converts the given array and copies this vector's elements into the converted copy, so
-        /// the caller's array is not written.
+        /// Converts the given array, copies this vector's elements into the converted copy and
+        /// writes the copy back into the caller's array.
         /// </summary>
         public void CopyTo(double[] array, int arrayIndex)
         {
             var lst = new List<Numero>();
             foreach (var v in array)
                 lst.Add(new Numero(v, 0));
-            CopyTo(lst.ToArray(), arrayIndex);
+            var copia = lst.ToArray();
+            CopyTo(copia, arrayIndex);
+            for (int i = arrayIndex; i < arrayIndex + lstNumeri.Count; i++)
+                array[i] = copia[i].ToDouble;
         }
         public void CopyTo(long[] array, int arrayIndex)
         {
             var lst = new List<Numero>();
             foreach (var v in array)
                 lst.Add(new Numero(v, 0));
-            CopyTo(lst.ToArray(), arrayIndex);
+            var copia = lst.ToArray();
+            CopyTo(copia, arrayIndex);
+            for (int i = arrayIndex; i < arrayIndex + lstNumeri.Count; i++)
+                array[i] = copia[i].ToLong;
         }
         public void Insert(int index, Numero item)
             => lstNumeri.Insert(index, item);
@@ -109,7 +115,7 @@ namespace Zalmevo.Variabili
             while (Lst.Count > 0)
             {
                 bool _b = false;
-                for (int _i = 0; _i < n; _i++)
+                for (int _i = 0; _i < n && Lst.Count > 0; _i++)
                 {
                     var lstNumeri = new List<Numero>();
                     foreach (var _n in Lst)
@@ -251,12 +257,13 @@ namespace Zalmevo.Variabili
         public static Vettore operator -(Vettore v1, IEnumerable<long> v2)
             => v1 - new Vettore(v2);
         /// <summary>
-        /// Scales v in place and returns the same instance. A null vector gives [0].
+        /// Scales a copy of v, which stays as it was. A null vector gives [0].
         /// </summary>
         public static Vettore operator *(Vettore v, Numero n)
         {
             if (v is null)
                 return new Vettore(new double[] { 0 });
+            v = new Vettore(v.Elementi);
             int l = v.Count;
             for (int i = 0; i < l; i++)
                 v[i] *= n;

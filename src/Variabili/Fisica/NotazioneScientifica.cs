@@ -19,8 +19,8 @@ namespace Zalmevo.Variabili.Fisica
         public static bool isNotazioneScientifica(string valore)
             => isNotazioneScientifica(valore, out var _);
         /// <summary>
-        /// Accepts "e" or "E". With no exponent part the exponent defaults to 1. On failure uscita
-        /// holds NaN.
+        /// Accepts "e" or "E". With no exponent part the exponent is 0. On failure uscita holds
+        /// NaN.
         /// </summary>
         public static bool isNotazioneScientifica(string valore, out NotazioneScientifica uscita)
         {
@@ -32,7 +32,7 @@ namespace Zalmevo.Variabili.Fisica
             var _v = valore.Split(eE);
             if (double.TryParse(_v[0], out var d))
             {
-                var e = 1;
+                var e = 0;
                 if (_v.Length > 1)
                     if (!int.TryParse(_v[1], out e))
                         return false;
@@ -43,7 +43,7 @@ namespace Zalmevo.Variabili.Fisica
             return false;
         }
         public override int GetHashCode()
-            => base.GetHashCode();
+            => (Valore * Math.Pow(10, Esponente)).GetHashCode();
         public override string ToString()
             => Valore.ToString() + eE + Esponente.ToString();
         public override bool Equals(object valore)
@@ -51,7 +51,7 @@ namespace Zalmevo.Variabili.Fisica
             if (!(valore is null))
             {
                 if (valore is string s)
-                    if (!isNotazioneScientifica(s, out var result))
+                    if (s.Length == 0 || !isNotazioneScientifica(s, out var result))
                         return false;
                     else
                         valore = result;
@@ -75,11 +75,11 @@ namespace Zalmevo.Variabili.Fisica
             return false;
         }
         public static NotazioneScientifica operator /(NotazioneScientifica valore1, double valore2)
-            => new NotazioneScientifica(valore1.Valore / valore2, valore1.Esponente - 1);
+            => new NotazioneScientifica(valore1.Valore / valore2, valore1.Esponente);
         public static NotazioneScientifica operator /(NotazioneScientifica valore1, NotazioneScientifica valore2)
             => new NotazioneScientifica(valore1.Valore / valore2.Valore, valore1.Esponente - valore2.Esponente);
         public static NotazioneScientifica operator *(NotazioneScientifica valore1, double valore2)
-            => new NotazioneScientifica(valore1.Valore * valore2, valore1.Esponente + 1);
+            => new NotazioneScientifica(valore1.Valore * valore2, valore1.Esponente);
         public static NotazioneScientifica operator *(NotazioneScientifica valore1, NotazioneScientifica valore2)
             => new NotazioneScientifica(valore1.Valore * valore2.Valore, valore1.Esponente + valore2.Esponente);
     }

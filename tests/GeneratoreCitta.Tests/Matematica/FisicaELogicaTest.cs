@@ -37,6 +37,9 @@ namespace Zalmevo.Tests.Matematica
             Assert.False(venticinque.Equals(""));
             Assert.Single(new HashSet<NotazioneScientifica> { new NotazioneScientifica(5, 2), new NotazioneScientifica(50, 1) });
             Assert.True((new VNotazione(2, 3) * new VNotazione(4, 1)).Equals("8E4"));
+            Assert.True((new VNotazione(2, 0) * 3.0).Equals("6E0") && (new VNotazione(6, 0) / 3.0).Equals("2E0") && new VNotazione(25, 0).Equals("25"));
+            Assert.False(new VNotazione(25, 0).Equals(""));
+            Assert.Single(new HashSet<VNotazione> { new VNotazione(5, 2), new VNotazione(50, 1) });
             Assert.False(NotazioneScientifica.isNotazioneScientifica("2E3x", out NotazioneScientifica nan));
             Assert.True(double.IsNaN(double.Parse(nan.ToString().Split('E')[0])));
             Assert.Throws<ArgumentNullException>(() => VNotazione.isNotazioneScientifica(""));

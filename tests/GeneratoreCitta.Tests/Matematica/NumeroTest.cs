@@ -46,6 +46,8 @@ namespace Zalmevo.Tests.Matematica
             Assert.Equal((3d, -2d), (w.Valore, w.Immaginario));
             Assert.Equal(new Complesso(0, -1), new Complesso("-i"));
             Assert.Equal(new Complesso(3, -1), new Complesso("3 - i"));
+            Assert.Equal(new Complesso(0.00001, 0), new Complesso("1E-5"));
+            Assert.Equal(0.00001m, new Complesso(0.00001, 0).ToDecimal);
             Assert.Equal(new Complesso(-5, 10), new Complesso(1, 2) * new Complesso(3, 4));
             Assert.Equal(new Complesso(-7, 24), z ^ 2);
             Complesso q = new Complesso(1, 2) / new Complesso(3, 4);
@@ -85,6 +87,7 @@ namespace Zalmevo.Tests.Matematica
             Assert.Null(Numero.Inverti((int?)null));
             Assert.Throws<InvalidOperationException>(() => Numero.Potenza(0.0, 0.0));
             Assert.Equal(1024, VMatematica.Potenza(2, 10));
+            Assert.Equal((2.0, 2m), (VMatematica.Potenza(4.0, 0.5), VMatematica.Potenza(4m, 0.5m)));
             // An empty exponent is 0, as a null one is.
             Assert.Equal(1, VMatematica.Potenza((int?)5, (object)""));
             Assert.Equal(3, VMatematica.Divisione((int?)7, (object)2));

@@ -37,12 +37,17 @@ namespace Zalmevo.Tests.Variabili
             Assert.Equal(new[] { new Numero(4), new Numero(2) }, (a + b).Elementi);
             Assert.Equal(new[] { new Numero(-2), new Numero(2) }, (a - b).Elementi);
             Assert.Equal(new[] { new Numero(0, 3), new Numero(0, 6) }, (a * new Numero(0, 3)).Elementi);
+            Assert.Equal(new[] { new Numero(1), new Numero(2) }, a.Elementi);
             Assert.Equal(3, Vettore.getNullo(3).Count(n => n == 0d));
             Assert.Equal(2, Vettore.getMaxDimensione(new[] { a, null, b }));
             Assert.Throws<NegativeException>(() => Vettore.getNullo(-1));
+            double[] copia = new double[3];
+            a.CopyTo(copia, 1);
+            Assert.Equal(new double[] { 0, 1, 2 }, copia);
 #pragma warning disable CS0618
             Assert.True(Vettore.LinearmenteIndipendenti(new[] { new Vettore(new double[] { 0, 5 }), new Vettore(new double[] { 1, 0 }) }));
             Assert.False(Vettore.LinearmenteIndipendenti(new[] { new Vettore(new double[] { 1, 1 }), new Vettore(new double[] { 2, 2 }) }));
+            Assert.True(Vettore.LinearmenteIndipendenti(new[] { new Vettore(new double[] { 1, 0 }) }));
 #pragma warning restore CS0618
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Xunit;
 using Zalmevo.Errori;
 using Zalmevo.Variabili;
@@ -22,6 +23,10 @@ namespace Zalmevo.Tests.Variabili
             Assert.True(new Orario(2020, 1, 2, 3, 4, 5).Equals("2020-01-02 03:04:05"));
             Assert.True(Orario.isOrario("2020-01-02 03:04:05.1234567", out Orario settecifre));
             Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5).AddTicks(1234567), settecifre.ToDateTime);
+            Assert.Single(new HashSet<Orario> { orario, new Orario(2020, 1, 2, 3, 4, 5, 123) });
+            // The instant is kept: 12:00 at +1 is 06:00 at -5 in New York.
+            Orario newyork = Orario.setFusoOrario(new Orario(new DateTime(2020, 1, 1, 12, 0, 0), TimeSpan.FromHours(1)), "America/New_York");
+            Assert.Equal((new DateTime(2020, 1, 1, 6, 0, 0), TimeSpan.FromHours(-5)), (newyork.ToDateTime, newyork.ToDateTimeOffset.Offset));
         }
 
         [Fact]
@@ -60,6 +65,7 @@ namespace Zalmevo.Tests.Variabili
             Orario terranova = new Orario(new DateTimeOffset(2021, 6, 1, 12, 0, 0, new TimeSpan(-3, -30, 0)));
             Assert.Equal(("UTC-3:30", new TimeSpan(-3, -30, 0)), (terranova.Fusoorario.ToString(), terranova.ToDateTimeOffset.Offset));
             Assert.True(new Orario.FusoOrario(5, 30).Equals(new TimeSpan(5, 30, 0)) && new Orario.FusoOrario(5, 30).Equals("+5:30"));
+            Assert.Single(new HashSet<Orario.FusoOrario> { new Orario.FusoOrario(5, 30), new Orario.FusoOrario(new TimeSpan(5, 30, 0)) });
             Assert.Throws<ArgumentOutOfRangeException>(() => new Orario.FusoOrario(15));
             Assert.Throws<ArgumentOutOfRangeException>(() => new Orario.FusoOrario(1, 75));
         }

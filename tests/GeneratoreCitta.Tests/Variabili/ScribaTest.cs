@@ -43,7 +43,11 @@ namespace Zalmevo.Tests.Variabili
         {
             Assert.Empty(Scriba.getParole("  "));
             Assert.True(Scriba.IsNullOrEmptyOrWhiteSpace("  ") && !Scriba.IsNullOrEmpty("  "));
-            Assert.Equal(new byte[] { 10, 255 }, new Scriba("0AFF").ToByteArray);
+            Assert.Equal(new byte[] { 10, 255 }, Scriba.StringaToByteArray("0AFF"));
+            Assert.Equal(new byte[] { 99, 105, 97, 111 }, new Scriba("ciao").ToByteArray);
+            Assert.Equal(3, new Scriba("uno  due\n\ntre").NumeroParole);
+            Scriba nessuna = null;
+            Assert.True(nessuna != new Scriba("x") && !(nessuna == new Scriba("x")));
             Assert.Equal("a" + Environment.NewLine + "b", Scriba.MultiLinea(new[] { "a", "b" }));
             // The line breaks of this system: "\n" under Mono on Linux.
             Assert.Equal("ab", Scriba.SingolaRiga(Scriba.MultiLinea(new[] { "a", "b" })));
