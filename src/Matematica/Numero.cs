@@ -16,10 +16,10 @@ namespace Zalmevo.Matematica
         /// </summary>
         public byte ToByte => byte.Parse(Valore.ToString());
         /// <summary>
-        /// This round-trips through text, so it carries only the digits that double.ToString
-        /// prints.
+        /// A direct conversion, so a small value such as 0.00001, which double.ToString prints in
+        /// exponent form, is read too.
         /// </summary>
-        public decimal ToDecimal => decimal.Parse(Valore.ToString());
+        public decimal ToDecimal => (decimal)Valore;
         public double ToDouble => Valore;
         public float ToFloat => float.Parse(Valore.ToString());
         public long ToLong => long.Parse(Valore.ToString());

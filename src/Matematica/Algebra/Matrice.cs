@@ -325,7 +325,12 @@ namespace Zalmevo.Matematica.Algebra
         #region LIST
         public void CopyTo(IEnumerable<IEnumerable<Numero>> array, int arrayIndex)
         {
-            CopyTo(Converti(array), arrayIndex);
+            Polinomio[][] copia = Converti(array);
+            CopyTo(copia, arrayIndex);
+            // The copied rows are written back, as numbers, into the caller's rows.
+            if (array is IList<IEnumerable<Numero>> righe)
+                for (int i = arrayIndex; i < arrayIndex + Count; i++)
+                    righe[i] = copia[i].Select(Vettore.Costante).ToArray();
         }
         public void CopyTo(Polinomio[][] array, int arrayIndex) { lstValori.CopyTo(array, arrayIndex); }
         public IEnumerator<Polinomio[]> GetEnumerator() { return lstValori.GetEnumerator(); }
@@ -347,7 +352,9 @@ namespace Zalmevo.Matematica.Algebra
         }
         public bool Remove(IEnumerable<Numero> item)
         {
-            return Remove(Vettore.Converti(item));
+            // The row is matched by its values, padded to the width of the matrix.
+            Polinomio[] riga = RiempiRiga(Vettore.Converti(item), Ordine.Colonne);
+            return Remove(lstValori.Find(r => r.SequenceEqual(riga)));
         }
         public bool Remove(Polinomio[] item)
         {
@@ -363,7 +370,8 @@ namespace Zalmevo.Matematica.Algebra
         }
         public bool Contains(IEnumerable<Numero> item)
         {
-            return Contains(Vettore.Converti(item));
+            Polinomio[] riga = RiempiRiga(Vettore.Converti(item), Ordine.Colonne);
+            return lstValori.Exists(r => r.SequenceEqual(riga));
         }
         public bool Contains(Polinomio[] item) { return lstValori.Contains(item); }
         #endregion
@@ -485,7 +493,7 @@ namespace Zalmevo.Matematica.Algebra
             List<Polinomio[]> lstNum = new List<Polinomio[]>();
             // lstNum is still empty at this point, so maxDim is taken from an empty list.
             int maxDim = Lista.MaxDimensione(lstNum);
-            foreach (IEnumerable<Polinomio> riga in matrice)
+            foreach (IEnumerable<Numero> riga in matrice)
             {
                 // A null row becomes a row of zeros so the row count of the input is kept.
                 if (riga == null)
@@ -494,7 +502,7 @@ namespace Zalmevo.Matematica.Algebra
                     continue;
                 }
                 List<Polinomio> colonne = new List<Polinomio>();
-                foreach (Polinomio valore in riga) colonne.Add(valore);
+                foreach (Numero valore in riga) colonne.Add(new Polinomio { valore });
                 for (int i = colonne.Count; i < maxDim; i++)
                     colonne.Add(new Polinomio());
                 lstNum.Add(colonne.ToArray());
@@ -536,15 +544,17 @@ namespace Zalmevo.Matematica.Algebra
                             break;
                         }
                     }
-                    // If the whole column below is zero, move right along this row to its first
-                    // non-zero entry and use that column as the pivot.
-                    if (matrice[riga][colonna] == 0)
+                    // If the whole column below is zero, move right to the first column with a
+                    // non-zero in this row or below, bring that row up and use that column as the
+                    // pivot.
+                    for (int i = colonna; i < dim.Colonne && matrice[riga][colonna] == 0; i++)
                     {
-                        for (int i = colonna; i < dim.Colonne; i++)
+                        for (int j = riga; j < dim.Righe; j++)
                         {
-                            if (matrice[riga][i] != 0)
+                            if (matrice[j][i] != 0)
                             {
                                 colonna = i;
+                                matrice = matrice.Scambia(j, riga, true);
                                 break;
                             }
                         }
@@ -1311,7 +1321,9 @@ namespace Zalmevo.Matematica.Algebra
                     }
                     return rango;
                 }
-                return Gauss(this).Rango;
+                // The rank of the reduction is its count of pivots.
+                Gauss(this, out int[][] pivot);
+                return pivot.Length;
             }
         }
         public Polinomio[,] Elementi { get { return ToMatrix; } }

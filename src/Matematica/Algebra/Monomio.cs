@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 
 namespace Zalmevo.Matematica.Algebra
@@ -25,7 +26,8 @@ namespace Zalmevo.Matematica.Algebra
         /// <returns>The variabile.</returns>
         public string Variabile
         {
-            get => sVariabile;
+            // A default monomial, such as a zero product, has no variable.
+            get => sVariabile ?? string.Empty;
             set
             {
                 // Null is read as an empty variable, not rejected.
@@ -339,7 +341,7 @@ namespace Zalmevo.Matematica.Algebra
                 throw new DivideByZeroException();
             else if (a.ToString() == parola_0)
                 return new Monomio();
-            else if (a.Variabile.Contains(b.Variabile))
+            else if (b.Variabile.All(lettera => a.Variabile.Count(x => x == lettera) >= b.Variabile.Count(x => x == lettera)))
             {
                 var coefficienti = a.Coefficiente / b.Coefficiente;
                 string variabili = a.Variabile;

@@ -412,16 +412,8 @@ namespace Zalmevo.Matematica.Algebra
         {
             if (array is null)
                 return;
-            var lstRes = new List<Monomio>();
-            foreach (var item in array)
-            {
-                var mon = new Monomio(item);
-                if (ContainsKey(item.Key))
-                    this[item.Key] += item.Value;
-                else
-                    lstRes.Add(mon);
-            }
-            lstMonomi.CopyTo(lstRes.ToArray(), arrayIndex);
+            foreach (var item in lstMonomi)
+                array[arrayIndex++] = item.ToKeyValuePair;
         }
 
         /// <summary>
@@ -433,15 +425,7 @@ namespace Zalmevo.Matematica.Algebra
         {
             if (array is null)
                 return;
-            var lstKeys = Keys.ToList();
-            var lstRes = new List<Monomio>();
-            var length = array.Length;
-            for (int i = 0; i < length; i++)
-                if (lstKeys.Contains(array[i].Variabile))
-                    this[array[i].Variabile] += array[i].Coefficiente;
-                else
-                    lstRes.Add(array[i]);
-            lstRes.CopyTo(lstRes.ToArray(), arrayIndex);
+            lstMonomi.CopyTo(array, arrayIndex);
         }
 
         #endregion
@@ -714,12 +698,13 @@ namespace Zalmevo.Matematica.Algebra
                 if (!b.ContainsKey(item))
                     throw new InvalidOperationException("Non si possono fare paragoni tra polinomi con differenti variabili.");
             // This is a vote, not a total order. Each key adds +1 when a's coefficient is strictly
-            // greater and -1 otherwise, and the result needs a positive total.
+            // greater, -1 when it is smaller and nothing when they are equal, and the result needs
+            // a positive total.
             var res = 0;
             foreach (var item in a)
-                res += a[item.Key] > b[item.Key] ? 1 : -1;
-            // For example, with a={"":0, x:3} and b={"":0, x:1}, the constant term votes -1 (0>0
-            // is false) and x votes +1. The total is 0, so the result is false.
+                res += a[item.Key] > b[item.Key] ? 1 : a[item.Key] < b[item.Key] ? -1 : 0;
+            // For example, with a={"":0, x:3} and b={"":0, x:1}, the constant term votes 0 and x
+            // votes +1. The total is 1, so the result is true.
             return res > 0;
         }
 
@@ -848,7 +833,7 @@ namespace Zalmevo.Matematica.Algebra
                     throw new InvalidOperationException("Non si possono fare paragoni tra polinomi con differenti variabili.");
             var res = 0;
             foreach (var item in a)
-                res += a[item.Key] < b[item.Key] ? 1 : -1;
+                res += a[item.Key] < b[item.Key] ? 1 : a[item.Key] > b[item.Key] ? -1 : 0;
             return res > 0;
         }
 

@@ -107,25 +107,46 @@ namespace Zalmevo.Matematica.Algebra
 			lstValori.Add(item);
 		}
 
+		// The numeric overloads copy into a converted array and write the copied values back into
+		// the caller's array.
 		public void CopyTo(byte[] array, int arrayIndex)
 		{
-			lstValori.CopyTo(Vettore.Converti(array), arrayIndex);
+			Polinomio[] copia = Vettore.Converti(array);
+			lstValori.CopyTo(copia, arrayIndex);
+			for (int i = arrayIndex; i < arrayIndex + Count; i++) { array[i] = Costante(copia[i]).ToByte; }
 		}
 		public void CopyTo(double[] array, int arrayIndex)
 		{
-			lstValori.CopyTo(Vettore.Converti(array), arrayIndex);
+			Polinomio[] copia = Vettore.Converti(array);
+			lstValori.CopyTo(copia, arrayIndex);
+			for (int i = arrayIndex; i < arrayIndex + Count; i++) { array[i] = Costante(copia[i]).ToDouble; }
 		}
 		public void CopyTo(decimal[] array, int arrayIndex)
 		{
-			lstValori.CopyTo(Vettore.Converti(array), arrayIndex);
+			Polinomio[] copia = Vettore.Converti(array);
+			lstValori.CopyTo(copia, arrayIndex);
+			for (int i = arrayIndex; i < arrayIndex + Count; i++) { array[i] = Costante(copia[i]).ToDecimal; }
 		}
 		public void CopyTo(Monomio[] array, int arrayIndex)
 		{
-			lstValori.CopyTo(Vettore.Converti(array), arrayIndex);
+			Polinomio[] copia = Vettore.Converti(array);
+			lstValori.CopyTo(copia, arrayIndex);
+			// A polynomial of more than one term is not a monomial, and SingleOrDefault throws.
+			for (int i = arrayIndex; i < arrayIndex + Count; i++) { array[i] = new Monomio(copia[i].ToDictionary.SingleOrDefault(termine => termine.Value != 0d)); }
 		}
 		public void CopyTo(Numero[] array, int arrayIndex)
 		{
-			lstValori.CopyTo(Vettore.Converti(array), arrayIndex);
+			Polinomio[] copia = Vettore.Converti(array);
+			lstValori.CopyTo(copia, arrayIndex);
+			for (int i = arrayIndex; i < arrayIndex + Count; i++) { array[i] = Costante(copia[i]); }
+		}
+		/// <summary>
+		/// The number a polynomial with no variable term holds; any other polynomial is no number.
+		/// </summary>
+		internal static Numero Costante(Polinomio valore)
+		{
+			if (valore.ToDictionary.Any(termine => termine.Key.Length > 0 && termine.Value != 0d)) { throw new InvalidCastException(); }
+			return valore[string.Empty];
 		}
 		public void CopyTo(Polinomio[] array, int arrayIndex)
 		{
@@ -180,7 +201,7 @@ namespace Zalmevo.Matematica.Algebra
 			{
 				bool qSingoloValore = false;
 
-				for (int i = 0; i < dimMax; i++)
+				for (int i = 0; i < dimMax && 0 < lst.Count; i++)
 				{
 					List<Polinomio> m = new List<Polinomio>();
 

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Xunit;
 using Zalmevo.Errori;
 using Zalmevo.Matematica.Algebra;
+using Numero = Zalmevo.Matematica.Numero;
 
 namespace Zalmevo.Tests.Matematica
 {
@@ -30,6 +33,14 @@ namespace Zalmevo.Tests.Matematica
             // A term more on either side makes them differ.
             Polinomio lungo = new Polinomio { { "", 2.0 }, { "x", 3.0 }, { "y", 1.0 } }, corto = new Polinomio { { "", 2.0 }, { "x", 3.0 } };
             Assert.False(lungo == corto || corto == lungo);
+            // Equal coefficients give no vote.
+            Assert.True(new Polinomio { { "", 1.0 }, { "x", 3.0 } } > p && p < new Polinomio { { "", 1.0 }, { "x", 3.0 } });
+            // Copied out as the collections that take it do.
+            Assert.Equal(new[] { "1", "2x" }, new List<Monomio>(p).Select(m => m.ToString()));
+            KeyValuePair<string, Numero>[] coppie = new KeyValuePair<string, Numero>[2];
+            p.CopyTo(coppie, 0);
+            Assert.Equal(new[] { "", "x" }, coppie.Select(c => c.Key));
+            Assert.Equal("1+2x", p.ToString());
         }
 
         [Fact]
@@ -37,6 +48,8 @@ namespace Zalmevo.Tests.Matematica
         {
             Assert.Equal("6xy", (new Monomio(3.0, "x") * new Monomio(2.0, "y")).ToString());
             Assert.Equal("3xy", (new Monomio(6.0, "xxy") / new Monomio(2.0, "x")).ToString());
+            Assert.Equal("3y", (new Monomio(6.0, "xyz") / new Monomio(2.0, "xz")).ToString());
+            Assert.Equal("0", (new Monomio(1.0, "x") * new Monomio(0.0)).ToString());
             Assert.Equal(("-x", "1", "-1"), (new Monomio(-1.0, "x").ToString(), new Monomio(1.0).ToString(), new Monomio(-1.0).ToString()));
             // Each pair of i is -1: i·i, xi·i, ii·i and 2ii·3i.
             Assert.Equal(("-1", "-x", "-i", "-6i"), ((new Monomio(1.0, "i") * new Monomio(1.0, "i")).ToString(), (new Monomio(1.0, "xi") * new Monomio(1.0, "i")).ToString(),
@@ -81,6 +94,12 @@ namespace Zalmevo.Tests.Matematica
             Assert.Equal("2x3", M(R(1, 2, 3), R(4, 5, 6)).Ordine.ToString());
             Assert.Throws<NegativeException>(() => new Matrice.Dimensione(-1, 2));
             Assert.Throws<EmptyArrayException>(() => new Matrice(new double[][] { }));
+            // Rows of numbers are found by their values, and copied out as numbers.
+            Numero[][] numeri = { new Numero[2], new[] { new Numero(3.0), new Numero(4.0) } };
+            Assert.True(a.Contains(numeri[1]));
+            a.CopyTo(numeri, 0);
+            Assert.Equal(new[] { 1.0, 2.0, 3.0, 4.0 }, numeri.SelectMany(r => r).Select(n => n.Valore));
+            Assert.True(a.Remove(numeri[1]) && a.Count == 1);
         }
 
         [Fact]
@@ -96,6 +115,10 @@ namespace Zalmevo.Tests.Matematica
             Assert.Equal(Matrice.getIdentita(3), Matrice.Gauss(M(R(2, 0, 1), R(1, 3, 2), R(1, 1, 2)), true, true));
             Assert.Equal(1, M(R(1, 2), R(2, 4)).Rango);
             Assert.Equal(2, M(R(1, 2, 3), R(2, 4, 6), R(1, 0, 1)).Rango);
+            // A first row that leads further right than a lower one goes below it.
+            Assert.Equal(M(R(0, 1, 0), R(0, 0, 1)), Matrice.Gauss(M(R(0, 0, 1), R(0, 1, 0))));
+            Assert.Equal(2, M(R(0, 0, 1), R(0, 1, 0)).Rango);
+            Assert.Equal(M(R(2, 4), R(0, 1)), new Matrice(Matrice.Gauss(new[] { new[] { new Numero(2.0), new Numero(4.0) }, new[] { new Numero(1.0), new Numero(3.0) } })));
             Assert.True(M(R(1, 2), R(0, 3)).AScala && !M(R(0, 2), R(1, 3)).AScala);
             Assert.True(M(R(1, 2), R(2, 1)).Simmetrica && M(R(1, 0), R(0, 4)).Diagonale);
         }
@@ -106,7 +129,14 @@ namespace Zalmevo.Tests.Matematica
 #pragma warning disable CS0618
             Assert.True(Vettore.LinearmenteIndipendenti(new[] { new Vettore(R(1, 0)), new Vettore(R(0, 2)) }));
             Assert.False(Vettore.LinearmenteIndipendenti(new[] { new Vettore(R(1, 1)), new Vettore(R(2, 2)) }));
+            Assert.True(Vettore.LinearmenteIndipendenti(new[] { new Vettore(R(1, 0)) }));
 #pragma warning restore CS0618
+            double[] copia = new double[3];
+            new Vettore(R(1, 2)).CopyTo(copia, 1);
+            Assert.Equal(R(0, 1, 2), copia);
+            Monomio[] monomi = new Monomio[1];
+            new Vettore(new[] { new Monomio(3.0, "x") }).CopyTo(monomi, 0);
+            Assert.Equal("3x", monomi[0].ToString());
         }
     }
 }

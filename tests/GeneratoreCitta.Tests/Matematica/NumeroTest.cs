@@ -47,7 +47,7 @@ namespace Zalmevo.Tests.Matematica
             Assert.Equal(new Complesso(0, -1), new Complesso("-i"));
             Assert.Equal(new Complesso(3, -1), new Complesso("3 - i"));
             Assert.Equal(new Complesso(0.00001, 0), new Complesso("1E-5"));
-            Assert.Equal(0.00001m, new Complesso(0.00001, 0).ToDecimal);
+            Assert.Equal((0.00001m, 0.00001m), (new Complesso(0.00001, 0).ToDecimal, new Numero(0.00001).ToDecimal));
             Assert.Equal(new Complesso(-5, 10), new Complesso(1, 2) * new Complesso(3, 4));
             Assert.Equal(new Complesso(-7, 24), z ^ 2);
             Complesso q = new Complesso(1, 2) / new Complesso(3, 4);
