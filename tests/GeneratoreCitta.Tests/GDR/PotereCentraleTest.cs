@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 using Zalmevo.Errori;
@@ -17,6 +18,7 @@ namespace Zalmevo.Tests.GDR
 
             Assert.Equal("Consiglio|Magico|Legale Buono", consiglio.Codice);
             Assert.Equal(consiglio, Potere.Carica(consiglio.Codice));
+            Assert.Single(new HashSet<Potere> { consiglio, Potere.Carica(consiglio.Codice) });
             // An empty name becomes the type's name; the other constructors roll what they lack.
             Assert.Equal("Mostruoso", new Potere(Potere.TipoPotereCentrale.Mostruoso, legaleBuono, " ").Nome);
             Assert.Equal(legaleBuono, new Potere(legaleBuono).Allineamento);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 using Zalmevo.Errori;
@@ -22,6 +23,8 @@ namespace Zalmevo.Tests.GDR
             Assert.Equal(torre, Quartiere.Carica(torre.Codice));
             Assert.Equal(arcano.Incontri, Quartiere.Carica(torre.Codice).TipoQuartiere.Incontri);
             Assert.Equal(arcano, Quartiere.Tipo.Carica(arcano.Codice));
+            Assert.Single(new HashSet<Quartiere.Tipo> { arcano, Quartiere.Tipo.Carica(arcano.Codice) });
+            Assert.Single(new HashSet<Quartiere> { torre, Quartiere.Carica(torre.Codice) });
             // An empty name takes the type's.
             Assert.Equal("Quartiere arcano", new Quartiere(" ", arcano).Nome);
 

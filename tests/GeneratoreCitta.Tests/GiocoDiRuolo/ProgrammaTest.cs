@@ -107,6 +107,13 @@ namespace Zalmevo.Tests.GiocoDiRuolo
                 // A copy of a district type is merged into the file named after the type.
                 Assert.Equal(Insediamento.Quartiere.Tipo.TipiStandard.Length, Directory.GetFiles(Percorso("Tipo", "Quartiere")).Length);
                 Assert.False(File.Exists(Percorso("Tipo", "Quartiere", "copia.txt")));
+                // The languages are the files of the translation folder; line 12 is the "Tipo di" form.
+                Assert.Equal(new[] { "Italiano" }, Settaggio.vLingue.Select(f => f.Nome));
+                string[] genere = (string[])righe.Clone();
+                genere[11] = "Genere di";
+                File.WriteAllLines(italiano, genere);
+                Settaggio.Istanza.Inizializza();
+                Assert.Equal("Genere di PNG", Stringhe.Istanza.Tipo("PNG"));
             }
             finally
             {

@@ -177,7 +177,8 @@ namespace Zalmevo.GDR.DeD.DeD35
             }
             public override int GetHashCode()
             {
-                return base.GetHashCode();
+                // Equal powers have the same name.
+                return this.Nome.GetHashCode();
             }
             /// <summary>
             /// Nome del potere centrale

@@ -194,7 +194,8 @@ namespace Zalmevo.GDR.DeD.DeD35
             }
             public override int GetHashCode()
             {
-                return base.GetHashCode();
+                // Equal districts have the same name.
+                return this.Nome.GetHashCode();
             }
             /// <summary>
             /// Rappresentazioni in stringa della classe
@@ -444,7 +445,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                 /// <returns>Chiave d'hash del quartiere</returns>
                 public override int GetHashCode()
                 {
-                    return base.GetHashCode();
+                    return this.Nome.GetHashCode();
                 }
                 /// <summary>
                 /// Rappresentazione in stringa dell'oggetto

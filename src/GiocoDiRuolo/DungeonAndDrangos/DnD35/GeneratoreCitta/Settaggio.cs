@@ -129,8 +129,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
             }
         }
         /// <summary>
-        /// Index 4 is never created by ControlloCartelle, which adds only four folders, indexes 0
-        /// to 3.
+        /// The files of the translation folder, index 4 of ControlloCartelle.
         /// </summary>
         internal static myFile[] vLingue { get { return lstCartelle[4].Files; } }
         internal readonly Scriba sLog = new Scriba("");
@@ -275,7 +274,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
 
         /// <summary>
         /// Order sets the indexes the rest of the class relies on: 0 saved towns, 1 type root, 2
-        /// town types, 3 district types under the type root.
+        /// town types, 3 district types under the type root, 4 translations.
         /// </summary>
         private void ControlloCartelle()
         {
@@ -288,6 +287,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
             strBasePath = lstCartelle[1].Percorso.ToString();
             lstCartelle.Add(Cartella.Crea(strBasePath + "Città" + strSeparator, true));
             lstCartelle.Add(Cartella.Crea(strBasePath + "Quartiere" + strSeparator, true));
+            lstCartelle.Add(Cartella.Crea(Cartella.Applicazione.Percorso.ToString() + Stringhe.Istanza.sTraduzione + strSeparator, true));
 
             ControllaFiles();
         }

@@ -246,7 +246,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
 				return string.Empty;
 			}
 
-			return this.sTipo + " " + this.sDi.ToLower() + " " + cosa;
+			return this.sTipoDi + " " + cosa;
 		}
 
 		/// <summary>
