@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Zalmevo.Matematica
@@ -110,9 +111,8 @@ namespace Zalmevo.Matematica
 
             i = parenNum % 2 != 0;
 
-            // double.TryParse uses the current culture, so virgola must match the culture's
-            // decimal separator for a fraction to parse.
-            if (!double.TryParse(numero, out double d))
+            // virgola is the decimal separator under any culture.
+            if (!double.TryParse(numero, NumberStyles.Float, new NumberFormatInfo { NumberDecimalSeparator = virgola.ToString() }, out double d))
                 throw new InvalidException(typeof(double), nameof(numero));
 
             // An odd number of pairs of parentheses makes the number negative, so "(5)" is -5.

@@ -386,8 +386,8 @@ namespace Zalmevo.Percorsi
                             {
                                 for(int i = 0; i < Indirizz.Length; i++)
                                 {
-                                    //Rifiuta i segmenti che contengono spazi
-                                    if (char.IsWhiteSpace(Indirizz[i]))
+                                    //Rifiuta i segmenti che il costruttore rifiuta: meno di quattro caratteri o non esadecimali
+                                    if (Indirizz.Length < 4 || !Uri.IsHexDigit(Indirizz[i]))
                                     {
                                         return false;
                                     }

@@ -1158,6 +1158,23 @@ namespace Zalmevo.Matematica.Algebra
             // A zero dividend or divisor returns a new zero polynomial instead of dividing.
             if (a.ToString() == val || b.ToString() == val)
                 return res;
+            // A divisor of two or more non-zero terms divides by long division. The leading term,
+            // of highest degree and then of first letters in order, of what is left is divided by
+            // the divisor's leading term, which throws when it does not divide, as with a monomial.
+            Func<Polinomio, Monomio> guida = p => p.lstMonomi.Where(m => m.Coefficiente != 0)
+                .OrderByDescending(m => m.Variabile.Length).ThenByDescending(m => string.Concat(m.Variabile.OrderBy(c => c)), StringComparer.Ordinal).First();
+            if (b.lstMonomi.Count(m => m.Coefficiente != 0) > 1)
+            {
+                var resto = a;
+                while (resto.ToString() != val)
+                {
+                    var primo = guida(resto);
+                    var quoziente = primo / guida(b);
+                    res.Add(quoziente);
+                    resto = resto - new Polinomio { primo } - new Polinomio { quoziente } * (b - new Polinomio { guida(b) });
+                }
+                return res;
+            }
             //caso in cui tutti e 2 sono diversi da zero.
             var pri = a.Lenght;
             // The term counts are read once before the loops, and the loops read the backing lists
@@ -1173,7 +1190,7 @@ namespace Zalmevo.Matematica.Algebra
                     {
                         var mon1 = a.lstMonomi[i];
                         // Zero dividend terms are skipped as well. Every non-zero term of a is
-                        // divided by every non-zero term of b, and the quotients are summed into
+                        // divided by the one non-zero term of b, and the quotients are summed into
                         // res.
                         if (mon1.Coefficiente != 0)
                             res.Add(mon1 / mon2);

@@ -26,6 +26,8 @@ namespace Zalmevo.Tests.Matematica
             Assert.Equal("1+2x+xx", (x1 * x1).ToString());
             // The zero x term of (x+1)(x-1) is left out.
             Assert.Equal("-1+xx", (x1 * new Polinomio { { "x", 1.0 }, { "", -1.0 } }).ToString());
+            // Divided by a divisor of two terms, (x+1)(x-1) gives back x-1.
+            Assert.Equal("-1+x", (x1 * new Polinomio { { "x", 1.0 }, { "", -1.0 } } / x1).ToString());
             Assert.Equal("-3-x+2y", new Polinomio { { "x", -1.0 }, { "y", 2.0 }, { "", -3.0 } }.ToString());
             Assert.Equal("3x", (new Polinomio { { "x", 6.0 } } / 2.0).ToString());
             Assert.True(new Polinomio { 4.0 } == 4.0);

@@ -22,6 +22,8 @@ namespace Zalmevo.Tests.Matematica
                 Assert.Equal(-3, new Numero("(3)").Valore);
                 Assert.Equal(3, new Numero("((3))").Valore);
             }
+            // The comma is the decimal separator under the default culture too.
+            Assert.Equal(2.5, new Numero("2,5").Valore);
             Assert.Throws<InvalidException>(() => new Numero("1,2,3"));
             Assert.Throws<InvalidException>(() => new Numero("tre"));
             Assert.Throws<ArgumentNullException>(() => new Numero(" "));

@@ -45,6 +45,7 @@ namespace Zalmevo.Tests.Percorsi
             Assert.Equal(("fe80:0000:0000:0000:0202:b3ff", "IPv6"), (sei.ToString(), sei.Versione));
             Assert.Equal("fe80:abcd", new IP("fe80", "abcd", "", "", "", "").ToString().Substring(0, 9));
             Assert.False(IP.IsIP("fe80: 000:0000:0000:0202:b3ff"));
+            Assert.False(IP.IsIP("2001:db8:0:0:1:ff"));
             Assert.False(IP.IsIP("1.2.3"));
             Assert.False(IP.IsIP("1.2.tre.4"));
             Assert.False(IP.IsIP("1.2.3.300"));
