@@ -103,15 +103,14 @@ namespace Zalmevo.GDR.DeD
             string[] m = allineamento.Split(' ');
             if (m.Length != 2)
                 throw new InvalidException(typeof(Allineamento), nameof(allineamento));
-            string s;
             m[0] = m[0].Trim().ToLower();
             m[1] = m[1].Trim().ToLower();
             // Each word gets a capital first letter so Enum.TryParse, which is case sensitive
             // here, can match the enum names. It also accepts numeric text such as "1", and a
             // number outside -1..1 is stored unchecked.
-            if (!Enum.TryParse(s = m[0][0].ToString().ToUpper() + m[0].Substring(1), out Legge))
+            if (!Enum.TryParse(m[0][0].ToString().ToUpper() + m[0].Substring(1), out Legge))
                 throw new InvalidLawChaosValueException(nameof(allineamento));
-            if (!Enum.TryParse(s = m[1][0].ToString().ToUpper() + m[1].Substring(1), out Bene))
+            if (!Enum.TryParse(m[1][0].ToString().ToUpper() + m[1].Substring(1), out Bene))
                 throw new InvalidGoodEvilValueException(nameof(allineamento));
         }
 
@@ -125,7 +124,7 @@ namespace Zalmevo.GDR.DeD
         /// Maps Italian words, including "ordine" and "puro", onto both axes; unknown words throw
         /// the exception for that axis.
         /// </summary>
-        private void setAllienamento(string legge, string bene)
+        private void setAllineamento(string legge, string bene)
         {
             if (string.IsNullOrEmpty(bene))
                 throw new ArgumentNullException(nameof(bene));

@@ -150,7 +150,7 @@ namespace Zalmevo.GDR.DeD.DeD35
             /// <returns>Tipo di potere centrale</returns>
             public static TipoPotereCentrale TiraTipo(int modificatore = 0)
             {
-                return (TipoPotereCentrale)Dado.Tira(out int[] lanci, TipiPotere, 1, modificatore, 0)[0];
+                return (TipoPotereCentrale)Dado.Tira(TipiPotere, 1, modificatore, 0)[0];
             }
             /// <summary>
             /// Tira l'allineamento del potere centrale

@@ -139,11 +139,11 @@ namespace Zalmevo.GDR.DeD.DeD35
                 {
                     throw new ArgumentNullException("quartiere");
                 }
-                int Altezza = quartiere.Length;
-                if (Altezza < 4)
+                int lunghezza = quartiere.Length;
+                if (lunghezza < 4)
                 {
                     // At least four fields are required: name, prosperity, type name and modifier.
-                    throw Altezza < 1 ? (Exception)new EmptyArrayException("quartiere") : (Exception)new InvalidException(typeof(Insediamento.Quartiere), "quartiere");
+                    throw lunghezza < 1 ? (Exception)new EmptyArrayException("quartiere") : (Exception)new InvalidException(typeof(Insediamento.Quartiere), "quartiere");
                 }
                 Quartiere.TipoProsperita prosp = TipoProsperita.Media;
                 string nome = string.Empty;
@@ -161,13 +161,13 @@ namespace Zalmevo.GDR.DeD.DeD35
                             {
                                 nome = ist;
                             }
-                            else if (Enum.TryParse(ist, out Quartiere.TipoProsperita tempro))
+                            else if (Enum.TryParse(ist, out Quartiere.TipoProsperita prosperita))
                             {
                                 // A prosperity name always sets prosperity, while a number sets it
                                 // only after the first number has gone to the type.
-                                if ((!int.TryParse(ist, out int num)) || prosp2D)
+                                if ((!int.TryParse(ist, out _)) || prosp2D)
                                 {
-                                    prosp = tempro;
+                                    prosp = prosperita;
                                 }
                                 else
                                 {
@@ -241,18 +241,18 @@ namespace Zalmevo.GDR.DeD.DeD35
                     get
                     {
                         string etichetta = Etichette.cSlash[2].ToString();
-                        StringBuilder buil = new StringBuilder();
+                        StringBuilder codice = new StringBuilder();
                         // The name is followed by the modifier and then the encounters, which is
                         // the order Carica expects.
-                        buil.Append(this.Nome + etichetta + this.modIncontro.ToString());
+                        codice.Append(this.Nome + etichetta + this.modIncontro.ToString());
                         foreach (string i in this.Incontri)
                         {
                             if (!string.IsNullOrEmpty(i))
                             {
-                                buil.Append(etichetta + i);
+                                codice.Append(etichetta + i);
                             }
                         }
-                        return buil.ToString();
+                        return codice.ToString();
                     }
                 }
 
@@ -305,7 +305,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                 {
                     get
                     {
-                        return new ValorePesato[] { new ValorePesato(Insediamento.Quartiere.Tipo.TipiStandard[0], (10)), new ValorePesato((Insediamento.Quartiere.Tipo.TipiStandard[1]), (10)), new ValorePesato((Insediamento.Quartiere.Tipo.TipiStandard[2]), (10)), new ValorePesato((Insediamento.Quartiere.Tipo.TipiStandard[3]), (10)), new ValorePesato((Insediamento.Quartiere.Tipo.TipiStandard[4]), (10)), new ValorePesato((Insediamento.Quartiere.Tipo.TipiStandard[5]), (10)), new ValorePesato((Insediamento.Quartiere.Tipo.TipiStandard[6]), (10)), new ValorePesato((Insediamento.Quartiere.Tipo.TipiStandard[7]), (10)), new ValorePesato((Insediamento.Quartiere.Tipo.TipiStandard[8]), (10)), new ValorePesato((Insediamento.Quartiere.Tipo.TipiStandard[9]), (10)) };
+                        return new ValorePesato[] { new ValorePesato(Insediamento.Quartiere.Tipo.TipiStandard[0], 10), new ValorePesato(Insediamento.Quartiere.Tipo.TipiStandard[1], 10), new ValorePesato(Insediamento.Quartiere.Tipo.TipiStandard[2], 10), new ValorePesato(Insediamento.Quartiere.Tipo.TipiStandard[3], 10), new ValorePesato(Insediamento.Quartiere.Tipo.TipiStandard[4], 10), new ValorePesato(Insediamento.Quartiere.Tipo.TipiStandard[5], 10), new ValorePesato(Insediamento.Quartiere.Tipo.TipiStandard[6], 10), new ValorePesato(Insediamento.Quartiere.Tipo.TipiStandard[7], 10), new ValorePesato(Insediamento.Quartiere.Tipo.TipiStandard[8], 10), new ValorePesato(Insediamento.Quartiere.Tipo.TipiStandard[9], 10) };
                     }
                 }
                 /// <summary>
@@ -338,7 +338,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                 /// <returns>Incontro tirato</returns>
                 public string TiraIncontro()
                 {
-                    return this.Incontri[Dado.Tira(out int[] dep, 1, this.Incontri.Length, 0, 0) - 1];
+                    return this.Incontri[Dado.Tira(1, this.Incontri.Length, 0, 0) - 1];
                 }
                 /// <summary>
                 /// Carica da stringa
@@ -365,7 +365,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                     int conteg = tipo != null ? tipo.Length : throw new ArgumentNullException("tipo");
                     if (conteg < 2)
                     {
-                        throw tipo.Length < 1 ? (Exception)new EmptyArrayException("tipo") : (Exception)new InvalidException(typeof(Insediamento.Quartiere.Tipo), "tipo");
+                        throw conteg < 1 ? (Exception)new EmptyArrayException("tipo") : (Exception)new InvalidException(typeof(Insediamento.Quartiere.Tipo), "tipo");
                     }
                     string nome = string.Empty;
                     int modificatore = 0;
@@ -412,7 +412,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                     {
                         throw new ArgumentNullException("tipo");
                     }
-                    if (!tipo.ToLower().Contains("Quartiere".ToLower()))
+                    if (!tipo.Contains("quartiere"))
                     {
                         // A name without "quartiere" gets it as a prefix, so "mercanti" does not
                         // match "quartiere dei mercanti".

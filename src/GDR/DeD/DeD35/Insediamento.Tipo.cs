@@ -41,7 +41,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                         throw new ArgumentNullException();
                     }
                     // The name is trimmed before being stored.
-                    this.sNome = string.IsNullOrEmpty(value = value.Trim()) ? throw new ArgumentNullException() : value.Trim();
+                    this.sNome = string.IsNullOrEmpty(value = value.Trim()) ? throw new ArgumentNullException() : value;
                 }
             }
             private string sNome;
@@ -400,12 +400,12 @@ namespace Zalmevo.GDR.DeD.DeD35
             /// <returns>Potere centrale casuale(pesato)</returns>
             public PotereCentrale[] TiraPoteriCentrali()
             {
-                List<PotereCentrale> vir = new List<PotereCentrale>();
+                List<PotereCentrale> poteri = new List<PotereCentrale>();
                 for (int i = this.NumPotereCentrale, j = 0; j < i; j++)
                 {
-                    vir.Add((new PotereCentrale("")));
+                    poteri.Add(new PotereCentrale(""));
                 }
-                return vir.ToArray();
+                return poteri.ToArray();
             }
 
             /// <summary>
@@ -429,7 +429,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                     {
                         // For a level of 6: 1 entry of level 6, 2 of level 3 and 4 of level 1; a
                         // level of 0 or less returns an empty array.
-                        buf.Add(classe + " " + "Di livello".ToLower() + " " + livello.ToString());
+                        buf.Add(classe + " " + Comune.eDiLivello.ToLower() + " " + livello.ToString());
                     }
                     livello /= 2;
                     x *= 2;
@@ -442,9 +442,8 @@ namespace Zalmevo.GDR.DeD.DeD35
             /// <returns>Abitanti casuali</returns>
             public int TiraAbitanti()
             {
-                int[] lanci;
                 // With no maximum, the roll is from the minimum to twice the minimum.
-                return this.MaxAbitanti > 0 ? Dado.Tira(out lanci, 1, this.MaxAbitanti - this.MinAbitanti + 1, 0, 0) + this.MinAbitanti - 1 : Dado.Tira(out lanci, 1, this.MinAbitanti + 1, 0, 0) + this.MinAbitanti - 1;
+                return this.MaxAbitanti > 0 ? Dado.Tira(1, this.MaxAbitanti - this.MinAbitanti + 1, 0, 0) + this.MinAbitanti - 1 : Dado.Tira(1, this.MinAbitanti + 1, 0, 0) + this.MinAbitanti - 1;
             }
             /// <summary>
             /// Tira PNG per questo abitato, atto a fornire info generali sulla popolazione e risrotate povere e una minoranza di alto livello
@@ -454,65 +453,63 @@ namespace Zalmevo.GDR.DeD.DeD35
             /// <returns>PNG completi di ogni ordine e grado</returns>
             public string[] TiraPNG(bool barbaro = false, bool monaco = false)
             {
-                List<string> vir = new List<string>();
+                List<string> png = new List<string>();
                 for (int i = 0, j = this.numPNGAltoLiv; i < j; i++)
                 {
-                    string[] dep;
-                    int[] lanci;
-                    dep = Tipo.PNGClasse(Comune.sAdepto[0], Dado.Tira(out lanci, 1, 6, 0, 0) + this.modPNGAltoLiv);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
-                    dep = Tipo.PNGClasse(Comune.sAristocratico[0], Dado.Tira(out lanci, 1, 4, 0, 0) + this.modPNGAltoLiv);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
+                    string[] dep = Tipo.PNGClasse(Comune.sAdepto[0], Dado.Tira(1, 6, 0, 0) + this.modPNGAltoLiv);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
+                    dep = Tipo.PNGClasse(Comune.sAristocratico[0], Dado.Tira(1, 4, 0, 0) + this.modPNGAltoLiv);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
                     int op = 4;
                     if (barbaro)
                     {
                         op = 8;
                     }
-                    dep = Tipo.PNGClasse(Comune.sBarbaro[0], Dado.Tira(out lanci, 1, op, 0, 0) + this.modPNGAltoLiv);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
-                    dep = Tipo.PNGClasse(Comune.sBardo[0], Dado.Tira(out lanci, 1, 6, 0, 0) + this.modPNGAltoLiv);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
-                    dep = Tipo.PNGClasse(Comune.sChierico[0], Dado.Tira(out lanci, 1, 6, 0, 0) + this.modPNGAltoLiv);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
-                    dep = Tipo.PNGClasse(Comune.sCombattente[0], Dado.Tira(out lanci, 2, 4, 0, 0) + this.modPNGAltoLiv);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
+                    dep = Tipo.PNGClasse(Comune.sBarbaro[0], Dado.Tira(1, op, 0, 0) + this.modPNGAltoLiv);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
+                    dep = Tipo.PNGClasse(Comune.sBardo[0], Dado.Tira(1, 6, 0, 0) + this.modPNGAltoLiv);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
+                    dep = Tipo.PNGClasse(Comune.sChierico[0], Dado.Tira(1, 6, 0, 0) + this.modPNGAltoLiv);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
+                    dep = Tipo.PNGClasse(Comune.sCombattente[0], Dado.Tira(2, 4, 0, 0) + this.modPNGAltoLiv);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
                     op = 0;
                     // Only the first two settlement types can give a +10 to druids and rangers,
                     // with a 5 in 100 chance.
                     if (this.Nome.Trim().ToLower() == Tipi[0].Nome.ToLower() || this.Nome.Trim().ToLower() == Tipi[1].Nome.ToLower())
                     {
-                        if (Dado.Tira(out lanci, 1, 100, 0, 0) < 6)
+                        if (Dado.Tira(1, 100, 0, 0) < 6)
                         {
                             op += 10;
                         }
                     }
-                    dep = Tipo.PNGClasse(Comune.sDruido[0], Dado.Tira(out lanci, 1, 6, 0, 0) + this.modPNGAltoLiv + op);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
-                    dep = Tipo.PNGClasse(Comune.sRanger[0], Dado.Tira(out lanci, 1, 3, 0, 0) + this.modPNGAltoLiv + op);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
-                    dep = Tipo.PNGClasse(Comune.sEsperto[0], Dado.Tira(out lanci, 3, 4, 0, 0) + this.modPNGAltoLiv);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
-                    dep = Tipo.PNGClasse(Comune.sGuerriero[0], Dado.Tira(out lanci, 1, 8, 0, 0) + this.modPNGAltoLiv);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
-                    dep = Tipo.PNGClasse(Comune.sLadro[0], Dado.Tira(out lanci, 1, 8, 0, 0) + this.modPNGAltoLiv);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
-                    dep = Tipo.PNGClasse(Comune.sMago[0], Dado.Tira(out lanci, 1, 4, 0, 0) + this.modPNGAltoLiv);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
+                    dep = Tipo.PNGClasse(Comune.sDruido[0], Dado.Tira(1, 6, 0, 0) + this.modPNGAltoLiv + op);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
+                    dep = Tipo.PNGClasse(Comune.sRanger[0], Dado.Tira(1, 3, 0, 0) + this.modPNGAltoLiv + op);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
+                    dep = Tipo.PNGClasse(Comune.sEsperto[0], Dado.Tira(3, 4, 0, 0) + this.modPNGAltoLiv);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
+                    dep = Tipo.PNGClasse(Comune.sGuerriero[0], Dado.Tira(1, 8, 0, 0) + this.modPNGAltoLiv);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
+                    dep = Tipo.PNGClasse(Comune.sLadro[0], Dado.Tira(1, 8, 0, 0) + this.modPNGAltoLiv);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
+                    dep = Tipo.PNGClasse(Comune.sMago[0], Dado.Tira(1, 4, 0, 0) + this.modPNGAltoLiv);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
                     op = 4;
                     if (monaco)
                     {
                         op = 8;
                     }
-                    dep = Tipo.PNGClasse(Comune.sMonaco[0], Dado.Tira(out lanci, 1, op, 0, 0) + this.modPNGAltoLiv);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
-                    dep = Tipo.PNGClasse(Comune.sPaladino[0], Dado.Tira(out lanci, 1, 3, 0, 0) + this.modPNGAltoLiv);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
-                    dep = Tipo.PNGClasse(Comune.sPopolano[0], Dado.Tira(out lanci, 4, 4, 0, 0) + this.modPNGAltoLiv);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
-                    dep = Tipo.PNGClasse(Comune.sStregone[0], Dado.Tira(out lanci, 1, 4, 0, 0) + this.modPNGAltoLiv);
-                    for (int k = 0; k < dep.Length; k++) { vir.Add(dep[k]); }
+                    dep = Tipo.PNGClasse(Comune.sMonaco[0], Dado.Tira(1, op, 0, 0) + this.modPNGAltoLiv);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
+                    dep = Tipo.PNGClasse(Comune.sPaladino[0], Dado.Tira(1, 3, 0, 0) + this.modPNGAltoLiv);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
+                    dep = Tipo.PNGClasse(Comune.sPopolano[0], Dado.Tira(4, 4, 0, 0) + this.modPNGAltoLiv);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
+                    dep = Tipo.PNGClasse(Comune.sStregone[0], Dado.Tira(1, 4, 0, 0) + this.modPNGAltoLiv);
+                    for (int k = 0; k < dep.Length; k++) { png.Add(dep[k]); }
                 }
-                return vir.ToArray();
+                return png.ToArray();
             }
             public string[] TiraPNG(ref int abitanti, bool barbaro = false, bool monaco = false)
             {
@@ -534,51 +531,50 @@ namespace Zalmevo.GDR.DeD.DeD35
             /// <returns>PNG presenti nell'abitato</returns>
             public string[] TiraPNG(int abitanti, bool barbaro = false, bool monaco = false)
             {
-                List<string> vir = TiraPNG(barbaro, monaco).ToList();
-                if (abitanti - vir.Count > 0)
+                List<string> png = TiraPNG(barbaro, monaco).ToList();
+                if (abitanti - png.Count > 0)
                 {
                     // The shares are in whole hundreds of the adults left after the high-level
                     // NPCs; for example 450 left gives 4, then 364 commoners, 20 combatants, 12
                     // experts and 2 adepts plus 2 aristocrats.
-                    int num = (abitanti - vir.Count) / 100;
+                    int num = (abitanti - png.Count) / 100;
                     int px = num * 91;
                     for (int i = 0; i < px; i++)
                     {
                         // The text here has no space before the number, unlike the entries from
                         // PNGClasse.
-                        vir.Add(Comune.sPopolano[0] + " Di livello" + 1.ToString());
+                        png.Add(Comune.sPopolano[0] + " Di livello" + 1.ToString());
                     }
                     px = num * 5;
                     for (int i = 0; i < px; i++)
                     {
-                        vir.Add(Comune.sCombattente[0] + " Di livello" + 1.ToString());
+                        png.Add(Comune.sCombattente[0] + " Di livello" + 1.ToString());
                     }
                     px = num * 3;
                     for (int i = 0; i < px; i++)
                     {
-                        vir.Add(Comune.sEsperto[0] + " Di livello" + 1.ToString());
+                        png.Add(Comune.sEsperto[0] + " Di livello" + 1.ToString());
                     }
                     int mp = num / 2;
                     for (int i = 0; i < mp; i++)
                     {
-                        vir.Add(Comune.sAdepto[0] + " Di livello" + 1.ToString());
-                        vir.Add(Comune.sAristocratico[0] + " Di livello" + 1.ToString());
+                        png.Add(Comune.sAdepto[0] + " Di livello" + 1.ToString());
+                        png.Add(Comune.sAristocratico[0] + " Di livello" + 1.ToString());
                     }
-                    px = abitanti - vir.Count;
+                    px = abitanti - png.Count;
                     if (px > 0)
                     {
-                        string piacer = "Altro";
                         for (int i = 0; i < px; i++)
                         {
-                            vir.Add(piacer);
+                            png.Add(Comune.sAltro[0]);
                         }
                     }
                 }
-                if ((abitanti - vir.Count) < 0)
+                if ((abitanti - png.Count) < 0)
                 {
-                    abitanti = vir.Count;
+                    abitanti = png.Count;
                 }
-                return vir.ToArray();
+                return png.ToArray();
             }
             /// <summary>
             /// Ottiene tipo standard dal nome
@@ -660,11 +656,11 @@ namespace Zalmevo.GDR.DeD.DeD35
                 }
                 // An encounter happens only when d20 plus the modifier is above 19; with a
                 // modifier of 0 that is a roll of 20.
-                if (Dado.Tira(out int[] dado, 1, 20, modificatore, 0) > 19)
+                if (Dado.Tira(1, 20, modificatore, 0) > 19)
                 {
                     // The second roll picks the encounter: under 1 gives attackers, above 24 gives
                     // an admirer, and 10 or 11 uses the district's own table.
-                    int tiro = Dado.Tira(out dado, 1, 20, modificatore, 0);
+                    int tiro = Dado.Tira(1, 20, modificatore, 0);
                     if (tiro < 1)
                     {
                         return "Aggressori";
@@ -747,7 +743,7 @@ namespace Zalmevo.GDR.DeD.DeD35
             {
                 // Out of 100 the chances are 10, 20, 20, 20, 15, 10, 4 and 1 percent, from the
                 // smallest settlement to the metropolis.
-                int val = Dado.Tira(out int[] lanci, 1, 100, 0, 0);
+                int val = Dado.Tira(1, 100, 0, 0);
                 if (val < 11)
                 {
                     return (Insediamento.Tipo.Tipi[0]);

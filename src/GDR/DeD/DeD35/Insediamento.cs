@@ -779,9 +779,9 @@ namespace Zalmevo.GDR.DeD.DeD35
                 string[] buf = legalita.Split(Etichette.cSlash[2]);
                 // Spaces are removed so that a text such as "Quasi nessuna" written with a space
                 // still matches the enum name QuasiNessuna.
-                buf[1] = buf[1].Replace(' '.ToString(), string.Empty).Trim();
-                buf[2] = buf[2].Replace(' '.ToString(), string.Empty).Trim();
-                buf[3] = buf[3].Replace(' '.ToString(), string.Empty).Trim();
+                buf[1] = buf[1].Replace(" ", string.Empty).Trim();
+                buf[2] = buf[2].Replace(" ", string.Empty).Trim();
+                buf[3] = buf[3].Replace(" ", string.Empty).Trim();
                 // Each enum field must be at least two characters long and is parsed with a
                 // capital first letter; a number also passes Enum.TryParse and is accepted as the
                 // underlying value.
@@ -845,7 +845,7 @@ namespace Zalmevo.GDR.DeD.DeD35
             {
                 QuasiInesistente = -4,
                 Debole = -2,
-                Forte = (1),
+                Forte = 1,
                 MoltoForte = 2
             }
             /// <summary>
@@ -1118,13 +1118,13 @@ namespace Zalmevo.GDR.DeD.DeD35
                     {
                         throw new ArgumentNullException("codice");
                     }
-                    if (string.IsNullOrEmpty(codice = codice.Replace(' '.ToString(), string.Empty).Trim()))
+                    if (string.IsNullOrEmpty(codice = codice.Replace(" ", string.Empty).Trim()))
                     {
                         throw new ArgumentNullException("codice");
                     }
                     // A number is read as years; otherwise the text must be an Eta name with a
                     // capitalised first letter.
-                    return int.TryParse(codice, out int risultato) ? new CodicePenale(risultato) : (codice.Length <= 1 || !Enum.TryParse(codice[0].ToString().ToUpper() + codice.Substring(1), out CodicePenale.Eta risField) ? throw new InvalidException(typeof(Insediamento.Legalita), "codice") : new CodicePenale(risField));
+                    return int.TryParse(codice, out int risultato) ? new CodicePenale(risultato) : (codice.Length <= 1 || !Enum.TryParse(codice[0].ToString().ToUpper() + codice.Substring(1), out CodicePenale.Eta eta) ? throw new InvalidException(typeof(Insediamento.Legalita), "codice") : new CodicePenale(eta));
                 }
                 public static CodicePenale Tira()
                 {
@@ -1138,7 +1138,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                 {
                     // Only the years are compared, so two codes with the same years are equal even
                     // if Antichita was set differently.
-                    return codice != null && (codice is CodicePenale ? this.Anni == ((CodicePenale)codice).Anni : (codice is CodicePenale.Eta ? (this.Antichita == ((CodicePenale.Eta)codice)) : int.TryParse(codice.ToString().Trim(), out int Eta) && (this.Anni == Eta)));
+                    return codice != null && (codice is CodicePenale ? this.Anni == ((CodicePenale)codice).Anni : (codice is CodicePenale.Eta ? (this.Antichita == ((CodicePenale.Eta)codice)) : int.TryParse(codice.ToString().Trim(), out int anni) && (this.Anni == anni)));
                 }
                 public override string ToString()
                 {
@@ -1270,7 +1270,7 @@ namespace Zalmevo.GDR.DeD.DeD35
             {
                 // The labels are the slash between fields, the dash before each power, the plus
                 // sign before each district and the bracket before each law.
-                string etichetta = Etichette.cSlash[2].ToString(), str = Etichette.cTrattini[0].ToString(), codquar = Etichette.cUguaglianza[2].ToString(), codleg = Etichette.cParentesi[7].ToString();
+                string etichetta = Etichette.cSlash[2].ToString(), codpot = Etichette.cTrattini[0].ToString(), codquar = Etichette.cUguaglianza[2].ToString(), codleg = Etichette.cParentesi[7].ToString();
                 StringBuilder codice = new StringBuilder();
                 // The line layout is: name/alignment/attribute/inhabitants/guard captain, then
                 // type, then legality, then NPCs, then one line for each power, district and law;
@@ -1302,7 +1302,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                 {
                     if (p != null)
                     {
-                        codice.AppendLine().Append(str);
+                        codice.AppendLine().Append(codpot);
                         // Only the primary power is prefixed with its index and a slash, and
                         // Carica takes that digit as the primary index.
                         if (this.IDPoterePrimario == count)
@@ -1535,12 +1535,12 @@ namespace Zalmevo.GDR.DeD.DeD35
         {
             if (altolivello == null)
             {
-                throw new ArgumentNullException("aAllineamento");
+                throw new ArgumentNullException("altolivello");
             }
             int altezza = altolivello.Length;
             if (altezza < 1)
             {
-                throw new EmptyArrayException("aAllineamento");
+                throw new EmptyArrayException("altolivello");
             }
             this.lstPNG.Clear();
             for (int i = 0; i < altezza; i++)
@@ -1548,8 +1548,8 @@ namespace Zalmevo.GDR.DeD.DeD35
                 // Each entry must contain "di livello" in lower case and a level number after it,
                 // or Substring or int.Parse throws; the prefix ends one character before that
                 // text.
-                string sugg = altolivello[i].Substring(0, altolivello[i].IndexOf("Di livello".ToLower()) - 1);
-                int liv = int.Parse(altolivello[i].Substring(altolivello[i].IndexOf("Di livello".ToLower()) + "Di livello".Length));
+                string sugg = altolivello[i].Substring(0, altolivello[i].IndexOf(Comune.eDiLivello.ToLower()) - 1);
+                int liv = int.Parse(altolivello[i].Substring(altolivello[i].IndexOf(Comune.eDiLivello.ToLower()) + Comune.eDiLivello.Length));
                 this.lstPNG.Add(altolivello[i]);
                 // For a level of 8, this adds 2 of level 4, 4 of level 2 and 8 of level 1 on top
                 // of the given entry.
@@ -1557,7 +1557,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                 {
                     for (int k = 0; k < numsugg; k++)
                     {
-                        this.lstPNG.Add(sugg + " " + "Di livello".ToLower() + " " + j.ToString());
+                        this.lstPNG.Add(sugg + " " + Comune.eDiLivello.ToLower() + " " + j.ToString());
                     }
                 }
             }
@@ -1567,7 +1567,7 @@ namespace Zalmevo.GDR.DeD.DeD35
             }
             if (this.lstPNG.Count < 1)
             {
-                throw new EmptyArrayException("aAllineamento");
+                throw new EmptyArrayException("altolivello");
             }
             //Riempimento popolazione
             altezza = this.Abitanti.Adulti - this.lstPNG.Count;
@@ -1577,7 +1577,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                 // share is a whole number of hundreds; for example 950 gives 9, then 4.5, 45, 27
                 // and 819.
                 double multiplolev1 = altezza / 100, unadecima = multiplolev1 / 2, perc5 = multiplolev1 * 5, perc3 = multiplolev1 * 3, perc91 = multiplolev1 * 91;
-                string livello = " " + "Di livello".ToLower() + " " + 1.ToString();
+                string livello = " " + Comune.eDiLivello.ToLower() + " 1";
                 altezza = (int)unadecima;
                 for (int i = 0; i < altezza; i++)
                 {
@@ -1661,14 +1661,14 @@ namespace Zalmevo.GDR.DeD.DeD35
         /// <summary>
         /// Tolta una legge dalla memoria
         /// </summary>
-        /// <param name="png">Nome della legge trasgressa</param>
-        public void RemoveLegge(string png)
+        /// <param name="nome">Nome della legge trasgressa</param>
+        public void RemoveLegge(string nome)
         {
-            if (png != null)
+            if (nome != null)
             {
-                if (!string.IsNullOrEmpty(png = png.Trim()))
+                if (!string.IsNullOrEmpty(nome = nome.Trim()))
                 {
-                    this.lstLeggi.RemoveAll(legge => legge.Nome == png);
+                    this.lstLeggi.RemoveAll(legge => legge.Nome == nome);
                 }
             }
         }
@@ -1686,7 +1686,7 @@ namespace Zalmevo.GDR.DeD.DeD35
             // A string holding only spaces passes this check and fails later while splitting.
             return string.IsNullOrEmpty(insediamento)
                 ? throw new ArgumentNullException("insediamento")
-                : Insediamento.Carica(insediamento.Replace(('\r').ToString(), string.Empty).Split('\n'));
+                : Insediamento.Carica(insediamento.Replace("\r", string.Empty).Split('\n'));
         }
         /// <summary>
         /// Carica da una precedente stringa di dati
@@ -1700,10 +1700,10 @@ namespace Zalmevo.GDR.DeD.DeD35
             List<Quartiere> quart = new List<Quartiere>();
             List<PotereCentrale> pote = new List<PotereCentrale>();
             List<Legge> legg = new List<Legge>();
-            int VertInsediamento = insediamento.Length, primario = 0;
+            int righe = insediamento.Length, primario = 0;
             // Lines from index 4 on are identified by their first character; the first four lines
             // are fixed by position.
-            for (int i = 4; i < VertInsediamento; i++)
+            for (int i = 4; i < righe; i++)
             {
                 if (string.IsNullOrEmpty(insediamento[i]))
                 {
@@ -1750,12 +1750,11 @@ namespace Zalmevo.GDR.DeD.DeD35
         /// <returns>Il personaggio non giocante come caposcialla.</returns>
         public static string TiraCapoGuardie()
         {
-            string[] purple = new string[] { "Secondo", "Di livello più alto" };
-            int roll;
-            roll = Dado.Tira(out int[] lanciRis, 1, 100, 0, 0);
+            string[] parole = new string[] { "Secondo", "Di livello più alto" };
+            int tiro = Dado.Tira(1, 100, 0, 0);
             // On d100, 1 to 60 gives a combatant, 61 to 80 a second combatant, and 81 to 100 a
             // warrior.
-            return roll < 61 ? (Comune.sCombattente[0] + " " + purple[1].ToLower()) : (roll < 81 ? (purple[0] + " " + Comune.sCombattente[0].ToLower() + " " + purple[1].ToLower()) : (Comune.sGuerriero[0] + " " + purple[1].ToLower()));
+            return tiro < 61 ? (Comune.sCombattente[0] + " " + parole[1].ToLower()) : (tiro < 81 ? (parole[0] + " " + Comune.sCombattente[0].ToLower() + " " + parole[1].ToLower()) : (Comune.sGuerriero[0] + " " + parole[1].ToLower()));
         }
         /// <summary>
         /// Tiro dei personaggi non giocanti all'interno dell'abitato
@@ -1764,11 +1763,11 @@ namespace Zalmevo.GDR.DeD.DeD35
         /// <param name="monaco">Barbari e Monaci sono personaggi influenti?</param>
         public void TiraPNG(bool barbaro = false, bool monaco = false)
         {
-            int Abitanti = this.Abitanti.Adulti;
+            int adulti = this.Abitanti.Adulti;
             // The count is passed by reference so that more NPCs than adults raise the count to
             // the NPC total.
-            this.PNG = this.TipoInsediamento.TiraPNG(ref Abitanti, barbaro, monaco);
-            this.Abitanti += Abitanti - this.Abitanti.Adulti;
+            this.PNG = this.TipoInsediamento.TiraPNG(ref adulti, barbaro, monaco);
+            this.Abitanti += adulti - this.Abitanti.Adulti;
         }
         /// <summary>
         /// Tirata casuale dell'attributo
@@ -1900,7 +1899,7 @@ namespace Zalmevo.GDR.DeD.DeD35
             return base.GetHashCode();
         }
         /// <summary>
-        /// Representment in
+        /// Nome dell'insediamento
         /// </summary>
         public override string ToString()
         {
