@@ -24,8 +24,8 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
             }
             catch(Exception e)
             {
-                string fatalmsg = "Fatal error" + Etichette.cPunti[1].ToString() + " " + e.ToString();
-                MessageBox.Show(fatalmsg, "Fatal error");
+                string fatalmsg = Stringhe.FatalError + Etichette.cPunti[1].ToString() + " " + e.ToString();
+                MessageBox.Show(fatalmsg, Stringhe.FatalError);
                 Settaggio.Istanza.SalvaErrore(fatalmsg);
             }
 

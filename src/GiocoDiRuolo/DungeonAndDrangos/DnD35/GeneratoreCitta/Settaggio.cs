@@ -7,7 +7,6 @@ using Zalmevo.Files;
 using Zalmevo.Percorsi;
 using Zalmevo.Autori;
 using Zalmevo.Variabili;
-using ZalmevoNErbaMaledetta = Zalmevo.Variabili.Orario;
 using Zalmevo.GDR.DeD;
 using Zalmevo.GDR.DeD.DeD35;
 
@@ -49,11 +48,11 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                             Array.Clear(arrStrMain, 0, arrStrMain.Length);
 
                             Insediamento.NumeroAbitanti nAbit;
-                            char ceCeComma = Etichette.cVirgole[0];
+                            char ceComma = Etichette.cVirgole[0];
                             string strNum = (arrStrFirst[3] = arrStrFirst[3].Trim());
                             // A population code without a comma gets ",40" appended before
                             // parsing, so codes with no comma still load.
-                            if(!(strNum.Contains(ceCeComma))) arrStrFirst[3] += ceCeComma + 40.ToString();
+                            if(!(strNum.Contains(ceComma))) arrStrFirst[3] += ceComma + 40.ToString();
                             try { nAbit = Insediamento.NumeroAbitanti.Carica(arrStrFirst[3].Trim()); }
                             catch(Exception) { continue; }
 
@@ -193,9 +192,9 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                     if(crtR.Contains(null) == false) break;
 
                     if(crtIns != null)
-                        if(crtIns.Nome == "Potere centrale") crtR[0] = crtIns;
-                        else if(crtIns.Nome == "Quartiere") crtR[1] = crtIns;
-                        else if(crtIns.Nome == "PNG") crtR[2] = crtIns;
+                        if(crtIns.Nome == Stringhe.PotereCentrale) crtR[0] = crtIns;
+                        else if(crtIns.Nome == Stringhe.Quartiere) crtR[1] = crtIns;
+                        else if(crtIns.Nome == Stringhe.PNG) crtR[2] = crtIns;
                         else continue;
                     else continue;
                 }
@@ -237,7 +236,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
         /// </summary>
         private static Insediamento.PotereCentrale[] getPoteriInsediamento(Cartella poteri)
         {
-            List<Insediamento.PotereCentrale> crtR = new List<Insediamento.PotereCentrale>();
+            List<Insediamento.PotereCentrale> potR = new List<Insediamento.PotereCentrale>();
 
             if(poteri != null)
                 foreach(myFile F in poteri.Files)
@@ -246,12 +245,12 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                             if(!string.IsNullOrEmpty(P))
                                 try
                                 {
-                                    Insediamento.PotereCentrale crtI = Insediamento.PotereCentrale.Carica(P);
-                                    if(crtI != null) crtR.Add(crtI);
+                                    Insediamento.PotereCentrale potI = Insediamento.PotereCentrale.Carica(P);
+                                    if(potI != null) potR.Add(potI);
                                 }
                                 catch { }
 
-            return crtR.ToArray();
+            return potR.ToArray();
         }
         private static Insediamento.Quartiere[] getQuartieriInsediamento(Cartella quartieri)
         {
@@ -281,12 +280,12 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
             string strSeparator = Etichette.cSlash[0].ToString();
             string strBasePath = Cartella.Applicazione.Percorso.ToString();
 
-            lstCartelle.Add(Cartella.Crea(strBasePath + "Città" + strSeparator, true));
-            lstCartelle.Add(Cartella.Crea(strBasePath + "Tipo" + strSeparator, true));
+            lstCartelle.Add(Cartella.Crea(strBasePath + Stringhe.Citta + strSeparator, true));
+            lstCartelle.Add(Cartella.Crea(strBasePath + Stringhe.eTipo + strSeparator, true));
 
             strBasePath = lstCartelle[1].Percorso.ToString();
-            lstCartelle.Add(Cartella.Crea(strBasePath + "Città" + strSeparator, true));
-            lstCartelle.Add(Cartella.Crea(strBasePath + "Quartiere" + strSeparator, true));
+            lstCartelle.Add(Cartella.Crea(strBasePath + Stringhe.Citta + strSeparator, true));
+            lstCartelle.Add(Cartella.Crea(strBasePath + Stringhe.Quartiere + strSeparator, true));
             lstCartelle.Add(Cartella.Crea(Cartella.Applicazione.Percorso.ToString() + Stringhe.Istanza.sTraduzione + strSeparator, true));
 
             ControllaFiles();
@@ -296,7 +295,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
             // Merges duplicate files before the empty check, so defaults are written only when the
             // folder holds no files at all.
             ControlloDoppi(lstCartelle[2], "Tipo.txt");
-            ControlloDoppi(lstCartelle[3], "txt", true);
+            ControlloDoppi(lstCartelle[3], Stringhe.sTxt, true);
 
             if(lstCartelle[2].NumeroFiles < 1) SalvaTipiCitta();
             if(lstCartelle[3].NumeroFiles < 1) SalvaTipiQuartiere();
@@ -313,29 +312,29 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
 
                 if(iFileCount > 1)
                 {
-                    if(string.IsNullOrEmpty(nome)) nome = multifile ? "txt" : cartella.Files[0].NomeLogico;
+                    if(string.IsNullOrEmpty(nome)) nome = multifile ? Stringhe.sTxt : cartella.Files[0].NomeLogico;
 
-                    List<string> lstStrPdf = new List<string>();
-                    List<string[]> lstStrPdfMulti = new List<string[]>();
-                    myFile[] arrFilePdf = cartella.Files;
+                    List<string> lstStrRighe = new List<string>();
+                    List<string[]> lstStrRigheMulti = new List<string[]>();
+                    myFile[] arrFile = cartella.Files;
 
                     // Walks from the last file back, so the first occurrence kept is from the
                     // highest index.
                     for(int i = iFileCount - 1; i > -1; i--)
-                        if(arrFilePdf[i] != null)
+                        if(arrFile[i] != null)
                         {
-                            foreach(string P in arrFilePdf[i].ContenutoMultilinea)
+                            foreach(string P in arrFile[i].ContenutoMultilinea)
                                 if(!string.IsNullOrEmpty(P))
-                                    if(!(lstStrPdf.Contains(P))) lstStrPdf.Add(P);
+                                    if(!(lstStrRighe.Contains(P))) lstStrRighe.Add(P);
 
                             if(multifile)
                             {
-                                lstStrPdfMulti.Add(lstStrPdf.ToArray());
-                                lstStrPdf.Clear();
+                                lstStrRigheMulti.Add(lstStrRighe.ToArray());
+                                lstStrRighe.Clear();
                             }
                         }
 
-                    foreach(myFile F in arrFilePdf) if(F != null) F.Cancella();
+                    foreach(myFile F in arrFile) if(F != null) F.Cancella();
 
                     if(multifile)
                     {
@@ -343,8 +342,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                         // For "a.b" only the part after the first dot is kept as the extension
                         // name.
                         if(nome.Contains(ceDot)) nome = nome.Split(ceDot)[1];
-                        iFileCount = lstStrPdfMulti.Count;
-                        string strN = nome;
+                        iFileCount = lstStrRigheMulti.Count;
 
                         for(int i = 0; i < iFileCount; i++)
                             try
@@ -354,8 +352,8 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                                 // [0] throw, which is logged. Name clashes are ignored, so
                                 // colliding files are merged into one.
                                 myFile.Crea(cartella.Percorso.ToString() +
-                                            myFile.getNomeLogico(lstStrPdfMulti[i][0].Split(Etichette.cSlash[2])[0], strN),
-                                            lstStrPdfMulti[i], false);
+                                            myFile.getNomeLogico(lstStrRigheMulti[i][0].Split(Etichette.cSlash[2])[0], nome),
+                                            lstStrRigheMulti[i], false);
                             }
                             catch(FileAlreadyExistException) { }
                             catch(Exception e)
@@ -364,7 +362,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                             }
                     }
                     else
-                        try { myFile.Crea(cartella.Percorso.ToString() + nome, lstStrPdf.ToArray(), false); }
+                        try { myFile.Crea(cartella.Percorso.ToString() + nome, lstStrRighe.ToArray(), false); }
                         catch(Exception e)
                         {
                             SalvaErrore(e);
@@ -393,10 +391,10 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
             Cartella crtAttuale = Cartella.Crea(new Percorso(lstCartelle[0].Percorso.ToString() + strIns +
                                                              lstCartelle[0].Percorso.Separatore), true);
 
-            Cartella crtPoteri = Cartella.Crea(crtAttuale.Percorso.ToString() + "Potere centrale" +
+            Cartella crtPoteri = Cartella.Crea(crtAttuale.Percorso.ToString() + Stringhe.PotereCentrale +
                                                crtAttuale.Percorso.Separatore, true);
-            Cartella crtQuartieri = Cartella.Crea(crtAttuale.Percorso.ToString() + "Quartiere" + crtAttuale.Percorso.Separatore, true);
-            Cartella crtPNG = Cartella.Crea(crtAttuale.Percorso.ToString() + "PNG" + crtAttuale.Percorso.Separatore, true);
+            Cartella crtQuartieri = Cartella.Crea(crtAttuale.Percorso.ToString() + Stringhe.Quartiere + crtAttuale.Percorso.Separatore, true);
+            Cartella crtPNG = Cartella.Crea(crtAttuale.Percorso.ToString() + Stringhe.PNG + crtAttuale.Percorso.Separatore, true);
 
             string strCol = Etichette.cSlash[2].ToString();
             StringBuilder strbMain = new StringBuilder();
@@ -407,7 +405,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                                 insediamento.IDPoterePrimario.ToString());
             strbMain.AppendLine(insediamento.TipoInsediamento.Codice);
             strbMain.Append(insediamento.modLegalita.Codice);
-            myFile.Crea(crtAttuale.Percorso.ToString() + myFile.getNomeLogico(strIns, "txt"), strbMain.ToString(), false);
+            myFile.Crea(crtAttuale.Percorso.ToString() + myFile.getNomeLogico(strIns, Stringhe.sTxt), strbMain.ToString(), false);
 
             strbMain.Clear();
             int iN = 0;
@@ -419,7 +417,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                     strbMain.Append(Q.Codice);
                 }
 
-            myFile.Crea(crtQuartieri.Percorso.ToString() + myFile.getNomeLogico("Quartiere", "txt"), strbMain.ToString(), false);
+            myFile.Crea(crtQuartieri.Percorso.ToString() + myFile.getNomeLogico(Stringhe.Quartiere, Stringhe.sTxt), strbMain.ToString(), false);
             strbMain.Clear();
 
             iN = 0;
@@ -430,7 +428,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                     strbMain.Append(PC.Codice);
                 }
 
-            myFile.Crea(crtPoteri.Percorso.ToString() + myFile.getNomeLogico("Potere centrale", "txt"), strbMain.ToString(), false);
+            myFile.Crea(crtPoteri.Percorso.ToString() + myFile.getNomeLogico(Stringhe.PotereCentrale, Stringhe.sTxt), strbMain.ToString(), false);
             strbMain.Clear();
 
             iN = 0;
@@ -441,7 +439,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                     strbMain.Append(PG);
                 }
 
-            myFile.Crea(crtPNG.Percorso.ToString() + myFile.getNomeLogico("PNG", "txt"), strbMain.ToString(), false);
+            myFile.Crea(crtPNG.Percorso.ToString() + myFile.getNomeLogico(Stringhe.PNG, Stringhe.sTxt), strbMain.ToString(), false);
         }
         void SalvaTipiCitta()
         {
@@ -454,7 +452,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                     strbT.Append(T.Codice);
                 }
 
-            myFile.Crea(lstCartelle[2].Percorso?.ToString() + myFile.getNomeLogico("Tipo", "txt"), strbT.ToString(), false);
+            myFile.Crea(lstCartelle[2].Percorso?.ToString() + myFile.getNomeLogico(Stringhe.eTipo, Stringhe.sTxt), strbT.ToString(), false);
         }
         void SalvaTipiQuartiere()
         {
@@ -465,7 +463,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                     {
                         // One file per district type, named after the type; a failure is logged
                         // and the remaining types are still written.
-                        myFile.Crea(lstCartelle[3].Percorso?.ToString() + myFile.getNomeLogico(TQ.Nome, "txt"), TQ.Codice, false);
+                        myFile.Crea(lstCartelle[3].Percorso?.ToString() + myFile.getNomeLogico(TQ.Nome, Stringhe.sTxt), TQ.Codice, false);
                     }
                     catch(Exception e)
                     {
@@ -478,16 +476,16 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
         /// With text, appends a line to the in-memory log, prefixed by the time when orario is set;
         /// with no text, writes the whole log to "Errore" in the application folder.
         /// </summary>
-        internal void SalvaErrore(string errore = "", bool orario = true, ZalmevoNErbaMaledetta ora = null)
+        internal void SalvaErrore(string errore = "", bool orario = true, Orario ora = null)
         {
             if(string.IsNullOrEmpty(errore)) myFile.Crea(Cartella.Applicazione.Percorso.ToString() +
-                                                         myFile.getNomeLogico("Errore", "txt"), sLog.ToString(), false);
+                                                         myFile.getNomeLogico(Stringhe.Errore, Stringhe.sTxt), sLog.ToString(), false);
             else
             {
                 StringBuilder strbErr = new StringBuilder();
                 if(orario)
                 {
-                    if(ora == null) ora = ZalmevoNErbaMaledetta.Now;
+                    if(ora == null) ora = Orario.Now;
                     strbErr.Append(ora.ToString("", null) + Etichette.cTrattini[0].ToString());
                 }
                 strbErr.Append(errore);
@@ -498,7 +496,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
         /// A null exception is ignored; completo selects full ToString output over only the
         /// message.
         /// </summary>
-        internal void SalvaErrore(Exception errore, bool completo = true, ZalmevoNErbaMaledetta ora = null)
+        internal void SalvaErrore(Exception errore, bool completo = true, Orario ora = null)
         {
             if(errore != null) SalvaErrore(completo ? errore.ToString() : errore.Message, true, ora);
         }

@@ -7,7 +7,7 @@ using Zalmevo.GDR.DeD;
 using Zalmevo.GDR.DeD.DeD35;
 
 using DeD35 = Zalmevo.GDR.DeD.DeD35;
-using VAR = Zalmevo.GDR.DeD.DeD35.Insediamento.Quartiere;
+using Quartiere = Zalmevo.GDR.DeD.DeD35.Insediamento.Quartiere;
 
 namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
 {
@@ -28,12 +28,12 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
         private ComboBox comboIncontroInsediamento;
         private Label lblIncontroInsediamento;
         private DeD35.Insediamento.Tipo tInsediamento = null;
-        private VAR.Tipo tQuartiere = null;
+        private Quartiere.Tipo tQuartiere = null;
         private System.ComponentModel.IContainer components = null;
         /// <summary>Constructor</summary>
         /// <param name="insediamento">Tipo di insediamento</param>
         /// <param name="quartiere">Tipo di quartiere</param>
-        public frmIncontro(DeD35.Insediamento.Tipo insediamento = null, VAR.Tipo quartiere = null)
+        public frmIncontro(DeD35.Insediamento.Tipo insediamento = null, Quartiere.Tipo quartiere = null)
         {
             InitializeComponent();
             Eventi();
@@ -67,7 +67,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                 {
                     // btnTira needs all four combos to hold a correctly typed value, so one valid
                     // change never enables it while another combo is still empty.
-                    if (sender.Name == btnTira.Name) { sender.Enabled = comboIncontroInsediamento.SelectedItem != null && comboIncontroInsediamento.SelectedItem is DeD35.Insediamento.Tipo && comboIncontroQuartiere.SelectedItem != null && comboIncontroQuartiere.SelectedItem is VAR.Tipo && comboIncontroFamosi.SelectedItem != null && comboIncontroFamosi.SelectedItem is DeD35.Insediamento.Tipo.PartyFamoso && comboIncontroAzione.SelectedItem != null && comboIncontroAzione.SelectedItem is DeD35.Insediamento.Tipo.PartyInCercaAzione; return; }
+                    if (sender.Name == btnTira.Name) { sender.Enabled = comboIncontroInsediamento.SelectedItem != null && comboIncontroInsediamento.SelectedItem is DeD35.Insediamento.Tipo && comboIncontroQuartiere.SelectedItem != null && comboIncontroQuartiere.SelectedItem is Quartiere.Tipo && comboIncontroFamosi.SelectedItem != null && comboIncontroFamosi.SelectedItem is DeD35.Insediamento.Tipo.PartyFamoso && comboIncontroAzione.SelectedItem != null && comboIncontroAzione.SelectedItem is DeD35.Insediamento.Tipo.PartyInCercaAzione; return; }
                     sender.Enabled = true;
                 }
             }
@@ -91,7 +91,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                 if (sender.Name == comboIncontroFamosi.Name) { foreach (DeD35.Insediamento.Tipo.PartyFamoso v in Enum.GetValues(typeof(DeD35.Insediamento.Tipo.PartyFamoso))) { sender.Items.Add(v); } }
                 else if (sender.Name == comboIncontroAzione.Name) { foreach (DeD35.Insediamento.Tipo.PartyInCercaAzione v in Enum.GetValues(typeof(DeD35.Insediamento.Tipo.PartyInCercaAzione))) { sender.Items.Add(v); } }
                 else if (sender.Name == comboIncontroInsediamento.Name) { foreach (DeD35.Insediamento.Tipo v in DeD35.Insediamento.Tipo.Tipi) { if(v != null) { sender.Items.Add(v); } } if(tInsediamento != null) { sender.SelectedItem = tInsediamento; sender.Enabled = false; } }
-                else if (sender.Name == comboIncontroQuartiere.Name) { foreach (VAR.Tipo v in VAR.Tipo.TipiStandard) { if (v != null) { sender.Items.Add(v); } } if(tQuartiere != null) { sender.SelectedItem = tQuartiere; sender.Enabled = false; } }
+                else if (sender.Name == comboIncontroQuartiere.Name) { foreach (Quartiere.Tipo v in Quartiere.Tipo.TipiStandard) { if (v != null) { sender.Items.Add(v); } } if(tQuartiere != null) { sender.SelectedItem = tQuartiere; sender.Enabled = false; } }
                 else { }
             }
         }
@@ -111,14 +111,14 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                 if (sender.Name == comboIncontroAzione.Name) { Abilita(btnTira, sender.SelectedItem != null && sender.SelectedItem is DeD35.Insediamento.Tipo.PartyInCercaAzione); }
                 else if (sender.Name == comboIncontroFamosi.Name) { Abilita(btnTira, sender.SelectedItem != null && sender.SelectedItem is DeD35.Insediamento.Tipo.PartyFamoso); }
                 else if (sender.Name == comboIncontroInsediamento.Name) { Abilita(btnTira, sender.SelectedItem != null && sender.SelectedItem is DeD35.Insediamento.Tipo); }
-                else if (sender.Name == comboIncontroQuartiere.Name) { Abilita(btnTira, sender.SelectedItem != null && sender.SelectedItem is VAR.Tipo); }
+                else if (sender.Name == comboIncontroQuartiere.Name) { Abilita(btnTira, sender.SelectedItem != null && sender.SelectedItem is Quartiere.Tipo); }
                 else { }
             }
         }
         private void Premi(Control sender)
         {
             DeD35.Insediamento.Tipo i = default;
-            VAR.Tipo q = default;
+            Quartiere.Tipo q = default;
             DeD35.Insediamento.Tipo.PartyInCercaAzione a = default;
             DeD35.Insediamento.Tipo.PartyFamoso f = default;
             int l = default;
@@ -130,7 +130,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
                     // be assigned inside the condition. The level keeps the part before
                     // Etichette.cVirgole[0]; Value 12 gives "12" and l = 12, within the 1–30
                     // range.
-                    if (comboIncontroInsediamento.SelectedItem != null && comboIncontroQuartiere.SelectedItem != null && comboIncontroAzione.SelectedItem != null && comboIncontroFamosi.SelectedItem != null && (i = comboIncontroInsediamento.SelectedItem as DeD35.Insediamento.Tipo) != null && (q = comboIncontroQuartiere.SelectedItem as VAR.Tipo) != null && comboIncontroAzione.SelectedItem is DeD35.Insediamento.Tipo.PartyInCercaAzione && (a = (DeD35.Insediamento.Tipo.PartyInCercaAzione)comboIncontroAzione.SelectedItem) == a && comboIncontroFamosi.SelectedItem is DeD35.Insediamento.Tipo.PartyFamoso && (f = (DeD35.Insediamento.Tipo.PartyFamoso)comboIncontroFamosi.SelectedItem) == f && int.TryParse((nmrIncontroLivello.Value.ToString().Split(Etichette.cVirgole[0]))[0], out l)) {
+                    if (comboIncontroInsediamento.SelectedItem != null && comboIncontroQuartiere.SelectedItem != null && comboIncontroAzione.SelectedItem != null && comboIncontroFamosi.SelectedItem != null && (i = comboIncontroInsediamento.SelectedItem as DeD35.Insediamento.Tipo) != null && (q = comboIncontroQuartiere.SelectedItem as Quartiere.Tipo) != null && comboIncontroAzione.SelectedItem is DeD35.Insediamento.Tipo.PartyInCercaAzione && (a = (DeD35.Insediamento.Tipo.PartyInCercaAzione)comboIncontroAzione.SelectedItem) == a && comboIncontroFamosi.SelectedItem is DeD35.Insediamento.Tipo.PartyFamoso && (f = (DeD35.Insediamento.Tipo.PartyFamoso)comboIncontroFamosi.SelectedItem) == f && int.TryParse((nmrIncontroLivello.Value.ToString().Split(Etichette.cVirgole[0]))[0], out l)) {
                         // If any check fails, txtIncontro keeps its previous text.
                         txtIncontro.Text = DeD35.Insediamento.Tipo.TiraIncontro(i,q,l,f,a);
                     }
