@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.Versioning;
 
 namespace Zalmevo.Variabili
 {
@@ -62,9 +61,7 @@ namespace Zalmevo.Variabili
             // The sum is computed in int and parsed back, so a result above 255 throws
             // OverflowException instead of wrapping. For example, 200 + 100 = 300 fails in
             // byte.Parse.
-            var input1 = (int?)addendo1;
-            var input2 = (int?)addendo2;
-            var n = (input1 + input2);
+            var n = addendo1 + addendo2;
             return byte.Parse(n.ToString());
         }
         /// <summary>
@@ -93,9 +90,7 @@ namespace Zalmevo.Variabili
             if (addendo2 is null or 0) return addendo1;
             // The sum is widened to int and parsed back, so a result outside -32768..32767 throws
             // OverflowException instead of wrapping.
-            var input1 = (int?)addendo1;
-            var input2 = (int?)addendo2;
-            var n = (input1 + input2);
+            var n = addendo1 + addendo2;
             return short.Parse(n.ToString());
         }
         /// <summary>
@@ -195,11 +190,9 @@ namespace Zalmevo.Variabili
             // side.
             if (sottraendo == null)
                 return minuendo;
-            var input1 = (int?)minuendo;
-            var input2 = (int?)sottraendo;
             // The difference is computed in int and parsed back, so a result outside the byte
             // range throws OverflowException. For example, 5 - 7 = -2 fails in byte.Parse.
-            var n = (input1 - input2);
+            var n = minuendo - sottraendo;
             return byte.Parse(n.ToString());
         }
         public static byte Sottrazione(byte minuendo, byte sottraendo) => byte.Parse((minuendo - sottraendo).ToString());
@@ -229,9 +222,7 @@ namespace Zalmevo.Variabili
             }
             if (sottraendo == null)
                 return minuendo;
-            var input1 = (int?)minuendo;
-            var input2 = (int?)sottraendo;
-            var n = (input1 - input2);
+            var n = minuendo - sottraendo;
             // A result outside -32768..32767 throws OverflowException instead of wrapping. For
             // example, -30000 - 5000 fails.
             return short.Parse(n.ToString());
@@ -323,11 +314,9 @@ namespace Zalmevo.Variabili
             }
             if (fattore2 is null or 0)
                 return 0;
-            var input1 = (int?)fattore1;
-            var input2 = (int?)fattore2;
             // The product is computed in int and parsed back, so 16 * 16 = 256 throws
             // OverflowException instead of wrapping to 0.
-            var n = (input1 * input2);
+            var n = fattore1 * fattore2;
             return byte.Parse(n.ToString());
         }
         public static byte Moltiplicazione(byte fattore1, byte fattore2) => byte.Parse((fattore1 * fattore2).ToString());
@@ -359,10 +348,8 @@ namespace Zalmevo.Variabili
             }
             if (fattore2 is null or 0)
                 return 0;
-            var input1 = (int?)fattore1;
-            var input2 = (int?)fattore2;
             // A result outside the short range throws: 200 * 200 = 40000 fails in short.Parse.
-            var n = (input1 * input2);
+            var n = fattore1 * fattore2;
             return short.Parse(n.ToString());
         }
         public static short Moltiplicazione(short fattore1, short fattore2) => short.Parse((fattore1 * fattore2).ToString());
@@ -467,10 +454,8 @@ namespace Zalmevo.Variabili
             // A null dividend is treated as zero and returns 0, not null.
             if (dividendo is null or 0)
                 return 0;
-            var input1 = (int?)dividendo;
-            var input2 = (int?)divisore;
             // Integer division truncates toward zero: 7 / 2 gives 3.
-            var n = (input1 / input2);
+            var n = dividendo / divisore;
             return byte.Parse(n.ToString());
         }
         public static byte Divisione(byte dividendo, byte divisore) => byte.Parse((dividendo / divisore).ToString());
@@ -503,10 +488,8 @@ namespace Zalmevo.Variabili
                 throw new DivideByZeroException();
             if (dividendo is null or 0)
                 return 0;
-            var input1 = (int?)dividendo;
-            var input2 = (int?)divisore;
             // Truncating division: -7 / 2 gives -3.
-            var n = (input1 / input2);
+            var n = dividendo / divisore;
             return short.Parse(n.ToString());
         }
         public static short Divisione(short dividendo, short divisore) => short.Parse((dividendo / divisore).ToString());
@@ -528,7 +511,7 @@ namespace Zalmevo.Variabili
                 throw new DivideByZeroException();
             // The divisor is converted with the non-nullable ToInt16. After the guard it cannot be
             // null or empty, so unparsable text throws from Convert.
-            return Matematica.Divisione(dividendo, (short)ToInt16(divisore));
+            return Matematica.Divisione(dividendo, ToInt16(divisore));
         }
         public static int Divisione(int dividendo, object divisore)
         {
@@ -554,7 +537,7 @@ namespace Zalmevo.Variabili
         {
             if (divisore is null or "" or 0)
                 throw new DivideByZeroException();
-            return dividendo / (long?)ToNullInt64(divisore);
+            return dividendo / ToNullInt64(divisore);
         }
         public static double Divisione(double dividendo, object divisore)
         {
@@ -921,8 +904,6 @@ namespace Zalmevo.Variabili
         }
         public static decimal? Potenza(decimal? numero, decimal? esponente = 1)
         {
-            // result is used only as the value returned for a null exponent, which is 1.
-            decimal result = 1;
             if (numero is null)
             {
                 if (esponente is null or 0)
@@ -930,7 +911,7 @@ namespace Zalmevo.Variabili
                 return null;
             }
             if (esponente is null)
-                return result;
+                return 1;
             return Matematica.Potenza(RemoveNullable(numero), RemoveNullable(esponente));
         }
         public static decimal Potenza(decimal numero, object esponente)

@@ -93,15 +93,15 @@ namespace Zalmevo.Variabili
                 int d = MaxDimensione(lstValori.ToArray());
                 for (int _d = 0; _d < d; _d++)
                 {
-                    var lstValori = new List<Numero>();
-                    foreach (var _l in this.lstValori)
+                    var lstColonna = new List<Numero>();
+                    foreach (var _l in lstValori)
                         if (_l is null)
-                            lstValori.Add(new Numero());
+                            lstColonna.Add(new Numero());
                         else if (_l.Length < _d)
-                            lstValori.Add(new Numero());
+                            lstColonna.Add(new Numero());
                         else
-                            lstValori.Add(_l[_d]);
-                    lstOut.Add(lstValori.ToArray());
+                            lstColonna.Add(_l[_d]);
+                    lstOut.Add(lstColonna.ToArray());
                 }
                 return lstOut.ToArray();
             }
@@ -125,10 +125,10 @@ namespace Zalmevo.Variabili
                 {
                     if (_v is null)
                         continue;
-                    var lstValori = _v.ToList();
-                    while (lstValori.Count < int_max)
-                        lstValori.Add(new Numero());
-                    this.lstValori.Add(lstValori.ToArray());
+                    var lstRiga = _v.ToList();
+                    while (lstRiga.Count < int_max)
+                        lstRiga.Add(new Numero());
+                    lstValori.Add(lstRiga.ToArray());
                 }
                 if (lstValori.Count < 1)
                     throw new EmptyArrayException();
@@ -137,7 +137,7 @@ namespace Zalmevo.Variabili
         public bool Quadrata
             => Ordine.Quadrata;
         public IEnumerator<Numero[]> GetEnumerator()
-            => (IEnumerator<Numero[]>)lstValori.GetEnumerator();
+            => lstValori.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator()
             => lstValori.GetEnumerator();
         /// <summary>

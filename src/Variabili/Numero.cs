@@ -65,7 +65,7 @@ namespace Zalmevo.Variabili
                 throw new ArgumentNullException(nameof(numero));
             // Spaces are removed first, so "3 - i" reads as "3-i"; an input of spaces only fails
             // the second empty check.
-            numero = numero.Replace(char.ToString(' '), string.Empty); //Spazzatura.
+            numero = numero.Replace(" ", string.Empty); //Spazzatura.
             if (string.IsNullOrEmpty(numero)) //Controllo formale
                 throw new ArgumentNullException(nameof(numero));
             //Normalizzazione

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Collections.Generic;
-using System.Windows.Forms;
 
 namespace Zalmevo.Variabili
 {
@@ -82,9 +81,7 @@ namespace Zalmevo.Variabili
         /// </summary>
         public static bool Cerca(string testo, string cercato)
         {
-            int[] Tmp;
-            int Tmp2;
-            return Cerca(testo, cercato, out Tmp, out Tmp2);
+            return Cerca(testo, cercato, out int[] _, out int _);
         }
         /// <summary>
         /// Cerca il testo all'interno del valore specificato.
@@ -92,8 +89,7 @@ namespace Zalmevo.Variabili
         /// <param name="presenze">Numero delle occorenze trovate.</param>
         public static bool Cerca(string testo, string cercato, out int presenze)
         {
-            int[] Tmp;
-            return Cerca(testo, cercato, out Tmp, out presenze);
+            return Cerca(testo, cercato, out int[] _, out presenze);
         }
         /// <summary>
         /// Cerca il testo all'interno del valore specificato.
@@ -101,8 +97,7 @@ namespace Zalmevo.Variabili
         /// <param name="indici">Ritorna gli indici delle parole trovate.</param>
         public static bool Cerca(string testo, string cercato, out int[] indici)
         {
-            int Tmp;
-            return Cerca(testo, cercato, out indici, out Tmp);
+            return Cerca(testo, cercato, out indici, out int _);
         }
         /// <summary>
         /// Cerca il testo all'interno del valore specificato.
@@ -125,7 +120,6 @@ namespace Zalmevo.Variabili
             {
                 return false;
             }
-            #region Soluzione2
             List<int> Indici = new List<int>();
             List<string> Str = new List<string>();
             // Words are taken without punctuation, so a search for "casa" matches "casa," in the
@@ -149,7 +143,6 @@ namespace Zalmevo.Variabili
             //Inserisce gli indici ritornati
             indici = Indici.ToArray();
             return Esito;
-            #endregion
         }
 
         /// <summary>
@@ -247,7 +240,7 @@ namespace Zalmevo.Variabili
                 return new string[0];
             }
             //Procede a scrivere le parole
-            char[] Filtro = new char[] { ' ', Etichette.cApici[0], "\r\n"[1] };
+            char[] Filtro = new char[] { ' ', Etichette.cApici[0], '\n' };
             // Empty entries are dropped, so "a  b" yields two elements.
             string[] Parole = stringa.Trim().Split(Filtro, StringSplitOptions.RemoveEmptyEntries);
             int Lunghezza = Parole.Length;
@@ -299,8 +292,7 @@ namespace Zalmevo.Variabili
         /// </summary>
         public static string MaxMinRiga(string[] testo, bool max = true)
         {
-            int Lunghezza, Indice;
-            return MaxMinRiga(testo, out Lunghezza, out Indice, max);
+            return MaxMinRiga(testo, out _, out _, max);
         }
         /// <summary>
         /// Seleziona automaticamente tra la riga più lunga e quella più corta.
@@ -553,7 +545,7 @@ namespace Zalmevo.Variabili
                 throw new ArgumentNullException(nameof(testo));
             }
             //Ritorna la separazione delle righe della Scriba
-            return testo.Replace('\r'.ToString(), "").Split('\n');
+            return testo.Replace("\r", "").Split('\n');
         }
         /// <summary>
         /// Aggiunge righe alla stringa di testo.

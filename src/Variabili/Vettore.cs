@@ -111,30 +111,30 @@ namespace Zalmevo.Variabili
             foreach (var v in vettori)
                 if (n < v.Lenght)
                     n = v.Lenght;
-            var Lst = vettori.ToList();
-            while (Lst.Count > 0)
+            var lst = vettori.ToList();
+            while (lst.Count > 0)
             {
-                bool _b = false;
-                for (int _i = 0; _i < n && Lst.Count > 0; _i++)
+                bool _rimosso = false;
+                for (int _i = 0; _i < n && lst.Count > 0; _i++)
                 {
-                    var lstNumeri = new List<Numero>();
-                    foreach (var _n in Lst)
+                    var lstColonna = new List<Numero>();
+                    foreach (var _n in lst)
                         if (_n is null)
-                            lstNumeri.Add(new Numero());
+                            lstColonna.Add(new Numero());
                         else if (_n.Lenght <= _i)
-                            lstNumeri.Add(new Numero());
+                            lstColonna.Add(new Numero());
                         else
-                            lstNumeri.Add(_n[_i]);
-                    if (SingoloValore(lstNumeri.ToArray(), out var indice))
+                            lstColonna.Add(_n[_i]);
+                    if (SingoloValore(lstColonna.ToArray(), out var indice))
                     {
-                        Lst.RemoveAt(indice);
-                        _b = true;
+                        lst.RemoveAt(indice);
+                        _rimosso = true;
                     }
                 }
-                if (!_b)
+                if (!_rimosso)
                     break;
             }
-            return Lst.Count == 0;
+            return lst.Count == 0;
         }
         /// <summary>
         /// True only when exactly one entry is non-zero, and indice is then its position. Otherwise
