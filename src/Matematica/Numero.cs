@@ -30,12 +30,12 @@ namespace Zalmevo.Matematica
         /// This is true only for values that are at least 0 and whose text form parses as a long.
         /// 3.0 prints as "3" and passes; 3.5 and -1 fail.
         /// </summary>
-        public bool isN => Valore >= 0 && long.TryParse(Valore.ToString(), out long i);
+        public bool isN => Valore >= 0 && long.TryParse(Valore.ToString(), out _);
         /// <summary>
         /// This tests whether the text form of Valore parses back as a double under the current
         /// culture.
         /// </summary>
-        public bool isR => double.TryParse(Valore.ToString(), out double i);
+        public bool isR => double.TryParse(Valore.ToString(), out _);
 
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace Zalmevo.Matematica
         /// </summary>
         public Numero(string numero)
         {
-            Valore = getNumero(numero, out bool b);
+            Valore = getNumero(numero, out _);
         }
 
 
@@ -78,7 +78,7 @@ namespace Zalmevo.Matematica
 
             // The first cPunti character and all spaces are stripped before validation, so they
             // are accepted anywhere in the input.
-            numero = numero.Replace(Etichette.cPunti[0].ToString(), string.Empty).Replace(' '.ToString(), string.Empty).Trim();
+            numero = numero.Replace(Etichette.cPunti[0].ToString(), string.Empty).Replace(" ", string.Empty).Trim();
 
             char virgola = Etichette.cVirgole[0];
             char trattino = Etichette.cTrattini[0];
@@ -106,7 +106,7 @@ namespace Zalmevo.Matematica
             // failing.
             if (string.IsNullOrEmpty(numero) || numero == trattino.ToString())
             {
-                numero += 1.ToString();
+                numero += "1";
             }
 
             i = parenNum % 2 != 0;
@@ -116,7 +116,7 @@ namespace Zalmevo.Matematica
                 throw new InvalidException(typeof(double), nameof(numero));
 
             // An odd number of pairs of parentheses makes the number negative, so "(5)" is -5.
-            if ((parenNum / 2 % 2 != 0))
+            if (parenNum / 2 % 2 != 0)
                 d = 0 - d;
 
             return d;
@@ -147,7 +147,7 @@ namespace Zalmevo.Matematica
         public static double? Inverti(double? numero)
         {
             // A null input stays null; only a value is unwrapped and negated.
-            return numero == null ? new double?() : Inverti(RemoveNullable(numero));
+            return numero == null ? null : Inverti(RemoveNullable(numero));
         }
 
 
@@ -157,7 +157,7 @@ namespace Zalmevo.Matematica
         }
         public static float? Inverti(float? numero)
         {
-            return numero == null ? new float?() : Inverti(RemoveNullable(numero));
+            return numero == null ? null : Inverti(RemoveNullable(numero));
         }
 
 
@@ -167,7 +167,7 @@ namespace Zalmevo.Matematica
         }
         public static long? Inverti(long? numero)
         {
-            return numero == null ? new long?() : Inverti(RemoveNullable(numero));
+            return numero == null ? null : Inverti(RemoveNullable(numero));
         }
 
 
@@ -177,7 +177,7 @@ namespace Zalmevo.Matematica
         }
         public static int? Inverti(int? numero)
         {
-            return numero == null ? new int?() : Inverti(RemoveNullable(numero));
+            return numero == null ? null : Inverti(RemoveNullable(numero));
         }
 
 
@@ -189,7 +189,7 @@ namespace Zalmevo.Matematica
         }
         public static short? Inverti(short? numero)
         {
-            return numero == null ? new short?() : Inverti(RemoveNullable(numero));
+            return numero == null ? null : Inverti(RemoveNullable(numero));
         }
 
 
@@ -201,7 +201,7 @@ namespace Zalmevo.Matematica
         }
         public static byte? Inverti(byte? numero)
         {
-            return numero == null ? new byte?() : Inverti(RemoveNullable(numero));
+            return numero == null ? null : Inverti(RemoveNullable(numero));
         }
         #endregion
         #region Addizione
@@ -357,7 +357,7 @@ namespace Zalmevo.Matematica
                     return Inverti(sottraendo);
                 // Null is returned only when both operands are null; any zero on either side gives
                 // 0.
-                return minuendo == null && sottraendo == null ? new byte?() : new byte?(0);
+                return minuendo == null && sottraendo == null ? null : 0;
             }
             // A null sottraendo with a nonzero minuendo returns the minuendo unchanged.
             if (sottraendo == null)
@@ -393,7 +393,7 @@ namespace Zalmevo.Matematica
                 // For short the negation succeeds unless the sottraendo is -32768.
                 if (sottraendo != null && sottraendo != 0)
                     return Inverti(sottraendo);
-                return minuendo == null && sottraendo == null ? new short?() : new short?(0);
+                return minuendo == null && sottraendo == null ? null : 0;
             }
             // oppure il sottraendo è null viene restituito il minuendo
             if (sottraendo == null)
@@ -517,7 +517,7 @@ namespace Zalmevo.Matematica
             // When the factor is absent, the result is null only when fattore1 is also null,
             // matching the both-null rule.
             if ((fattore2 == null || (fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)))
-                return fattore1 == null ? new byte?() : new byte?(0);
+                return fattore1 == null ? null : 0;
             return Moltiplicazione(fattore1, ToNullByte(fattore2));
         }
 
@@ -529,9 +529,9 @@ namespace Zalmevo.Matematica
 
             // se uno dei due è null o a zero la funzione torna zero. 
             if (fattore1 == null || fattore1 == 0)
-                return new short?(0);
+                return 0;
             if (fattore2 == null || fattore2 == 0)
-                return new short?(0);
+                return 0;
 
             return short.Parse((fattore1 * fattore2).ToString());
         }
@@ -542,80 +542,80 @@ namespace Zalmevo.Matematica
         public static short Moltiplicazione(short fattore1, object fattore2)
         {
             if (fattore2 == null || fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)
-                return new short();
+                return 0;
 
             return Moltiplicazione(fattore1, short.Parse(fattore2.ToString()));
         }
         public static short? Moltiplicazione(short? fattore1, object fattore2)
         {
             if ((fattore2 == null || (fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)))
-                return fattore1 == null ? new short?() : new short?(0);
+                return fattore1 == null ? null : 0;
             return Moltiplicazione(fattore1, ToNullInt16(fattore2));
         }
 
         public static int Moltiplicazione(int fattore1, object fattore2)
         {
             if (fattore2 == null || fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)
-                return new int();
+                return 0;
             // The int product wraps on overflow; only the parse of fattore2 can throw.
             return fattore1 * int.Parse(fattore2.ToString());
         }
         public static int? Moltiplicazione(int? fattore1, object fattore2)
         {
             if ((fattore2 == null || (fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)))
-                return fattore1 == null ? new int?() : new int?(0);
+                return fattore1 == null ? null : 0;
             return fattore1 * ToNullInt32(fattore2);
         }
 
         public static long Moltiplicazione(long fattore1, object fattore2)
         {
             if (fattore2 == null || fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)
-                return new long();
+                return 0;
             return fattore1 * long.Parse(fattore2.ToString());
         }
         public static long? Moltiplicazione(long? fattore1, object fattore2)
         {
             if ((fattore2 == null || (fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)))
-                return fattore1 == null ? new long?() : new long?(0);
+                return fattore1 == null ? null : 0;
             return fattore1 * ToNullInt64(fattore2);
         }
 
         public static double Moltiplicazione(double fattore1, object fattore2)
         {
             if (fattore2 == null || fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)
-                return new double();
+                return 0;
             return fattore1 * double.Parse(fattore2.ToString());
         }
         public static double? Moltiplicazione(double? fattore1, object fattore2)
         {
             if ((fattore2 == null || (fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)))
-                return fattore1 == null ? new double?() : new double?(0);
+                return fattore1 == null ? null : 0;
             return fattore1 * ToNullDouble(fattore2);
         }
 
         public static decimal Moltiplicazione(decimal fattore1, object fattore2)
         {
             if (fattore2 == null || fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)
-                return new decimal();
+                return 0;
             return fattore1 * decimal.Parse(fattore2.ToString());
         }
         public static decimal? Moltiplicazione(decimal? fattore1, object fattore2)
         {
             if ((fattore2 == null || (fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)))
-                return fattore1 == null ? new decimal?() : new decimal?(0);
+                return fattore1 == null ? null : 0;
             return fattore1 * ToNullDecimal(fattore2);
         }
 
         public static float Moltiplicazione(float fattore1, object fattore2)
         {
             if (fattore2 == null || fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)
-                return new float();
+                return 0;
             return fattore1 * float.Parse(fattore2.ToString());
         }
         public static float? Moltiplicazione(float? fattore1, object fattore2)
         {
             if ((fattore2 == null || (fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)))
-                return fattore1 == null ? new float?() : new float?(0);
+                return fattore1 == null ? null : 0;
             return fattore1 * ToNullFloat(fattore2);
         }
         #endregion
@@ -703,7 +703,7 @@ namespace Zalmevo.Matematica
 
             // This parses the text directly into a short. Text that is blank after trimming throws
             // instead of becoming null.
-            return Divisione(dividendo, new short?(short.Parse(divisore.ToString())));
+            return Divisione(dividendo, short.Parse(divisore.ToString()));
         }
 
         public static int Divisione(int dividendo, object divisore)
@@ -737,7 +737,7 @@ namespace Zalmevo.Matematica
 
             // The divisor is parsed as an int and widened, so divisors outside the int range throw
             // OverflowException even though the dividend is a long.
-            return dividendo / (long?)ToNullInt32(divisore);
+            return dividendo / ToNullInt32(divisore);
         }
 
         public static double Divisione(double dividendo, object divisore)
@@ -993,12 +993,12 @@ namespace Zalmevo.Matematica
 
             string exp = esponente.ToString();
             if (string.IsNullOrEmpty(exp))
-                exp = 0.ToString();
+                exp = "0";
 
             if (!int.TryParse(exp, out int e))
                 throw new InvalidException(typeof(int), nameof(esponente));
 
-            return Potenza(numero, new int?(e));
+            return Potenza(numero, e);
         }
 
         public static long Potenza(long numero, long esponente = 1)
@@ -1154,8 +1154,6 @@ namespace Zalmevo.Matematica
         }
         public static decimal? Potenza(decimal? numero, decimal? esponente = 1)
         {
-            // This is the fixed result for a non-null base with a null exponent.
-            decimal i = 1;
             // se rappresenta un'eccezzione falgrante come lo zero alla zero
             if (numero == null)
             {
@@ -1167,7 +1165,7 @@ namespace Zalmevo.Matematica
 
             if (esponente == null)
             {
-                return i;
+                return 1;
             }
 
             return Potenza(RemoveNullable(numero), RemoveNullable(esponente));
@@ -1278,9 +1276,8 @@ namespace Zalmevo.Matematica
         }
         public static long[] Fattoriale(int ciclo, out long result)
         {
-            // Negative ciclo throws NegativeException. num only seeds the running product with 1.
-            int num = ciclo >= 0 ? 1 : throw (new NegativeException("ciclo"));
-            result = num;
+            // Negative ciclo throws NegativeException. The running product starts at 1.
+            result = ciclo >= 0 ? 1 : throw new NegativeException("ciclo");
             // The array holds 1!, 2! up to ciclo!, not 0!. So ciclo 0 gives an empty array with
             // result 1, and ciclo 4 gives [1, 2, 6, 24] with result 24.
             List<long> numeri = new List<long>();
@@ -1342,7 +1339,7 @@ namespace Zalmevo.Matematica
             var n = numero.ToString().Trim();
 
             // e la stringa non è vuota viene restituito il numero altrimenti il valore predefinito di quel tipo di dato
-            return !string.IsNullOrEmpty(n) ? long.Parse(n) : new long?();
+            return !string.IsNullOrEmpty(n) ? long.Parse(n) : null;
         }
         /// <summary>
         /// The same rules for int: null or blank text gives null, and anything else must parse as
@@ -1358,7 +1355,7 @@ namespace Zalmevo.Matematica
             var n = numero.ToString().Trim();
 
             // e la stringa non è vuota viene restituito il numero altrimenti il valore predefinito di quel tipo di dato
-            return !string.IsNullOrEmpty(n) ? int.Parse(n) : new int?();
+            return !string.IsNullOrEmpty(n) ? int.Parse(n) : null;
         }
         /// <summary>
         /// The same rules for short: values outside -32768..32767 throw OverflowException.
@@ -1373,7 +1370,7 @@ namespace Zalmevo.Matematica
             var n = numero.ToString().Trim();
 
             // e la stringa non è vuota viene restituito il numero altrimenti il valore predefinito di quel tipo di dato
-            return !string.IsNullOrEmpty(n) ? short.Parse(n) : new short?();
+            return !string.IsNullOrEmpty(n) ? short.Parse(n) : null;
         }
         /// <summary>
         /// The same rules for byte: values outside 0..255, including negatives, throw
@@ -1389,7 +1386,7 @@ namespace Zalmevo.Matematica
             var n = numero.ToString().Trim();
 
             // e la stringa non è vuota viene restituito il numero altrimenti il valore predefinito di quel tipo di dato
-            return !string.IsNullOrEmpty(n) ? byte.Parse(n) : new byte?();
+            return !string.IsNullOrEmpty(n) ? byte.Parse(n) : null;
         }
         /// <summary>
         /// The same rules for double: parsing uses the current culture's decimal separator.
@@ -1404,7 +1401,7 @@ namespace Zalmevo.Matematica
             var n = numero.ToString().Trim();
 
             // e la stringa non è vuota viene restituito il numero altrimenti il valore predefinito di quel tipo di dato
-            return !string.IsNullOrEmpty(n) ? double.Parse(n) : new double?();
+            return !string.IsNullOrEmpty(n) ? double.Parse(n) : null;
         }
         /// <summary>
         /// The same rules for decimal.
@@ -1419,7 +1416,7 @@ namespace Zalmevo.Matematica
             var n = numero.ToString().Trim();
 
             // e la stringa non è vuota viene restituito il numero altrimenti il valore predefinito di quel tipo di dato
-            return !string.IsNullOrEmpty(n) ? decimal.Parse(n) : new decimal?();
+            return !string.IsNullOrEmpty(n) ? decimal.Parse(n) : null;
         }
         /// <summary>
         /// The same rules for float.
@@ -1434,7 +1431,7 @@ namespace Zalmevo.Matematica
             var n = numero.ToString().Trim();
 
             // e la stringa non è vuota viene restituito il numero altrimenti il valore predefinito di quel tipo di dato
-            return !string.IsNullOrEmpty(n) ? float.Parse(n) : new float?();
+            return !string.IsNullOrEmpty(n) ? float.Parse(n) : null;
         }
         #endregion
         #region Override Object

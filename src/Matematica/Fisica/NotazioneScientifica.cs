@@ -57,22 +57,22 @@ namespace Zalmevo.Matematica.Fisica
             uscita = new NotazioneScientifica(double.NaN, 1);
 
             // Only the first two pieces are read, so text like "2E3E4" parses as 2E3.
-            string[] strings = valore.Split(eE);
+            string[] parti = valore.Split(eE);
 
-            if (double.TryParse(strings[0], out double valore_))
+            if (double.TryParse(parti[0], out double mantissa))
             {
                 // Text with no 'E' gets exponent 0: "2,5" becomes 2,5E0.
                 int esponente = 0;
 
-                if (strings.Length > 1)
+                if (parti.Length > 1)
                 {
                     // A mantissa that parses with a bad exponent still returns false, and the
                     // output stays NaN.
-                    if (!int.TryParse(strings[1], out esponente))
+                    if (!int.TryParse(parti[1], out esponente))
                         return false;
                 }
 
-                uscita.Valore = valore_;
+                uscita.Valore = mantissa;
                 uscita.Esponente = esponente;
 
                 return true;
@@ -100,24 +100,20 @@ namespace Zalmevo.Matematica.Fisica
         /// <see cref="NotazioneScientifica"/>; otherwise, <c>false</c>.</returns>
         public override bool Equals(object valore)
         {
-            NotazioneScientifica notazioneScientifica = default(NotazioneScientifica);
-
             if (valore != null)
             {
                 // A string is parsed and then compared as a number; text that does not parse is
                 // never equal.
-                if (valore is string @string)
+                if (valore is string testo)
                 {
-                    if (@string.Length == 0 || !isNotazioneScientifica(@string, out NotazioneScientifica notazioneScientifica_))
+                    if (testo.Length == 0 || !isNotazioneScientifica(testo, out NotazioneScientifica letta))
                         return false;
 
-                    valore = notazioneScientifica_;
+                    valore = letta;
                 }
 
-                if (valore is NotazioneScientifica)
+                if (valore is NotazioneScientifica notazioneScientifica)
                 {
-                    notazioneScientifica = (NotazioneScientifica)valore;
-
                     // Equal exponents compare the mantissas directly, with no scaling.
                     if (Esponente == notazioneScientifica.Esponente)
                         return Valore == notazioneScientifica.Valore;

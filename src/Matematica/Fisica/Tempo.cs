@@ -16,12 +16,12 @@ namespace Zalmevo.Matematica.Fisica
         {
             get
             {
-                var strings = Secondi.Valore.ToString(CultureInfo.InvariantCulture).Split('.');
+                var parti = Secondi.Valore.ToString(CultureInfo.InvariantCulture).Split('.');
 
                 // For 12.05 this gives "05"; for 12 with no point it gives "0".
                 return
-                    strings.Length > 1
-                        ? strings[1]
+                    parti.Length > 1
+                        ? parti[1]
                         : "0";
             }
         }

@@ -67,15 +67,12 @@ namespace Zalmevo.Matematica.Logica
         {
             // Equality here is stricter than the == operator: text and truth value must both
             // match, while == looks only at the truth value.
-            Proposizione proposizione = default(Proposizione);
             if (p != null)
             {
                 // The same text with opposite values is not equal, so "x is true" and its negation
                 // differ.
-                if (p is Proposizione)
+                if (p is Proposizione proposizione)
                 {
-                    proposizione = (Proposizione)p;
-
                     return
                         P == proposizione.P
                         && Valore == proposizione.Valore;
@@ -85,12 +82,12 @@ namespace Zalmevo.Matematica.Logica
                     // Any other object is compared through its text: "True" or "false" in any
                     // letter case compares the truth value, anything else compares the proposition
                     // text.
-                    var @string = p.ToString();
+                    var testo = p.ToString();
 
                     return
-                        bool.TryParse(@string, out bool boolean)
-                        ? Valore == boolean
-                        : ToString() == @string;
+                        bool.TryParse(testo, out bool vero)
+                        ? Valore == vero
+                        : ToString() == testo;
                 }
             }
 
