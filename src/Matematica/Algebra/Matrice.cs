@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text;
-using Enumerable = System.Linq.Enumerable;
-using String = System.String;
 
 namespace Zalmevo.Matematica.Algebra
 {
@@ -25,7 +23,7 @@ namespace Zalmevo.Matematica.Algebra
         /// <summary>
         /// The default matrix is 1x1 holding a single empty polynomial.
         /// </summary>
-        public Matrice() : this(new Polinomio[][] { new Polinomio[] { new Polinomio() } }) { return; }
+        public Matrice() : this(new Polinomio[][] { new Polinomio[] { new Polinomio() } }) { }
         /// <summary>
         /// At least one row is needed; null and empty arrays are rejected before any state is set.
         /// </summary>
@@ -35,11 +33,11 @@ namespace Zalmevo.Matematica.Algebra
             if (righe.Length < 1) throw new EmptyArrayException(nameof(righe));
             Righe = righe;
         }
-        public Matrice(byte[][] righe) : this(Converti(righe)) { return; }
-        public Matrice(decimal[][] righe) : this(Converti(righe)) { return; }
-        public Matrice(double[][] righe) : this(Converti(righe)) { return; }
-        public Matrice(Numero[][] righe) : this(Converti(righe)) { return; }
-        public Matrice(Monomio[][] righe) : this(Converti(righe)) { return; }
+        public Matrice(byte[][] righe) : this(Converti(righe)) { }
+        public Matrice(decimal[][] righe) : this(Converti(righe)) { }
+        public Matrice(double[][] righe) : this(Converti(righe)) { }
+        public Matrice(Numero[][] righe) : this(Converti(righe)) { }
+        public Matrice(Monomio[][] righe) : this(Converti(righe)) { }
         /// <summary>
         /// Each vector becomes a column: element i of vector j goes to row i, column j, and shorter
         /// vectors are padded with zeros.
@@ -208,10 +206,10 @@ namespace Zalmevo.Matematica.Algebra
             List<Polinomio[]> matrice = new List<Polinomio[]>();
             for (int i = 0; i < righe && colonne > 0; i++)
             {
-                List<Polinomio> vetore = new List<Polinomio>();
+                List<Polinomio> vettore = new List<Polinomio>();
                 for (int j = 0; j < colonne; j++)
-                    vetore.Add(new Polinomio());
-                matrice.Add(vetore.ToArray());
+                    vettore.Add(new Polinomio());
+                matrice.Add(vettore.ToArray());
             }
             return new Matrice(matrice.ToArray());
         }
@@ -219,7 +217,7 @@ namespace Zalmevo.Matematica.Algebra
         {
             if (lunghezza < 0) throw new NegativeException(nameof(lunghezza));
             if (riga == null) riga = new byte[0];
-            List<byte> tmp = Enumerable.ToList(riga);
+            List<byte> tmp = riga.ToList();
             while (tmp.Count < lunghezza)
                 tmp.Add(0);
             return tmp.ToArray();
@@ -227,7 +225,7 @@ namespace Zalmevo.Matematica.Algebra
         private static decimal[] RiempiRiga(IEnumerable<decimal> riga, int lunghezza)
         {
             if (lunghezza < 0) throw new NegativeException(nameof(lunghezza));
-            List<decimal> tmp = Enumerable.ToList(riga);
+            List<decimal> tmp = riga.ToList();
             while (tmp.Count < lunghezza)
                 tmp.Add(0);
             return tmp.ToArray();
@@ -236,7 +234,7 @@ namespace Zalmevo.Matematica.Algebra
         {
             if (lunghezza < 0) throw new NegativeException(nameof(lunghezza));
             if (riga == null) riga = new double[0];
-            List<double> tmp = Enumerable.ToList(riga);
+            List<double> tmp = riga.ToList();
             while (tmp.Count < lunghezza)
                 tmp.Add(0);
             return tmp.ToArray();
@@ -266,7 +264,7 @@ namespace Zalmevo.Matematica.Algebra
         {
             if (lunghezza < 0) throw new NegativeException(nameof(lunghezza));
             if (riga == null) riga = new Polinomio[0];
-            List<Polinomio> tmp = Enumerable.ToList(riga);
+            List<Polinomio> tmp = riga.ToList();
             while (tmp.Count < lunghezza)
                 tmp.Add(new Polinomio { 0 });
             return tmp.ToArray();
@@ -275,7 +273,7 @@ namespace Zalmevo.Matematica.Algebra
         {
             if (lunghezza < 0) throw new NegativeException(nameof(lunghezza));
             if (riga == null) riga = new Numero[0];
-            List<Numero> tmp = Enumerable.ToList(riga);
+            List<Numero> tmp = riga.ToList();
             Numero zero = new Numero(0);
             while (tmp.Count < lunghezza)
                 tmp.Add(zero);
@@ -287,7 +285,7 @@ namespace Zalmevo.Matematica.Algebra
         private static byte[][] RiempiRighe(IEnumerable<IEnumerable<byte>> matrice)
         {
             if (matrice == null) matrice = new byte[0][];
-            IEnumerable<byte>[] matr = Enumerable.ToArray(matrice);
+            IEnumerable<byte>[] matr = matrice.ToArray();
             int dim = Lista.MaxDimensione(matrice), iMax = matr.Length;
             for (int i = 0; i < iMax; i++)
                 matr[i] = RiempiRiga(matr[i], dim).ToArray();
@@ -296,7 +294,7 @@ namespace Zalmevo.Matematica.Algebra
         private static decimal[][] RiempiRighe(IEnumerable<IEnumerable<decimal>> matrice)
         {
             if (matrice == null) matrice = new decimal[0][];
-            IEnumerable<decimal>[] matr = Enumerable.ToArray(matrice);
+            IEnumerable<decimal>[] matr = matrice.ToArray();
             int dim = Lista.MaxDimensione(matrice), iMax = matr.Length;
             for (int i = 0; i < iMax; i++)
                 matr[i] = RiempiRiga(matr[i], dim).ToArray();
@@ -305,7 +303,7 @@ namespace Zalmevo.Matematica.Algebra
         private static double[][] RiempiRighe(IEnumerable<IEnumerable<double>> matrice)
         {
             if (matrice == null) matrice = new double[0][];
-            IEnumerable<double>[] matr = Enumerable.ToArray(matrice);
+            IEnumerable<double>[] matr = matrice.ToArray();
             int dim = Lista.MaxDimensione(matrice), iMax = matr.Length;
             for (int i = 0; i < iMax; i++)
                 matr[i] = RiempiRiga(matr[i], dim).ToArray();
@@ -314,7 +312,7 @@ namespace Zalmevo.Matematica.Algebra
         private static Numero[][] RiempiRighe(IEnumerable<IEnumerable<Numero>> matrice)
         {
             if (matrice == null) matrice = new Numero[0][];
-            IEnumerable<Numero>[] matr = Enumerable.ToArray(matrice);
+            IEnumerable<Numero>[] matr = matrice.ToArray();
             int dim = Lista.MaxDimensione(matrice), iMax = matr.Length;
             for (int i = 0; i < iMax; i++)
                 matr[i] = RiempiRiga(matr[i], dim).ToArray();
@@ -477,8 +475,7 @@ namespace Zalmevo.Matematica.Algebra
         public static Polinomio[][] Gauss(IEnumerable<IEnumerable<Numero>> matrice, bool normalizza = false,
             bool jordan = false)
         {
-            int[][] pivot;
-            return Gauss(matrice, out pivot, normalizza, jordan);
+            return Gauss(matrice, out _, normalizza, jordan);
         }
         /// <summary>
         /// A null input returns null with an empty pivot array instead of throwing.
@@ -511,8 +508,7 @@ namespace Zalmevo.Matematica.Algebra
         }
         public static Matrice Gauss(Matrice matrice, bool normalizza = false, bool jordan = false)
         {
-            int[][] pivot;
-            return Gauss(matrice, out pivot, normalizza, jordan);
+            return Gauss(matrice, out _, normalizza, jordan);
         }
         /// <summary>
         /// Gaussian elimination on a copy of the rows; each pivot found is reported as a pair {row,
@@ -1109,8 +1105,7 @@ namespace Zalmevo.Matematica.Algebra
                 String[] strDimensione = dimensione.Split(eX);
                 if (strDimensione.Length == 2)
                 {
-                    int righe, colonne;
-                    if (int.TryParse(strDimensione[0].Trim(), out righe) && int.TryParse(strDimensione[1].Trim(), out colonne))
+                    if (int.TryParse(strDimensione[0].Trim(), out int righe) && int.TryParse(strDimensione[1].Trim(), out int colonne))
                         return new Dimensione(righe, colonne);
                 }
                 throw new InvalidException(typeof(Dimensione), nameof(dimensione));
@@ -1132,16 +1127,14 @@ namespace Zalmevo.Matematica.Algebra
                             // More than two values, or a null value, means the object is not an
                             // order.
                             if (i++ > 1 || val == null) return false;
-                            int Val;
-                            if (int.TryParse(val.ToString().Trim(), out Val)) dim[i - 1] = Val;
+                            if (int.TryParse(val.ToString().Trim(), out int valore)) dim[i - 1] = valore;
                             else return false;
                         }
                         return Righe == dim[0] && Colonne == dim[1];
                     }
-                    if (dimensione is Dimensione)
+                    if (dimensione is Dimensione d)
                     {
-                        Dimensione dim = (Dimensione)dimensione;
-                        return Righe == dim.Righe && Colonne == dim.Colonne;
+                        return Righe == d.Righe && Colonne == d.Colonne;
                     }
                 }
                 return false;
@@ -1167,7 +1160,7 @@ namespace Zalmevo.Matematica.Algebra
 
         #region PUBBLICHE
         public Polinomio[][] ToArray { get { return Righe; } }
-        public List<Polinomio[]> ToList { get { return Enumerable.ToList(Righe); } }
+        public List<Polinomio[]> ToList { get { return Righe.ToList(); } }
         public Polinomio[,] ToMatrix
         {
             get

@@ -151,11 +151,9 @@ namespace Zalmevo.Matematica.Algebra
             //check the variables
             var checkedVariable = new StringBuilder();
 
-            var variabile_ = variabile.Trim();
-
             // Spaces inside the name are dropped too, so "x y" is stored as "xy"; letters are
             // never sorted, so "xy" and "yx" differ.
-            foreach (var carattere in variabile_)
+            foreach (var carattere in variabile.Trim())
             {
                 if (carattere == ' ')
                     continue;
@@ -166,9 +164,7 @@ namespace Zalmevo.Matematica.Algebra
                 checkedVariable.Append(carattere);
             }
 
-            variabile_ = checkedVariable.ToString();
-
-            sVariabile = variabile_;
+            sVariabile = checkedVariable.ToString();
 
             Coefficiente = coefficiente;
         }
@@ -187,18 +183,15 @@ namespace Zalmevo.Matematica.Algebra
         /// <see cref="Monomio"/>; otherwise, <c>false</c>.</returns>
         public override bool Equals(object monomio)
         {
-            Monomio monomio_ = default(Monomio);
             if (monomio != null)
             {
-                if (monomio is Monomio)
+                if (monomio is Monomio altro)
                 {
-                    monomio_ = (Monomio)monomio;
-
                     // Variables must match as text in the same order, so x*y and y*x are not
                     // equal.
                     return
-                        Coefficiente == monomio_.Coefficiente
-                        && Variabile == monomio_.Variabile;
+                        Coefficiente == altro.Coefficiente
+                        && Variabile == altro.Variabile;
                 }
                 else
                     return ToString() == monomio.ToString();
@@ -226,11 +219,11 @@ namespace Zalmevo.Matematica.Algebra
             if (string.IsNullOrEmpty(Variabile.Trim()))
             {
                 if (Coefficiente == 1 || Coefficiente == -1d)
-                    stringBuilder.Append(1.ToString());
+                    stringBuilder.Append("1");
             }
             else
             {
-                stringBuilder.Append(Variabile.ToString());
+                stringBuilder.Append(Variabile);
             }
 
             return stringBuilder.ToString();

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using static Zalmevo.Matematica.Algebra.Polinomio;
 namespace Zalmevo.Matematica.Algebra
 {
     /// <summary>
@@ -43,8 +42,7 @@ namespace Zalmevo.Matematica.Algebra
             {
                 // For a missing key, IndexOf gives -1, and indexing the array with -1 throws. The
                 // key is matched exactly, without trimming.
-                var x = Values.ToArray()[Keys.ToList().IndexOf(key)];
-                return x;
+                return Values.ToArray()[Keys.ToList().IndexOf(key)];
             }
             set
             {
@@ -165,7 +163,7 @@ namespace Zalmevo.Matematica.Algebra
         /// Enumerating the polynomial through this public method goes through ToDictionary. foreach
         /// over the polynomial therefore yields merged KeyValuePair entries, not Monomio items.
         /// </summary>
-        public IEnumerator<KeyValuePair<string, Numero>> GetEnumerator() => (IEnumerator<KeyValuePair<string, Numero>>)ToDictionary.GetEnumerator();
+        public IEnumerator<KeyValuePair<string, Numero>> GetEnumerator() => ToDictionary.GetEnumerator();
 
         /// <summary>
         /// The non-generic enumerator yields the raw stored monomials, with no merging.
@@ -207,8 +205,7 @@ namespace Zalmevo.Matematica.Algebra
             }
             key = key.Trim();
             // The key is already trimmed here, so ContainsKey does not normalise it a second time.
-            bool res = ContainsKey(key, out value);
-            return res;
+            return ContainsKey(key, out value);
         }
 
         #endregion
@@ -276,8 +273,8 @@ namespace Zalmevo.Matematica.Algebra
             // Other keys are trimmed before the exact comparison.
             key = string.IsNullOrWhiteSpace(key) ? string.Empty : key.Trim();
             var bCont = false;
-            foreach (var item2 in lstMonomi)
-                if (item2.Variabile == key)
+            foreach (var monomio in lstMonomi)
+                if (monomio.Variabile == key)
                 {
                     bCont = true;
                     break;
@@ -540,14 +537,13 @@ namespace Zalmevo.Matematica.Algebra
                 Add(string.Empty, (byte)0);
             // For another polynomial, every merged pair it enumerates must be present as a
             // monomial in this one, and every one of this one in it.
-            var tmp = polinomio as Polinomio;
-            if (tmp is object)
+            if (polinomio is Polinomio altro)
             {
-                foreach (var item in tmp)
+                foreach (var item in altro)
                     if (!Contains(item))
                         return false;
                 foreach (var item in this)
-                    if (!tmp.Contains(item))
+                    if (!altro.Contains(item))
                         return false;
                 return true;
             }
@@ -586,13 +582,11 @@ namespace Zalmevo.Matematica.Algebra
             // skipped, and the result falls back to "0" when nothing remains.
             var sb = new StringBuilder();
             var a = 0;
-            var val = "0";
-            var ope = "+";
             foreach (var item in this)
             {
                 // Each merged pair is turned back into a monomial, so its formatting comes from
                 // Monomio.ToString.
-                var y = new Monomio(item).ToString().Trim();
+                var termine = new Monomio(item).ToString().Trim();
                 // Zero terms, including the default constant term, are left out. For example,
                 // {"":0, x:3} prints only the x term.
                 if (item.Value == 0d)
@@ -600,15 +594,15 @@ namespace Zalmevo.Matematica.Algebra
                 // A "+" is inserted only between terms, and only when the next term starts with a
                 // letter or digit. A term starting with "-" keeps its own sign as the separator.
                 if (a++ > 0)
-                    if (char.IsLetterOrDigit(y[0]))
-                        sb.Append(ope);
-                sb.Append(y);
+                    if (char.IsLetterOrDigit(termine[0]))
+                        sb.Append("+");
+                sb.Append(termine);
             }
             var pol = sb.ToString();
             // An empty polynomial, or one whose terms are all zero, prints as "0". The arithmetic
             // operators test for this text to detect the zero polynomial.
             if (string.IsNullOrEmpty(pol.Trim()))
-                pol = val;
+                pol = "0";
             return pol;
         }
 
@@ -1086,27 +1080,27 @@ namespace Zalmevo.Matematica.Algebra
             if (b is null)
                 b = new Polinomio();
             // The shortcuts compare printed text, so "zero" means every term prints as "0".
-            var val = "0";
+            var zero = "0";
             var res = new Polinomio();
             // A zero factor gives a new polynomial that holds only the zero constant term.
-            if (a.ToString() == val || b.ToString() == val)
+            if (a.ToString() == zero || b.ToString() == zero)
                 return res;
             //sistema se uno dei polinomi è 1
-            var val2 = "1";
+            var uno = "1";
             // When a factor prints as "1", the other operand instance is returned as is, not a
             // copy.
-            if (a.ToString() == val2)
+            if (a.ToString() == uno)
                 return b;
-            if (b.ToString() == val2)
+            if (b.ToString() == uno)
                 return a;
             //caso in cui tutti e 2 sono maggiori di 1 e diversi da zero.
             //procede a moltiplicare il primo polinomio per ciascun monomio del secondo polinomio 
             //ciclicamente fino ad esaurire i monomi.
-            foreach (var item3 in b)
-                if (item3.ToString() != val && item3.ToString() != val2)
-                    foreach (var item2 in a)
-                        if (item2.ToString() != val && item2.ToString() != val2)
-                            res.Add(new Monomio(item3) * new Monomio(item2));
+            foreach (var termineB in b)
+                if (termineB.ToString() != zero && termineB.ToString() != uno)
+                    foreach (var termineA in a)
+                        if (termineA.ToString() != zero && termineA.ToString() != uno)
+                            res.Add(new Monomio(termineB) * new Monomio(termineA));
             // The partial products were merged by Add as they were produced, so like terms are
             // combined.
             return res;
@@ -1153,10 +1147,10 @@ namespace Zalmevo.Matematica.Algebra
             // polynomial.
             if (b is null)
                 b = new Polinomio();
-            var val = "0";
+            var zero = "0";
             var res = new Polinomio();
             // A zero dividend or divisor returns a new zero polynomial instead of dividing.
-            if (a.ToString() == val || b.ToString() == val)
+            if (a.ToString() == zero || b.ToString() == zero)
                 return res;
             // A divisor of two or more non-zero terms divides by long division. The leading term,
             // of highest degree and then of first letters in order, of what is left is divided by
@@ -1166,7 +1160,7 @@ namespace Zalmevo.Matematica.Algebra
             if (b.lstMonomi.Count(m => m.Coefficiente != 0) > 1)
             {
                 var resto = a;
-                while (resto.ToString() != val)
+                while (resto.ToString() != zero)
                 {
                     var primo = guida(resto);
                     var quoziente = primo / guida(b);
