@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Windows.Forms;
 using System.Collections.Generic;
 using Zalmevo.Variabili;
 
@@ -327,7 +326,7 @@ namespace Zalmevo.Percorsi
         public static bool IsIP(string ip)
         {
             //Richiama il metodo
-            return IsIP(ip, out var Tmp);
+            return IsIP(ip, out _);
         }
         /// <summary>
         /// Indica se l' indirizzo ip specificato è valido.
@@ -339,7 +338,7 @@ namespace Zalmevo.Percorsi
             {
                 var cPunti = Etichette.cPunti;
                 //Localhost
-                if (Stringa.Split(cPunti[1])[0].ToLower() == "Localhost".ToLower())
+                if (Stringa.Split(cPunti[1])[0].ToLower() == "localhost")
                 {
                     ip = LocalHost;
                     return true;
@@ -382,12 +381,12 @@ namespace Zalmevo.Percorsi
                         if (Indirizzo.Length == 6)
                         {
                             //Trattamento dell' ipv6
-                            foreach(string Indirizz in Indirizzo)
+                            foreach(string Segmento in Indirizzo)
                             {
-                                for(int i = 0; i < Indirizz.Length; i++)
+                                for(int i = 0; i < Segmento.Length; i++)
                                 {
                                     //Rifiuta i segmenti che il costruttore rifiuta: meno di quattro caratteri o non esadecimali
-                                    if (Indirizz.Length < 4 || !Uri.IsHexDigit(Indirizz[i]))
+                                    if (Segmento.Length < 4 || !Uri.IsHexDigit(Segmento[i]))
                                     {
                                         return false;
                                     }
@@ -451,10 +450,10 @@ namespace Zalmevo.Percorsi
             if (indirizzo != null)
             {
                 //Controlla l'override
-                if (indirizzo is IP)
+                if (indirizzo is IP altro)
                 {
                     //Archetipo dell' indirizzo ip
-                    var ip = new string[][] { Elementi, ((IP)indirizzo).Elementi };
+                    var ip = new string[][] { Elementi, altro.Elementi };
                     // Convert.ToByte throws OverflowException if the list holds more than 255
                     // elements.
                     byte lunghezzaB = Convert.ToByte(ip[0].Length);

@@ -5,8 +5,6 @@ using System.Text;
 
 namespace Zalmevo.Percorsi
 {
-    using static Url;
-
     /// <summary>
     /// Holds a web address as lower-cased domain labels plus a separate extension, printed back
     /// with a "www" prefix; the single label "localhost" is kept with no extension.
@@ -47,11 +45,11 @@ namespace Zalmevo.Percorsi
                 // The list is cleared before checking the new entries, so a failed assignment
                 // leaves the domain empty rather than as it was.
                 lstDomini.Clear();
-                foreach (var domini in value)
+                foreach (var dominio in value)
                 {
-                    if (domini != null)
+                    if (dominio != null)
                     {
-                        string d = domini.Trim();
+                        string d = dominio.Trim();
                         if (!string.IsNullOrEmpty(d.Trim()))
                             lstDomini.Add(d.ToLower());
                     }
@@ -73,7 +71,7 @@ namespace Zalmevo.Percorsi
             {
                 if (Dominio.Length == 1)
                 {
-                    if (Dominio[0] == "Localhost".ToLower())
+                    if (Dominio[0] == "localhost")
                         return;
                 }
                     if (value == null)
@@ -147,7 +145,7 @@ namespace Zalmevo.Percorsi
 
         public static bool isUrl(string Stringa)
         {
-            return isUrl(Stringa, out Url url);
+            return isUrl(Stringa, out _);
         }
 
         /// <summary>
@@ -164,7 +162,7 @@ namespace Zalmevo.Percorsi
                     if (ip.Equals(Percorsi.IP.LocalHost))
                     {
                         // The constructor needs an extension, which the setter then ignores for localhost.
-                        url = new Url(new string[] { "Localhost".ToLower() }, "Localhost".ToLower());
+                        url = new Url(new string[] { "localhost" }, "localhost");
                         return true;
                     }
                     return false;
@@ -212,18 +210,18 @@ namespace Zalmevo.Percorsi
         {
             if (Dominio.Length == 1)
             {
-                if (Dominio[0] == "Localhost".ToLower())
+                if (Dominio[0] == "localhost")
                     return Dominio[0];
             }
-            string T = Etichette.cPunti[0].ToString();
-            StringBuilder SB = new StringBuilder($"{WWW}{T}");
+            string punto = Etichette.cPunti[0].ToString();
+            StringBuilder sb = new StringBuilder($"{WWW}{punto}");
             string[] aDomini = Dominio;
             int k = aDomini.Length;
             for (int i = 0; i < k; i++)
             {
-                SB.Append($"{aDomini[i]}{T}");
+                sb.Append($"{aDomini[i]}{punto}");
             }
-            return SB.Append(Estensione).ToString();
+            return sb.Append(Estensione).ToString();
         }
 
         public override int GetHashCode()
