@@ -226,7 +226,7 @@ namespace Zalmevo.Matematica
         {
             // Only null, a boxed int 0 and the empty string short-circuit. A boxed long 0 or the
             // text "0" goes through the parse path and still adds 0.
-            if (addendo2 == null || addendo2 is int && (int)addendo2 == 0 || addendo2 is string && (string)addendo2 == string.Empty)
+            if (addendo2 is null or 0 or "")
                 return addendo1;
             return Addizione(addendo1, byte.Parse(addendo2.ToString()));
         }
@@ -234,7 +234,7 @@ namespace Zalmevo.Matematica
 
         public static byte? Addizione(byte? addendo1, object addendo2)
         {
-            if ((addendo2 == null || (addendo2 is int && ((int)addendo2 == 0) || addendo2 is string && (string)addendo2 == string.Empty)))
+            if (addendo2 is null or 0 or "")
                 return addendo1;
             // An object that is blank after trimming becomes null through ToNullByte, and the
             // nullable overload then returns addendo1.
@@ -259,13 +259,13 @@ namespace Zalmevo.Matematica
         }
         public static short Addizione(short addendo1, object addendo2)
         {
-            if (addendo2 == null || addendo2 is int && (int)addendo2 == 0 || addendo2 is string && (string)addendo2 == string.Empty)
+            if (addendo2 is null or 0 or "")
                 return addendo1;
             return Addizione(addendo1, short.Parse(addendo2.ToString()));
         }
         public static short? Addizione(short? addendo1, object addendo2)
         {
-            if ((addendo2 == null || (addendo2 is int && ((int)addendo2 == 0) || addendo2 is string && (string)addendo2 == string.Empty)))
+            if (addendo2 is null or 0 or "")
                 return addendo1;
             return Addizione(addendo1, ToNullInt16(addendo2));
         }
@@ -273,7 +273,7 @@ namespace Zalmevo.Matematica
 
         public static int Addizione(int addendo1, object addendo2)
         {
-            if (addendo2 == null || addendo2 is int && ((int)addendo2 == 0) || addendo2 is string && (string)addendo2 == string.Empty)
+            if (addendo2 is null or 0 or "")
                 return addendo1;
             // An int sum that overflows wraps silently in the default unchecked context; only the
             // parse of addendo2 can throw.
@@ -281,7 +281,7 @@ namespace Zalmevo.Matematica
         }
         public static int? Addizione(int? addendo1, object addendo2)
         {
-            if ((addendo2 == null || (addendo2 is int && ((int)addendo2 == 0) || addendo2 is string && (string)addendo2 == string.Empty)))
+            if (addendo2 is null or 0 or "")
                 return addendo1;
             // If ToNullInt32 yields null, the lifted addition makes the whole result null.
             return addendo1 + ToNullInt32(addendo2);
@@ -290,13 +290,13 @@ namespace Zalmevo.Matematica
 
         public static long Addizione(long addendo1, object addendo2)
         {
-            if (addendo2 == null || addendo2 is int && ((int)addendo2 == 0) || addendo2 is string && (string)addendo2 == string.Empty)
+            if (addendo2 is null or 0 or "")
                 return addendo1;
             return addendo1 + long.Parse(addendo2.ToString());
         }
         public static long? Addizione(long? addendo1, object addendo2)
         {
-            if ((addendo2 == null || (addendo2 is int && ((int)addendo2 == 0) || addendo2 is string && (string)addendo2 == string.Empty)))
+            if (addendo2 is null or 0 or "")
                 return addendo1;
             return addendo1 + ToNullInt64(addendo2);
         }
@@ -304,13 +304,13 @@ namespace Zalmevo.Matematica
 
         public static double Addizione(double addendo1, object addendo2)
         {
-            if (addendo2 == null || addendo2 is int && ((int)addendo2 == 0) || addendo2 is string && (string)addendo2 == string.Empty)
+            if (addendo2 is null or 0 or "")
                 return addendo1;
             return addendo1 + double.Parse(addendo2.ToString());
         }
         public static double? Addizione(double? addendo1, object addendo2)
         {
-            if ((addendo2 == null || (addendo2 is int && ((int)addendo2 == 0) || addendo2 is string && (string)addendo2 == string.Empty)))
+            if (addendo2 is null or 0 or "")
                 return addendo1;
             // A blank string after trimming becomes null here, so the result is null even when
             // addendo1 has a value.
@@ -320,13 +320,13 @@ namespace Zalmevo.Matematica
 
         public static decimal Addizione(decimal addendo1, object addendo2)
         {
-            if (addendo2 == null || addendo2 is int && ((int)addendo2 == 0) || addendo2 is string && (string)addendo2 == string.Empty)
+            if (addendo2 is null or 0 or "")
                 return addendo1;
             return addendo1 + decimal.Parse(addendo2.ToString());
         }
         public static decimal? Addizione(decimal? addendo1, object addendo2)
         {
-            if ((addendo2 == null || (addendo2 is int && ((int)addendo2 == 0) || addendo2 is string && (string)addendo2 == string.Empty)))
+            if (addendo2 is null or 0 or "")
                 return addendo1;
             return addendo1 + ToNullDecimal(addendo2);
         }
@@ -334,13 +334,13 @@ namespace Zalmevo.Matematica
 
         public static float Addizione(float addendo1, object addendo2)
         {
-            if (addendo2 == null || addendo2 is int && ((int)addendo2 == 0) || addendo2 is string && (string)addendo2 == string.Empty)
+            if (addendo2 is null or 0 or "")
                 return addendo1;
             return addendo1 + float.Parse(addendo2.ToString());
         }
         public static float? Addizione(float? addendo1, object addendo2)
         {
-            if ((addendo2 == null || (addendo2 is int && ((int)addendo2 == 0) || addendo2 is string && (string)addendo2 == string.Empty)))
+            if (addendo2 is null or 0 or "")
                 return addendo1;
             return addendo1 + ToNullFloat(addendo2);
         }
@@ -374,13 +374,13 @@ namespace Zalmevo.Matematica
         }
         public static byte Sottrazione(byte minuendo, object sottraendo)
         {
-            if (sottraendo == null || sottraendo is int && ((int)sottraendo == 0) || sottraendo is string && (string)sottraendo == string.Empty)
+            if (sottraendo is null or 0 or "")
                 return minuendo;
             return Sottrazione(minuendo, byte.Parse(sottraendo.ToString()));
         }
         public static byte? Sottrazione(byte? minuendo, object sottraendo)
         {
-            if ((sottraendo == null || (sottraendo is int && ((int)sottraendo == 0) || sottraendo is string && (string)sottraendo == string.Empty)))
+            if (sottraendo is null or 0 or "")
                 return minuendo;
             return Sottrazione(minuendo, ToNullByte(sottraendo));
         }
@@ -407,26 +407,26 @@ namespace Zalmevo.Matematica
         }
         public static short Sottrazione(short minuendo, object sottraendo)
         {
-            if (sottraendo == null || sottraendo is int && ((int)sottraendo == 0) || sottraendo is string && (string)sottraendo == string.Empty)
+            if (sottraendo is null or 0 or "")
                 return minuendo;
             return Sottrazione(minuendo, short.Parse(sottraendo.ToString()));
         }
         public static short? Sottrazione(short? minuendo, object sottraendo)
         {
-            if ((sottraendo == null || (sottraendo is int && ((int)sottraendo == 0) || sottraendo is string && (string)sottraendo == string.Empty)))
+            if (sottraendo is null or 0 or "")
                 return minuendo;
             return Sottrazione(minuendo, ToNullInt16(sottraendo));
         }
 
         public static int Sottrazione(int minuendo, object sottraendo)
         {
-            if (sottraendo == null || sottraendo is int && ((int)sottraendo == 0) || sottraendo is string && (string)sottraendo == string.Empty)
+            if (sottraendo is null or 0 or "")
                 return minuendo;
             return minuendo - int.Parse(sottraendo.ToString());
         }
         public static int? Sottrazione(int? minuendo, object sottraendo)
         {
-            if ((sottraendo == null || (sottraendo is int && ((int)sottraendo == 0) || sottraendo is string && (string)sottraendo == string.Empty)))
+            if (sottraendo is null or 0 or "")
                 return minuendo;
             // With a blank sottraendo, ToNullInt32 gives null and the lifted subtraction returns
             // null.
@@ -435,51 +435,51 @@ namespace Zalmevo.Matematica
 
         public static long Sottrazione(long minuendo, object sottraendo)
         {
-            if (sottraendo == null || sottraendo is int && ((int)sottraendo == 0) || sottraendo is string && (string)sottraendo == string.Empty)
+            if (sottraendo is null or 0 or "")
                 return minuendo;
             return minuendo - long.Parse(sottraendo.ToString());
         }
         public static long? Sottrazione(long? minuendo, object sottraendo)
         {
-            if ((sottraendo == null || (sottraendo is int && ((int)sottraendo == 0) || sottraendo is string && (string)sottraendo == string.Empty)))
+            if (sottraendo is null or 0 or "")
                 return minuendo;
             return minuendo - ToNullInt64(sottraendo);
         }
 
         public static double Sottrazione(double minuendo, object sottraendo)
         {
-            if (sottraendo == null || sottraendo is int && ((int)sottraendo == 0) || sottraendo is string && (string)sottraendo == string.Empty)
+            if (sottraendo is null or 0 or "")
                 return minuendo;
             return minuendo - double.Parse(sottraendo.ToString());
         }
         public static double? Sottrazione(double? minuendo, object sottraendo)
         {
-            if ((sottraendo == null || (sottraendo is int && ((int)sottraendo == 0) || sottraendo is string && (string)sottraendo == string.Empty)))
+            if (sottraendo is null or 0 or "")
                 return minuendo;
             return minuendo - ToNullDouble(sottraendo);
         }
 
         public static decimal Sottrazione(decimal minuendo, object sottraendo)
         {
-            if (sottraendo == null || sottraendo is int && ((int)sottraendo == 0) || sottraendo is string && (string)sottraendo == string.Empty)
+            if (sottraendo is null or 0 or "")
                 return minuendo;
             return minuendo - decimal.Parse(sottraendo.ToString());
         }
         public static decimal? Sottrazione(decimal? minuendo, object sottraendo)
         {
-            if ((sottraendo == null || (sottraendo is int && ((int)sottraendo == 0) || sottraendo is string && (string)sottraendo == string.Empty)))
+            if (sottraendo is null or 0 or "")
                 return minuendo;
             return minuendo - ToNullDecimal(sottraendo);
         }
         public static float Sottrazione(float minuendo, object sottraendo)
         {
-            if (sottraendo == null || sottraendo is int && ((int)sottraendo == 0) || sottraendo is string && (string)sottraendo == string.Empty)
+            if (sottraendo is null or 0 or "")
                 return minuendo;
             return minuendo - float.Parse(sottraendo.ToString());
         }
         public static float? Sottrazione(float? minuendo, object sottraendo)
         {
-            if ((sottraendo == null || (sottraendo is int && ((int)sottraendo == 0) || sottraendo is string && (string)sottraendo == string.Empty)))
+            if (sottraendo is null or 0 or "")
                 return minuendo;
             return minuendo - ToNullFloat(sottraendo);
         }
@@ -508,7 +508,7 @@ namespace Zalmevo.Matematica
         {
             // Null, int 0 and the empty string give 0 without parsing; other text must parse as a
             // byte.
-            if (fattore2 == null || fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)
+            if (fattore2 is null or 0 or "")
                 return 0;
             return Moltiplicazione(fattore1, byte.Parse(fattore2.ToString()));
         }
@@ -516,7 +516,7 @@ namespace Zalmevo.Matematica
         {
             // When the factor is absent, the result is null only when fattore1 is also null,
             // matching the both-null rule.
-            if ((fattore2 == null || (fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)))
+            if (fattore2 is null or 0 or "")
                 return fattore1 == null ? null : 0;
             return Moltiplicazione(fattore1, ToNullByte(fattore2));
         }
@@ -541,80 +541,80 @@ namespace Zalmevo.Matematica
         }
         public static short Moltiplicazione(short fattore1, object fattore2)
         {
-            if (fattore2 == null || fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)
+            if (fattore2 is null or 0 or "")
                 return 0;
 
             return Moltiplicazione(fattore1, short.Parse(fattore2.ToString()));
         }
         public static short? Moltiplicazione(short? fattore1, object fattore2)
         {
-            if ((fattore2 == null || (fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)))
+            if (fattore2 is null or 0 or "")
                 return fattore1 == null ? null : 0;
             return Moltiplicazione(fattore1, ToNullInt16(fattore2));
         }
 
         public static int Moltiplicazione(int fattore1, object fattore2)
         {
-            if (fattore2 == null || fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)
+            if (fattore2 is null or 0 or "")
                 return 0;
             // The int product wraps on overflow; only the parse of fattore2 can throw.
             return fattore1 * int.Parse(fattore2.ToString());
         }
         public static int? Moltiplicazione(int? fattore1, object fattore2)
         {
-            if ((fattore2 == null || (fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)))
+            if (fattore2 is null or 0 or "")
                 return fattore1 == null ? null : 0;
             return fattore1 * ToNullInt32(fattore2);
         }
 
         public static long Moltiplicazione(long fattore1, object fattore2)
         {
-            if (fattore2 == null || fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)
+            if (fattore2 is null or 0 or "")
                 return 0;
             return fattore1 * long.Parse(fattore2.ToString());
         }
         public static long? Moltiplicazione(long? fattore1, object fattore2)
         {
-            if ((fattore2 == null || (fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)))
+            if (fattore2 is null or 0 or "")
                 return fattore1 == null ? null : 0;
             return fattore1 * ToNullInt64(fattore2);
         }
 
         public static double Moltiplicazione(double fattore1, object fattore2)
         {
-            if (fattore2 == null || fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)
+            if (fattore2 is null or 0 or "")
                 return 0;
             return fattore1 * double.Parse(fattore2.ToString());
         }
         public static double? Moltiplicazione(double? fattore1, object fattore2)
         {
-            if ((fattore2 == null || (fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)))
+            if (fattore2 is null or 0 or "")
                 return fattore1 == null ? null : 0;
             return fattore1 * ToNullDouble(fattore2);
         }
 
         public static decimal Moltiplicazione(decimal fattore1, object fattore2)
         {
-            if (fattore2 == null || fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)
+            if (fattore2 is null or 0 or "")
                 return 0;
             return fattore1 * decimal.Parse(fattore2.ToString());
         }
         public static decimal? Moltiplicazione(decimal? fattore1, object fattore2)
         {
-            if ((fattore2 == null || (fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)))
+            if (fattore2 is null or 0 or "")
                 return fattore1 == null ? null : 0;
             return fattore1 * ToNullDecimal(fattore2);
         }
 
         public static float Moltiplicazione(float fattore1, object fattore2)
         {
-            if (fattore2 == null || fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)
+            if (fattore2 is null or 0 or "")
                 return 0;
             return fattore1 * float.Parse(fattore2.ToString());
         }
         public static float? Moltiplicazione(float? fattore1, object fattore2)
         {
-            if ((fattore2 == null || (fattore2 is int && ((int)fattore2 == 0) || fattore2 is string && (string)fattore2 == string.Empty)))
+            if (fattore2 is null or 0 or "")
                 return fattore1 == null ? null : 0;
             return fattore1 * ToNullFloat(fattore2);
         }
@@ -651,14 +651,14 @@ namespace Zalmevo.Matematica
             // Only null, the empty string and a boxed int 0 are caught here. The text "0" reaches
             // the division, which throws for integer types and gives infinity for double and
             // float.
-            if (divisore == null || (divisore is string && (string)divisore == string.Empty) || (divisore is int && ((int)divisore == 0)))
+            if (divisore is null or "" or 0)
                 throw new DivideByZeroException();
 
             return Divisione(dividendo, byte.Parse(divisore.ToString()));
         }
         public static byte? Divisione(byte? dividendo, object divisore)
         {
-            if (divisore == null || (divisore is string && (string)divisore == string.Empty) || (divisore is int && ((int)divisore == 0)))
+            if (divisore is null or "" or 0)
                 throw new DivideByZeroException();
 
             return Divisione(dividendo, ToNullByte(divisore));
@@ -691,14 +691,14 @@ namespace Zalmevo.Matematica
         }
         public static short Divisione(short dividendo, object divisore)
         {
-            if (divisore == null || (divisore is string && (string)divisore == string.Empty) || (divisore is int && ((int)divisore == 0)))
+            if (divisore is null or "" or 0)
                 throw new DivideByZeroException();
 
             return Divisione(dividendo, short.Parse(divisore.ToString()));
         }
         public static short? Divisione(short? dividendo, object divisore)
         {
-            if (divisore == null || (divisore is string && (string)divisore == string.Empty) || (divisore is int && ((int)divisore == 0)))
+            if (divisore is null or "" or 0)
                 throw new DivideByZeroException();
 
             // This parses the text directly into a short. Text that is blank after trimming throws
@@ -708,14 +708,14 @@ namespace Zalmevo.Matematica
 
         public static int Divisione(int dividendo, object divisore)
         {
-            if (divisore == null || (divisore is string && (string)divisore == string.Empty) || (divisore is int && ((int)divisore == 0)))
+            if (divisore is null or "" or 0)
                 throw new DivideByZeroException();
 
             return dividendo / int.Parse(divisore.ToString());
         }
         public static int? Divisione(int? dividendo, object divisore)
         {
-            if (divisore == null || (divisore is string && (string)divisore == string.Empty) || (divisore is int && ((int)divisore == 0)))
+            if (divisore is null or "" or 0)
                 throw new DivideByZeroException();
 
             // A divisor that trims to empty becomes null, and the lifted division then returns
@@ -725,14 +725,14 @@ namespace Zalmevo.Matematica
 
         public static long Divisione(long dividendo, object divisore)
         {
-            if (divisore == null || (divisore is string && (string)divisore == string.Empty) || (divisore is int && ((int)divisore == 0)))
+            if (divisore is null or "" or 0)
                 throw new DivideByZeroException();
 
             return dividendo / long.Parse(divisore.ToString());
         }
         public static long? Divisione(long? dividendo, object divisore)
         {
-            if (divisore == null || (divisore is string && (string)divisore == string.Empty) || (divisore is int && ((int)divisore == 0)))
+            if (divisore is null or "" or 0)
                 throw new DivideByZeroException();
 
             // The divisor is parsed as an int and widened, so divisors outside the int range throw
@@ -742,7 +742,7 @@ namespace Zalmevo.Matematica
 
         public static double Divisione(double dividendo, object divisore)
         {
-            if (divisore == null || (divisore is string && (string)divisore == string.Empty) || (divisore is int && ((int)divisore == 0)))
+            if (divisore is null or "" or 0)
                 throw new DivideByZeroException();
 
             // double division never throws. A parsed divisor of 0 gives infinity or NaN.
@@ -750,7 +750,7 @@ namespace Zalmevo.Matematica
         }
         public static double? Divisione(double? dividendo, object divisore)
         {
-            if (divisore == null || (divisore is string && (string)divisore == string.Empty) || (divisore is int && ((int)divisore == 0)))
+            if (divisore is null or "" or 0)
                 throw new DivideByZeroException();
 
             return dividendo / ToNullDouble(divisore);
@@ -758,7 +758,7 @@ namespace Zalmevo.Matematica
 
         public static decimal Divisione(decimal dividendo, object divisore)
         {
-            if (divisore == null || (divisore is string && (string)divisore == string.Empty) || (divisore is int && ((int)divisore == 0)))
+            if (divisore is null or "" or 0)
                 throw new DivideByZeroException();
 
             // decimal division throws DivideByZeroException for a parsed divisor of 0.
@@ -766,7 +766,7 @@ namespace Zalmevo.Matematica
         }
         public static decimal? Divisione(decimal? dividendo, object divisore)
         {
-            if (divisore == null || (divisore is string && (string)divisore == string.Empty) || (divisore is int && ((int)divisore == 0)))
+            if (divisore is null or "" or 0)
                 throw new DivideByZeroException();
 
             return dividendo / ToNullDecimal(divisore);
@@ -774,14 +774,14 @@ namespace Zalmevo.Matematica
 
         public static float Divisione(float dividendo, object divisore)
         {
-            if (divisore == null || (divisore is string && (string)divisore == string.Empty) || (divisore is int && ((int)divisore == 0)))
+            if (divisore is null or "" or 0)
                 throw new DivideByZeroException();
 
             return dividendo / float.Parse(divisore.ToString());
         }
         public static float? Divisione(float? dividendo, object divisore)
         {
-            if (divisore == null || (divisore is string && (string)divisore == string.Empty) || (divisore is int && ((int)divisore == 0)))
+            if (divisore is null or "" or 0)
                 throw new DivideByZeroException();
 
             return dividendo / ToNullFloat(divisore);
@@ -845,13 +845,13 @@ namespace Zalmevo.Matematica
         {
             // Only null, int 0 and the empty string become exponent 0. Any other value must parse
             // as a byte, or the parse throws.
-            if (esponente == null || (esponente is int && ((int)esponente == 0) || (esponente is string && ((string)esponente == string.Empty))))
+            if (esponente is null or 0 or "")
                 esponente = 0;
             return Potenza(numero, byte.Parse(esponente.ToString()));
         }
         public static byte? Potenza(byte? numero, object esponente)
         {
-            if (esponente == null || (esponente is int && ((int)esponente == 0) || (esponente is string && ((string)esponente == string.Empty))))
+            if (esponente is null or 0 or "")
                 esponente = 0;
             return Potenza(numero, ToNullByte(esponente));
         }
@@ -905,13 +905,13 @@ namespace Zalmevo.Matematica
         }
         public static short Potenza(short numero, object esponente)
         {
-            if (esponente == null || (esponente is int && ((int)esponente == 0) || (esponente is string && ((string)esponente == string.Empty))))
+            if (esponente is null or 0 or "")
                 esponente = 0;
             return Potenza(numero, short.Parse(esponente.ToString()));
         }
         public static short? Potenza(short? numero, object esponente)
         {
-            if (esponente == null || (esponente is int && ((int)esponente == 0) || (esponente is string && ((string)esponente == string.Empty))))
+            if (esponente is null or 0 or "")
                 esponente = 0;
             return Potenza(numero, ToNullInt16(esponente));
         }
@@ -1047,13 +1047,13 @@ namespace Zalmevo.Matematica
         }
         public static long Potenza(long numero, object esponente)
         {
-            if (esponente == null || (esponente is int && ((int)esponente == 0) || (esponente is string && ((string)esponente == string.Empty))))
+            if (esponente is null or 0 or "")
                 esponente = 0;
             return Potenza(numero, long.Parse(esponente.ToString()));
         }
         public static long? Potenza(long? numero, object esponente)
         {
-            if (esponente == null || (esponente is int && ((int)esponente == 0) || (esponente is string && ((string)esponente == string.Empty))))
+            if (esponente is null or 0 or "")
                 esponente = 0;
             return Potenza(numero, ToNullInt64(esponente));
         }
@@ -1108,13 +1108,13 @@ namespace Zalmevo.Matematica
         }
         public static double Potenza(double numero, object esponente)
         {
-            if (esponente == null || (esponente is int && ((int)esponente == 0) || (esponente is string && ((string)esponente == string.Empty))))
+            if (esponente is null or 0 or "")
                 esponente = 0;
             return Potenza(numero, double.Parse(esponente.ToString()));
         }
         public static double? Potenza(double? numero, object esponente)
         {
-            if (esponente == null || (esponente is int && ((int)esponente == 0) || (esponente is string && ((string)esponente == string.Empty))))
+            if (esponente is null or 0 or "")
                 esponente = 0;
             return Potenza(numero, ToNullDouble(esponente));
         }
@@ -1172,13 +1172,13 @@ namespace Zalmevo.Matematica
         }
         public static decimal Potenza(decimal numero, object esponente)
         {
-            if (esponente == null || (esponente is int && ((int)esponente == 0) || (esponente is string && ((string)esponente == string.Empty))))
+            if (esponente is null or 0 or "")
                 esponente = 0;
             return Potenza(numero, decimal.Parse(esponente.ToString()));
         }
         public static decimal? Potenza(decimal? numero, object esponente)
         {
-            if (esponente == null || (esponente is int && ((int)esponente == 0) || (esponente is string && ((string)esponente == string.Empty))))
+            if (esponente is null or 0 or "")
                 esponente = 0;
             return Potenza(numero, ToNullDecimal(esponente));
         }
@@ -1233,13 +1233,13 @@ namespace Zalmevo.Matematica
         }
         public static float Potenza(float numero, object esponente)
         {
-            if (esponente == null || (esponente is int && ((int)esponente == 0) || (esponente is string && ((string)esponente == string.Empty))))
+            if (esponente is null or 0 or "")
                 esponente = 0;
             return Potenza(numero, float.Parse(esponente.ToString()));
         }
         public static float? Potenza(float? numero, object esponente)
         {
-            if (esponente == null || (esponente is int && ((int)esponente == 0) || (esponente is string && ((string)esponente == string.Empty))))
+            if (esponente is null or 0 or "")
                 esponente = 0;
             return Potenza(numero, ToNullFloat(esponente));
         }
