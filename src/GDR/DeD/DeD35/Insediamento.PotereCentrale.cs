@@ -197,10 +197,10 @@ namespace Zalmevo.GDR.DeD.DeD35
             {
                 if (potere != null)
                 {
-                    if (potere is PotereCentrale)
+                    if (potere is PotereCentrale altro)
                     {
                         // The comparison covers name, type and alignment only.
-                        return this.Nome == ((PotereCentrale)potere).Nome && this.Tipo == ((PotereCentrale)potere).Tipo && this.Allineamento.Equals(((PotereCentrale)potere).Allineamento);
+                        return this.Nome == altro.Nome && this.Tipo == altro.Tipo && this.Allineamento.Equals(altro.Allineamento);
                     }
                 }
                 return false;

@@ -214,9 +214,9 @@ namespace Zalmevo.GDR.DeD.DeD35
             {
                 if (quartiere != null)
                 {
-                    if (quartiere is Quartiere)
+                    if (quartiere is Quartiere altro)
                     {
-                        return this.Nome == ((Quartiere)quartiere).Nome && this.TipoQuartiere.Equals(((Quartiere)quartiere).TipoQuartiere) && this.Prosperita == ((Quartiere)quartiere).Prosperita;
+                        return this.Nome == altro.Nome && this.TipoQuartiere.Equals(altro.TipoQuartiere) && this.Prosperita == altro.Prosperita;
                     }
                     else
                     {
@@ -464,11 +464,11 @@ namespace Zalmevo.GDR.DeD.DeD35
                 {
                     if (tipo != null)
                     {
-                        if (tipo is Tipo)
+                        if (tipo is Tipo altro)
                         {
                             // Encounters are not compared.
-                            return this.Nome == ((Tipo)tipo).Nome
-                                && this.iModIncontro == ((Tipo)tipo).modIncontro;
+                            return this.Nome == altro.Nome
+                                && this.iModIncontro == altro.modIncontro;
                         }
                     }
                     return false;

@@ -350,9 +350,9 @@ namespace Zalmevo.GDR.DeD.DeD35
                 {
                     if (limite != null)
                     {
-                        if (limite is Insediamento.Tipo.LimiteMonete)
+                        if (limite is Insediamento.Tipo.LimiteMonete altro)
                         {
-                            return ((Tipo.LimiteMonete)limite).Medie == this.Medie && ((Tipo.LimiteMonete)limite).Inferiori == this.Inferiori && ((Tipo.LimiteMonete)limite).Superiori == this.Superiori;
+                            return altro.Medie == this.Medie && altro.Inferiori == this.Inferiori && altro.Superiori == this.Superiori;
                         }
                     }
                     return false;
@@ -799,19 +799,19 @@ namespace Zalmevo.GDR.DeD.DeD35
             {
                 if (tipo != null)
                 {
-                    if (tipo is Tipo)
+                    if (tipo is Tipo altro)
                     {
-                        if (this.Nome == ((Tipo)tipo).Nome)
+                        if (this.Nome == altro.Nome)
                         {
-                            if (this.MinAbitanti == ((Tipo)tipo).MinAbitanti)
+                            if (this.MinAbitanti == altro.MinAbitanti)
                             {
-                                if (this.MaxAbitanti == ((Tipo)tipo).MaxAbitanti)
+                                if (this.MaxAbitanti == altro.MaxAbitanti)
                                 {
-                                    if (this.LimiteEconomico.Equals(((Tipo)tipo).LimiteEconomico))
+                                    if (this.LimiteEconomico.Equals(altro.LimiteEconomico))
                                     {
-                                        if (this.modPNGAltoLiv == ((Tipo)tipo).modPNGAltoLiv)
+                                        if (this.modPNGAltoLiv == altro.modPNGAltoLiv)
                                         {
-                                            return this.numPNGAltoLiv == ((Tipo)tipo).numPNGAltoLiv;
+                                            return this.numPNGAltoLiv == altro.numPNGAltoLiv;
                                         }
                                     }
                                 }

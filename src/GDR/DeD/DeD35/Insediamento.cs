@@ -134,15 +134,15 @@ namespace Zalmevo.GDR.DeD.DeD35
             {
                 if (legge != null)
                 {
-                    if (legge is Legge)
+                    if (legge is Legge altra)
                     {
                         // Two laws are equal only when both the name and the rigidity match.
-                        return this.Nome == ((Legge)legge).Nome && this.Rigidita == ((Legge)legge).Rigidita;
+                        return this.Nome == altra.Nome && this.Rigidita == altra.Rigidita;
                     }
-                    else if (legge is RigiditaLegge)
+                    else if (legge is RigiditaLegge rigidita)
                     {
                         // A bare rigidity value compares the rigidity alone and ignores the name.
-                        return this.Rigidita == ((RigiditaLegge)legge);
+                        return this.Rigidita == rigidita;
                     }
                     else
                     {
@@ -311,11 +311,11 @@ namespace Zalmevo.GDR.DeD.DeD35
             {
                 if (abitanti != null)
                 {
-                    if (abitanti is NumeroAbitanti)
+                    if (abitanti is NumeroAbitanti altri)
                     {
                         // Two counts are equal only when both adults and the child percentage
                         // match, so Totali is not compared directly.
-                        return this.Adulti == ((NumeroAbitanti)abitanti).Adulti && this.Percentuale == ((NumeroAbitanti)abitanti).Percentuale;
+                        return this.Adulti == altri.Adulti && this.Percentuale == altri.Percentuale;
                     }
                     else if (int.TryParse(abitanti.ToString(), out int num))
                     {
@@ -810,7 +810,7 @@ namespace Zalmevo.GDR.DeD.DeD35
             /// <returns>Vero se uguali, falso se diverse</returns>
             public override bool Equals(object legalita)
             {
-                return legalita != null && legalita is Legalita && this.Allineamento.Equals(((Legalita)legalita).Allineamento) && this.Legislatura.Equals(((Legalita)legalita).Legislatura) && this.Corruzione == ((Legalita)legalita).Corruzione && this.ImposizioneLegge == ((Legalita)legalita).ImposizioneLegge && this.StatusSociale == ((Legalita)legalita).StatusSociale && this.ColpiStato.Equals(((Legalita)legalita).ColpiStato) && this.iAltro == ((Legalita)legalita).iAltro;
+                return legalita != null && legalita is Legalita altra && this.Allineamento.Equals(altra.Allineamento) && this.Legislatura.Equals(altra.Legislatura) && this.Corruzione == altra.Corruzione && this.ImposizioneLegge == altra.ImposizioneLegge && this.StatusSociale == altra.StatusSociale && this.ColpiStato.Equals(altra.ColpiStato) && this.iAltro == altra.iAltro;
             }
             /// <summary>
             /// Pesatura della corruzione
@@ -1004,7 +1004,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                 }
                 public override bool Equals(object golpe)
                 {
-                    return golpe != null && golpe is ColpiDiStato && this.Anni == ((ColpiDiStato)golpe).Anni && this.Golpe == ((ColpiDiStato)golpe).Golpe;
+                    return golpe != null && golpe is ColpiDiStato altro && this.Anni == altro.Anni && this.Golpe == altro.Golpe;
                 }
             }
             /// <summary>
@@ -1138,7 +1138,7 @@ namespace Zalmevo.GDR.DeD.DeD35
                 {
                     // Only the years are compared, so two codes with the same years are equal even
                     // if Antichita was set differently.
-                    return codice != null && (codice is CodicePenale ? this.Anni == ((CodicePenale)codice).Anni : (codice is CodicePenale.Eta ? (this.Antichita == ((CodicePenale.Eta)codice)) : int.TryParse(codice.ToString().Trim(), out int anni) && (this.Anni == anni)));
+                    return codice != null && (codice is CodicePenale altro ? this.Anni == altro.Anni : (codice is CodicePenale.Eta eta ? (this.Antichita == eta) : int.TryParse(codice.ToString().Trim(), out int anni) && (this.Anni == anni)));
                 }
                 public override string ToString()
                 {
@@ -1914,25 +1914,25 @@ namespace Zalmevo.GDR.DeD.DeD35
         {
             if (insediamento != null)
             {
-                if (insediamento is Insediamento)
+                if (insediamento is Insediamento altro)
                 {
-                    if (this.Nome == ((Insediamento)insediamento).Nome && this.TipoInsediamento.Equals(((Insediamento)insediamento).TipoInsediamento) && this.Allineamento.Equals(((Insediamento)insediamento).Allineamento) && this.Attributo == ((Insediamento)insediamento).Attributo && this.CapoGuardie == ((Insediamento)insediamento).CapoGuardie && this.Abitanti.Equals(((Insediamento)insediamento).Abitanti))
+                    if (this.Nome == altro.Nome && this.TipoInsediamento.Equals(altro.TipoInsediamento) && this.Allineamento.Equals(altro.Allineamento) && this.Attributo == altro.Attributo && this.CapoGuardie == altro.CapoGuardie && this.Abitanti.Equals(altro.Abitanti))
                     {
                         int max = this.Quartieri.Length;
-                        if (max != ((Insediamento)insediamento).Quartieri.Length) return false;
+                        if (max != altro.Quartieri.Length) return false;
                         for (int i = 0; i < max; i++)
                         {
-                            if (!this.Quartieri[i].Equals(((Insediamento)insediamento).Quartieri[i]))
+                            if (!this.Quartieri[i].Equals(altro.Quartieri[i]))
                             {
                                 return false;
                             }
                         }
                         max = this.PoteriCentrali.Length;
-                        if (max == ((Insediamento)insediamento).PoteriCentrali.Length)
+                        if (max == altro.PoteriCentrali.Length)
                         {
                             for (int j = 0; j < max; j++)
                             {
-                                if (!this.PoteriCentrali[j].Equals(((Insediamento)insediamento).PoteriCentrali[j]))
+                                if (!this.PoteriCentrali[j].Equals(altro.PoteriCentrali[j]))
                                 {
                                     return false;
                                 }
