@@ -81,7 +81,7 @@ namespace Zalmevo.Variabili
         /// </summary>
         public static bool Cerca(string testo, string cercato)
         {
-            return Cerca(testo, cercato, out int[] _, out int _);
+            return Cerca(testo, cercato, out _, out _);
         }
         /// <summary>
         /// Cerca il testo all'interno del valore specificato.
@@ -89,7 +89,7 @@ namespace Zalmevo.Variabili
         /// <param name="presenze">Numero delle occorenze trovate.</param>
         public static bool Cerca(string testo, string cercato, out int presenze)
         {
-            return Cerca(testo, cercato, out int[] _, out presenze);
+            return Cerca(testo, cercato, out _, out presenze);
         }
         /// <summary>
         /// Cerca il testo all'interno del valore specificato.
@@ -97,7 +97,7 @@ namespace Zalmevo.Variabili
         /// <param name="indici">Ritorna gli indici delle parole trovate.</param>
         public static bool Cerca(string testo, string cercato, out int[] indici)
         {
-            return Cerca(testo, cercato, out indici, out int _);
+            return Cerca(testo, cercato, out indici, out _);
         }
         /// <summary>
         /// Cerca il testo all'interno del valore specificato.

@@ -294,7 +294,7 @@ namespace Zalmevo.GiocoDiRuolo.DungeonAndDrangos.DnD35.GeneratoreCitta
         {
             // Merges duplicate files before the empty check, so defaults are written only when the
             // folder holds no files at all.
-            ControlloDoppi(lstCartelle[2], "Tipo.txt");
+            ControlloDoppi(lstCartelle[2], myFile.getNomeLogico(Stringhe.eTipo, Stringhe.sTxt));
             ControlloDoppi(lstCartelle[3], Stringhe.sTxt, true);
 
             if(lstCartelle[2].NumeroFiles < 1) SalvaTipiCitta();
